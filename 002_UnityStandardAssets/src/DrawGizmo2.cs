@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class DrawGizmo2 : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	/// <summary>
+	/// Editor marker: a blue sphere of radius 0.4 at this object, drawn even when it is not
+	/// selected.
+	/// </summary>
+	void OnDrawGizmos() {
+		{
+			Gizmos.color = Color.blue;
+			Gizmos.DrawSphere(transform.position, 0.4f);
+		}
+	}
+}

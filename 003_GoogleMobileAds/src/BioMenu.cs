@@ -1,0 +1,15 @@
+public enum EquippedGunsModes
+{
+	SwitchWeapon,
+	Profile,
+	Leaderboard,
+	Armoury,
+	Multiplayer,
+	Next
+}
+
+public enum GameType
+{
+	SinglePlayer,
+	MultiPlayer
+}

@@ -1,0 +1,9 @@
+namespace Exploder
+{
+	public enum DeactivateOptions
+	{
+		None,
+		DeactivateOutsideOfCamera,
+		DeactivateTimeout
+	}
+}

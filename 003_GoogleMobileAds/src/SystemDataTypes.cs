@@ -1,0 +1,9 @@
+using System;
+
+public enum SystemDataTypes
+{
+    String,
+    Boolean,
+    Int32,
+    Single,
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class get_speed : MonoBehaviour
+{
+
+	private float cur_time;
+	private Vector3 cur_pos;
+	public float bot_speed;
+	private float delta_time;
+	private float last_time;
+	private Vector3 last_pos;
+
+	void Start ()
+	{
+
+	}
+	
+	void Update ()
+	{
+		cur_pos = transform.position;
+		cur_time = Time.time;
+		speed_bot();
+
+	}
+
+
+	/// <summary>
+	/// Speed comes from the move since the last frame: 0.1 units over 0.02 s gives 5. The first
+	/// call measures from the origin.
+	/// </summary>
+	void speed_bot()
+	{
+		delta_time = cur_time - last_time;
+		bot_speed = Vector3.Magnitude(last_pos - cur_pos ) / delta_time;
+		last_time = cur_time;
+		last_pos = cur_pos;
+	}
+
+
+}
