@@ -11,5 +11,10 @@ public enum EquippedGunsModes
 public enum GameType
 {
 	SinglePlayer,
-	MultiPlayer
+	MultiPlayer,
+	BASIC,
+	STORY_MODE,
+	CAMPAIGN_MODE,
+	EnvironmentalIntegration,
+	TYPE_DefaultMode
 }

@@ -11,7 +11,19 @@ public enum EnvironmentType
 	EnvironmentFour,
 	EnvironmentFive,
 	EnvironmentSix,
-	None
+	None,
+	Jungles,
+	AutumnMuddyField,
+	OpenFieldNightTime,
+	AFortifiedCampOnTopOfKajHill,
+	T8GrassLand,
+	T8Desert,
+	T8Ocean,
+	T8Moon,
+	L2,
+	L3,
+	L4,
+	L5
 }
 
 /// <summary>
@@ -31,7 +43,15 @@ public enum DeviceResolutionType
 	Iphone,
 	IphoneWide,
 	Iphone6,
-	Iphone6p
+	Iphone6p,
+	iPad = Ipad,
+	Native,
+	AppleTablet,
+	AndroidNormal,
+	androidTab,
+	ddpi,
+	ddpi_tab,
+	mdpi_tab
 }
 
 /// <summary>
@@ -118,7 +138,10 @@ public enum NotificationScreenTypes
 	NetworkError,
 	WeekendRewardPopup,
 	inGameInAppPop,
-	GameQuit
+	GameQuit,
+	RECCONECTING_POPUP,
+	ALWAYS_ONE,
+	ADSLOGIN
 }
 
 public enum RewardShowType
@@ -152,7 +175,9 @@ public enum UIAnimationProperty
 public enum FadingStatus
 {
 	FadeIn = 1,
-	FadeOut = 0
+	FadeOut = 0,
+	FADE_IN = FadeIn,
+	IN = FadeIn
 }
 
 [Serializable]
@@ -169,7 +194,9 @@ public enum MenuStates
 public enum SplashType
 {
 	Splash = 1,
-	BackGround = 0
+	BackGround = 0,
+	SpritesSplash = Splash,
+	CINEMASPLASH = Splash
 }
 
 public struct WeaponRecomDetails
@@ -231,5 +258,14 @@ public enum MenuFlowScreens
 	ArenaSelector,
 	MultiMatchMaking,
 	FacebookMain,
-	None
+	None,
+	MainMenu,
+	ChallengeFriends,
+	GAME_SCREEN_HOME,
+	MISSION_MODE,
+	DIVISION_MODE,
+	PAGE_CHOOSE_YOUR_DIVISION,
+	PAGE_CHOOSE_YOUR_LEAGUE,
+	VETS_CONTACT_SCREEN,
+	WEAPON_RECOMENDED_INFO_SCREEN
 }

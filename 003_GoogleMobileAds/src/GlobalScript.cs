@@ -5,14 +5,6 @@ using MideNixLanlerio;
 using UnityEngine.SceneManagement;
 using System;
 
-public enum VideoRewardTypes
-{
-    none,
-    powerUp,
-    shield,
-    coin
-}
-
 public class GlobalScript : MonoBehaviour {
 
 	public static GlobalScript instance;

@@ -5,7 +5,14 @@ public enum SinglePlayWeapon
 	Bow,
 	Spear = 2,
 	Catapult,
-	None
+	None,
+	SpearLauncher = Spear,
+	SPEAR_WEAPON = Spear,
+	CATAPULT = Catapult,
+	CATAPULT_WEAPON = Catapult,
+	KNIFE,
+	SniperRifle,
+	RPGRocket
 }
 
 public enum SinglePlayGameType
@@ -30,7 +37,38 @@ public enum SinglePlayGameType
 	TypeEighteen,
 	TypeNineteen,
 	TypeTwenty,
-	None
+	None,
+	tutorialOne,
+	Assasination,
+	TAPRUSH,
+	AfterWar,
+	AttackEasyMode,
+	AutumnAutumnSunsetL1,
+	AutumnMuddy,
+	AutumnMuddyL1,
+	AutumnMuddyL2,
+	AutumnMuddyL3,
+	AutumnMuddyL4,
+	AutumnSunset,
+	WintersowL1,
+	WintersowL2,
+	BATTERING_RAM,
+	BENEATH_TOWER_BOAT,
+	TOP_TOWER_BOAT,
+	CATAPULT,
+	CATAPULT_BENEATH_TOWER,
+	CATAPULT_BOAT,
+	CATAPULT_BRIDGE,
+	CATAPULT_JUNGLE,
+	CATAPULT_RIVER,
+	CATAPULT_TOP_TOWER,
+	CatapultDemoBig,
+	DefendTheFort,
+	DefendTheVillage,
+	DemonicTower,
+	KnightBowAndArrowPowerMode,
+	QuestDamageMode,
+	QuestMode
 }
 
 public enum PopUpType

@@ -1,4 +1,4 @@
-namespace CameraTransitions
+public partial class CameraTransitions
 {
 	/// <summary>
 	/// The values run from 0 to 21 with no gaps. Add new effects at the end so saved numbers keep
