@@ -18,7 +18,7 @@ for (int i = 0; i < args.Length; i++)
 if (scripts.Count == 0) scripts.Add("loadFirst");
 
 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(loadFirst).TypeHandle);
-if (server) Console.WriteLine("no game server stand-in yet");
+if (server) Console.WriteLine("game server: " + GameServer.Start());
 Engine.ThrowOnError = false;
 Engine.Reset(Environment.GetEnvironmentVariable("GAME_DATA_PATH") ?? Path.Combine(Path.GetTempPath(), "game-data"));
 foreach (string s in scripts) Engine.Spawn(s, s);

@@ -61,7 +61,7 @@ public class fullAlive : MonoBehaviour {
                     if (Application.internetReachability != NetworkReachability.NotReachable)
                     {
                         SceneLoader.setParameters(true, SplashType.SpritesSplash, FadingStatus.FADE_IN, "StartScene", (int)SceneType.StartScene);
-                        AppPrefsNew.SetInt("SSCount", AppPrefsNew.GetInt("SSCount") + 1);
+                        AppPrefsNew.SetInt("SSCount", AppPrefsNew.GetInt("SSCount", 1) + 1);
                         AppPrefsNew.Flush();
                         Debug.Log("Limit Count: " + AppPrefsNew.GetInt("SSCount"));
                     }

@@ -1,10 +1,247 @@
+using System;
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
-// SKELETON: being written.
+/// <summary>
+/// The store's item tables, base of the store screens and the weapon systems. Categories: 0 bows,
+/// 1 armours, 2 spears, 3 catapults, 4 battle packs (kept by the store screen itself), 5 squads.
+/// Item n of a category is Resources "TextFiles/PREFIX{n+1}": name, price, price type and, per
+/// stat, one entry per upgrade level 0..5 ({"value", "price", "time", "gems"}); a stat an item
+/// lacks reads 0. An item is owned when GlobalScript.purchasedWeaponValues marks it (the first of
+/// each category from the start) or its purchase was saved in the prefs; its stats are read at
+/// the upgrade levels GlobalScript keeps for it (equippedWeaponValues for the equipped item).
+/// </summary>
 public class StoreItemProperties : MonoBehaviour
 {
+	public const int BOW = 0, ARMOUR = 1, SPEAR = 2, CATAPULT = 3, SQUAD = 5;
+
+	/// <summary>The category the store shows.</summary>
+	public static int currentItem = 0;
+
 	public static string[] statsSjson = { "FirePower", "ReloadTime", "QuiverSize", "VisionTime", "Health" };
-	public static Hashtable getItemProperties(int category, int item) { return new Hashtable(); }
-	public static Hashtable getItemProperties(string item, string[] stats) { return new Hashtable(); }
+	public static string[] statsSName = { "FIRE POWER", "RELOAD TIME", "QUIVER SIZE", "VISION TIME", "HEALTH" };
+	public static string[] filenames = { "B", "Ar", "Sp", "Ca", "", "Sq" };
+
+	static Dictionary<string, Hashtable> itemData = new Dictionary<string, Hashtable>();
+	static int[] itemCounts;
+	static float[,] maxValues;
+
+	/// <summary>Per category and stat, the highest value of any item at any level (1 where none).</summary>
+	public static float[,] itemPropertiesMaxValues
+	{
+		get
+		{
+			if (maxValues == null)
+			{
+				maxValues = new float[filenames.Length, statsSjson.Length];
+				for (int c = 0; c < filenames.Length; c++)
+				{
+					for (int s = 0; s < statsSjson.Length; s++)
+					{
+						maxValues[c, s] = 1f;
+						for (int i = 0; i < itemCount(c); i++)
+						{
+							ArrayList levels = getData(filenames[c] + (i + 1))[statsSjson[s]] as ArrayList;
+							for (int j = 0; levels != null && j < levels.Count; j++)
+								maxValues[c, s] = Mathf.Max(maxValues[c, s], levelValue(levels, j));
+						}
+					}
+				}
+			}
+			return maxValues;
+		}
+	}
+
+	public static Hashtable getItemProperties(int category, int item)
+	{
+		return getItemProperties(filenames[category] + (item + 1), statsSjson);
+	}
+
+	/// <summary>The item's name, price, type, filename, "p" (owned) and the stats asked for.</summary>
+	public static Hashtable getItemProperties(string item, string[] stats)
+	{
+		int category, index;
+		parseFilename(item, out category, out index);
+		Hashtable data = getData(item);
+		int[] levels = upgradeLevels(category, index);
+		Hashtable props = new Hashtable();
+		props["name"] = data["name"];
+		props["price"] = data["price"];
+		props["type"] = data["type"];
+		props["filename"] = item;
+		props["p"] = isPurchased(category, index);
+		foreach (string stat in stats)
+		{
+			int s = Array.IndexOf(statsSjson, stat);
+			props[stat] = getStatValue(item, stat, s < 0 ? 0 : levels[s]);
+		}
+		return props;
+	}
+
+	public static void setItemPurchased(string filename, bool purchased)
+	{
+		int category, item;
+		parseFilename(filename, out category, out item);
+		setItemPurchased(filename, purchased, category, item);
+	}
+
+	public static void setItemPurchased(string filename, bool purchased, int category, int item)
+	{
+		AppPrefsNew.SetBool(GlobalScript.playerId + filename + "P", purchased);
+		int[] flags = GlobalScript.purchasedWeaponValues[category == SQUAD ? 4 : category];
+		if (item < flags.Length)
+		{
+			if (!purchased)
+				flags[item] = 0;
+			else if (flags[item] == 0)
+				flags[item] = 1;
+		}
+	}
+
+	/// <summary>
+	/// What the upgrades from the item's level up to the first one meeting this level's
+	/// recommendation cost (fire power, CSV column 5; health for armours, column 6).
+	/// </summary>
+	public static int getUpgradeCostOfRecm(int category, int item)
+	{
+		int s = category == ARMOUR ? 4 : 0;
+		int required = Convert.ToInt32(Constant.CSVConfigurationLoading[GlobalScript.level][0][category == ARMOUR ? 6 : 5]);
+		ArrayList levels = (ArrayList)getData(filenames[category] + (item + 1))[statsSjson[s]];
+		int cost = 0;
+		for (int j = upgradeLevels(category, item)[s] + 1; j < levels.Count && levelValue(levels, j - 1) < required; j++)
+			cost += Convert.ToInt32(((Hashtable)levels[j])["price"]);
+		return cost;
+	}
+
+	protected static int itemCount(int category)
+	{
+		if (itemCounts == null)
+		{
+			itemCounts = new int[filenames.Length];
+			for (int c = 0; c < filenames.Length; c++)
+				while (filenames[c] != "" && Resources.Load("TextFiles/" + filenames[c] + (itemCounts[c] + 1), typeof(TextAsset)) != null)
+					itemCounts[c]++;
+		}
+		return itemCounts[category];
+	}
+
+	protected static bool isPurchased(int category, int item)
+	{
+		int[] flags = GlobalScript.purchasedWeaponValues[category == SQUAD ? 4 : category];
+		return (item < flags.Length && flags[item] > 0) || AppPrefsNew.GetBool(GlobalScript.playerId + filenames[category] + (item + 1) + "P");
+	}
+
+	/// <summary>The stat's value at the upgrade level (clamped to the levels there are); 0 if the item lacks it.</summary>
+	protected static float getStatValue(string filename, string stat, int level)
+	{
+		ArrayList levels = getData(filename)[stat] as ArrayList;
+		if (levels == null)
+			return 0f;
+		return levelValue(levels, Mathf.Clamp(level, 0, levels.Count - 1));
+	}
+
+	/// <summary>The first upgrade level at which the stat reaches the value, or -1.</summary>
+	protected static int levelReaching(string filename, string stat, int value)
+	{
+		ArrayList levels = getData(filename)[stat] as ArrayList;
+		for (int j = 0; levels != null && j < levels.Count; j++)
+			if (levelValue(levels, j) >= value)
+				return j;
+		return -1;
+	}
+
+	protected static void fillPurchasedItems(int category, List<int> items)
+	{
+		items.Clear();
+		for (int i = 0; i < itemCount(category); i++)
+			if (isPurchased(category, i))
+				items.Add(i);
+	}
+
+	/// <summary>
+	/// Nothing (-1) when the equipped weapon's fire power meets the level's (CSV column 5); else the
+	/// owned weapon that reaches it at the lowest upgrade level (Upgrade if it is the equipped one,
+	/// Switch if not), else the first in the store that reaches it at all (Purchase).
+	/// </summary>
+	protected static WeaponRecomDetails recommendWeapon(int category, List<int> owned, int equipped, SinglePlayWeapon type)
+	{
+		WeaponRecomDetails details = new WeaponRecomDetails();
+		details.weaponNum = -1;
+		details.weaponType = type;
+		string stat = statsSjson[0];
+		int required = Convert.ToInt32(Constant.CSVConfigurationLoading[GlobalScript.level][0][5]);
+		if (!owned.Contains(equipped) || getStatValue(filenames[category] + (equipped + 1), stat, upgradeLevels(category, equipped)[0]) >= required)
+			return details;
+		int bestLevel = int.MaxValue;
+		foreach (int item in owned)
+		{
+			int level = levelReaching(filenames[category] + (item + 1), stat, required);
+			if (level >= 0 && level < bestLevel)
+			{
+				bestLevel = level;
+				details.weaponNum = item;
+			}
+		}
+		if (details.weaponNum == -1)
+		{
+			details.popUpType = RecomType.Purchase;
+			for (int item = 0; item < itemCount(category) && details.weaponNum == -1; item++)
+				if (levelReaching(filenames[category] + (item + 1), stat, required) >= 0)
+					details.weaponNum = item;
+		}
+		else
+		{
+			details.popUpType = details.weaponNum == equipped ? RecomType.Upgrade : RecomType.Switch;
+		}
+		return details;
+	}
+
+	static Hashtable getData(string filename)
+	{
+		Hashtable data;
+		if (!itemData.TryGetValue(filename, out data))
+		{
+			TextAsset text = (TextAsset)Resources.Load("TextFiles/" + filename, typeof(TextAsset));
+			data = MiniJsonExtensions.hashtableFromJson(text.text);
+			itemData[filename] = data;
+		}
+		return data;
+	}
+
+	static float levelValue(ArrayList levels, int level)
+	{
+		return Convert.ToSingle(((Hashtable)levels[level])["value"]);
+	}
+
+	static void parseFilename(string filename, out int category, out int item)
+	{
+		category = Array.FindIndex(filenames, f => f != "" && filename.StartsWith(f) && filename.Length > f.Length && char.IsDigit(filename[f.Length]));
+		item = int.Parse(filename.Substring(filenames[category].Length)) - 1;
+	}
+
+	/// <summary>The item's upgrade level per stat as GlobalScript keeps them.</summary>
+	static int[] upgradeLevels(int category, int item)
+	{
+		int[] levels = new int[statsSjson.Length];
+		int[][] perItem;
+		int equipped;
+		switch (category)
+		{
+		case BOW: perItem = GlobalScript.purchasedBowValues; equipped = GlobalScript.selectionGridBowInt; break;
+		case ARMOUR: perItem = GlobalScript.purchasedArmorValues; equipped = GlobalScript.selectionGridArmorInt; break;
+		case SPEAR: perItem = GlobalScript.purchasedSpearValues; equipped = GlobalScript.selectionGridSpearInt; break;
+		case CATAPULT: perItem = GlobalScript.purchasedCatValues; equipped = GlobalScript.selectionGridCatapultInt; break;
+		case SQUAD: perItem = GlobalScript.purchasedSquadValues; equipped = GlobalScript.selectionGridSquadInt; break;
+		default: return levels;
+		}
+		for (int s = 0; s < levels.Length; s++)
+		{
+			if (item == equipped)
+				levels[s] = GlobalScript.equippedWeaponValues[category, s];
+			else if (item < perItem.Length)
+				levels[s] = perItem[item][s];
+		}
+		return levels;
+	}
 }

@@ -89,8 +89,9 @@ public class TimerManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Counts every timer down. A finished energy timer ("E") gives its value as the new energy
-	/// and goes; other finished timers stay at 0 for the screen that started them.
+	/// Counts every timer down. A finished energy timer ("E") ends, and its value becomes the new
+	/// energy, which starts the next refill while energy is short; other finished timers stay at 0
+	/// for the screen that started them.
 	/// </summary>
 	void Update()
 	{
@@ -102,6 +103,7 @@ public class TimerManager : MonoBehaviour
 			if (timer.counter == 0 && timer.datastring == "E")
 			{
 				timers.Remove(pair.Key);
+				AppPrefsNew.SetInt(GlobalScript.playerId + "EF", -1);
 				Save(true);
 				GlobalScript.energy = timer.value;
 				GlobalScript.saveenergy();

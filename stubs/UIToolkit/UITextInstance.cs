@@ -1,6 +1,27 @@
-// SKELETON: being written. Stand-in for the UIToolkit UI kit (Prime31).
-public class UITextInstance
+// Stand-in for the UIToolkit UI kit (Prime31): UITextInstance, a piece of text drawn with a UIText
+// font, made by UIText.addTextInstance. It keeps its text, colour and visibility; its size is the
+// widest line and the line count in the font's glyph size.
+using System.Linq;
+using UnityEngine;
+
+public class UITextInstance : UIObject
 {
-    public string text = "";
-    public float width;
+	readonly UIText font;
+	public string text;
+	public Color color;
+
+	internal UITextInstance(UIToolkit manager, UIText font, string text, Vector3 localPosition, float scale, Color color)
+	{
+		this.manager = manager;
+		this.font = font;
+		this.text = text ?? "";
+		this.localPosition = localPosition;
+		this.scale = new Vector3(scale, scale, 1f);
+		this.color = color;
+	}
+
+	string[] lines { get { return text.Split('\n'); } }
+
+	public override float width { get { return lines.Max(l => l.Length) * font.lineHeight / 2f * scale.x; } }
+	public override float height { get { return lines.Length * font.lineHeight * scale.y; } }
 }

@@ -41,12 +41,12 @@ namespace UnityHost
         /// <summary>Clears the scene, time, input, log and prefs; prefs are read from dataPath.</summary>
         public static void Reset(string dataPath = null)
         {
-            foreach (GameObject go in SceneObjects.ToList()) go.destroyed = true;
+            foreach (GameObject go in SceneObjects.ToList()) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
             SceneObjects.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear();
             pendingDestroy.Clear(); pendingLoads.Clear(); touching.Clear(); Log.Clear(); LoadedScenes.Clear();
             keysDown.Clear(); keysHeld.Clear(); keysUp.Clear(); nextKeys.Clear(); axes.Clear();
-            pressedControls.Clear(); nextPresses.Clear();
-            CurrentScene = "0";
+            pressedControls.Clear(); nextPresses.Clear(); typed = null;
+            CurrentScene = "0"; FrameStep = 0.02f;
             Time.Reset();
             Input.Reset();
             Screen.width = 1334; Screen.height = 750; Screen.dpi = 326;
@@ -57,6 +57,14 @@ namespace UnityHost
             Camera.main = null;
         }
 
+        /// <summary>Ends the run as Unity does on quit: OnApplicationQuit, then the prefs are written.</summary>
+        public static void Quit()
+        {
+            foreach (MonoBehaviour mb in behaviours.ToList())
+                if (Live(mb)) CallMessage(mb, "OnApplicationQuit", null);
+            PlayerPrefs.Save();
+        }
+
         // ---- host input ----
         /// <summary>Holds a key (Unity name, "escape", "q", "space") down for the next frame.</summary>
         public static void PressKey(string key) => nextKeys.Add(key.ToLowerInvariant());
@@ -65,6 +73,16 @@ namespace UnityHost
         /// <summary>Presses an IMGUI control or a UI button for the next frame: by its label or name, or by a point.</summary>
         public static void Press(string label) => nextPresses.Add(label);
         public static void PressAt(Vector2 point) => nextPresses.Add(point);
+        /// <summary>Types text into the next text field or area drawn.</summary>
+        public static void Type(string text) => typed = text;
+        static string typed;
+        internal static string TakeTyped(string current)
+        {
+            if (!inGUI || typed == null) return current;
+            string t = typed;
+            typed = null;
+            return t;
+        }
         internal static bool IsPressed(string label, Rect rect)
         {
             if (!inGUI) return false;
@@ -230,7 +248,7 @@ namespace UnityHost
             if (!go.inScene) return;
             foreach (Transform t in go.transform.SelfAndDescendants().ToList())
             {
-                if (t.gameObject != go && !t.gameObject.activeSelf) continue;
+                if (!ActiveUpTo(t, go)) continue;
                 foreach (MonoBehaviour mb in t.gameObject.components.OfType<MonoBehaviour>().ToList())
                 {
                     if (mb.destroyed) continue;
@@ -242,6 +260,14 @@ namespace UnityHost
                     }
                 }
             }
+        }
+
+        /// <summary>True when t and every object above it, up to top, is active itself.</summary>
+        static bool ActiveUpTo(Transform t, GameObject top)
+        {
+            for (; t != null && t.gameObject != top; t = t.parent)
+                if (!t.gameObject.activeSelf) return false;
+            return true;
         }
 
         internal static void EnabledChanged(Behaviour b, bool enabled)
@@ -301,7 +327,7 @@ namespace UnityHost
                 t.gameObject.inScene = true;
                 Register(t.gameObject);
             }
-            if (clone.activeInHierarchy || parent == null) ActiveChanged(clone, true);
+            if (clone.activeInHierarchy) ActiveChanged(clone, true);
             return original is GameObject ? clone : map[original];
         }
 

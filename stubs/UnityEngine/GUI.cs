@@ -120,12 +120,12 @@ namespace UnityEngine
         public static void DrawTexture(Rect r, Texture image, ScaleMode mode, bool alphaBlend) { }
         public static void DrawTexture(Rect r, Texture image, ScaleMode mode, bool alphaBlend, float aspect) { }
         public static void DrawTextureWithTexCoords(Rect r, Texture image, Rect texCoords) { }
-        public static string TextField(Rect r, string text) => text;
-        public static string TextField(Rect r, string text, int maxLength) => text;
-        public static string TextField(Rect r, string text, GUIStyle style) => text;
-        public static string TextField(Rect r, string text, int maxLength, GUIStyle style) => text;
-        public static string TextArea(Rect r, string text) => text;
-        public static string TextArea(Rect r, string text, GUIStyle style) => text;
+        public static string TextField(Rect r, string text) => Engine.TakeTyped(text);
+        public static string TextField(Rect r, string text, int maxLength) => Engine.TakeTyped(text);
+        public static string TextField(Rect r, string text, GUIStyle style) => Engine.TakeTyped(text);
+        public static string TextField(Rect r, string text, int maxLength, GUIStyle style) => Engine.TakeTyped(text);
+        public static string TextArea(Rect r, string text) => Engine.TakeTyped(text);
+        public static string TextArea(Rect r, string text, GUIStyle style) => Engine.TakeTyped(text);
         public static string PasswordField(Rect r, string text, char mask) => text;
         public static float HorizontalSlider(Rect r, float value, float left, float right) => value;
         public static float HorizontalSlider(Rect r, float value, float left, float right, GUIStyle slider, GUIStyle thumb) => value;

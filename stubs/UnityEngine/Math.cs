@@ -136,10 +136,12 @@ namespace UnityEngine
                     ey = Mathf.Atan2(-r.z, r.x) * Mathf.Rad2Deg;
                     ez = 0;
                 }
-                return new Vector3(Mathf.Repeat(ex, 360), Mathf.Repeat(ey, 360), Mathf.Repeat(ez, 360));
+                return new Vector3(Positive(ex), Positive(ey), Positive(ez));
             }
             set { this = Euler(value); }
         }
+        // As Unity: an angle only just below 0 (float noise of a zero angle) stays near 0 rather than becoming 360.
+        static float Positive(float a) => a < -0.0001f * Mathf.Rad2Deg ? a + 360 : a;
 
         public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
         public static Quaternion LookRotation(Vector3 forward, Vector3 up)

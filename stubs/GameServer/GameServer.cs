@@ -1,0 +1,138 @@
+// Stand-in for the game's own server (saves, profiles, legions, push tokens, account sync): a small
+// HTTP server on 127.0.0.1 that keeps what the clients send in memory and answers the game's form
+// posts (ServerUrls / SDF) in the shapes their callers read. Host side: GameServer.Start / Stop.
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.Json.Nodes;
+using System.Web;
+
+namespace UnityHost
+{
+    public static class GameServer
+    {
+        static HttpListener listener;
+        static readonly object gate = new object();
+        // Per player key (the form's device_id): the saved progress (a JSON text) and when it was saved.
+        static readonly Dictionary<string, (string json, DateTime time)> saves = new Dictionary<string, (string, DateTime)>();
+        static readonly Dictionary<string, JsonObject> profiles = new Dictionary<string, JsonObject>();
+        static readonly Dictionary<string, JsonObject> legions = new Dictionary<string, JsonObject>();
+        static readonly Dictionary<string, string> pushTokens = new Dictionary<string, string>();
+        // Game-service player id -> the device id it was first seen with.
+        static readonly Dictionary<string, string> linkedDevices = new Dictionary<string, string>();
+
+        /// <summary>The running server's base address, or null.</summary>
+        public static string Url { get; private set; }
+
+        /// <summary>Starts the server on a free loopback port (emptied), points GAME_SERVER_URL at it and returns its base address.</summary>
+        public static string Start()
+        {
+            Stop();
+            lock (gate) { saves.Clear(); profiles.Clear(); legions.Clear(); pushTokens.Clear(); linkedDevices.Clear(); }
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Url = $"http://127.0.0.1:{port}/";
+            listener = new HttpListener();
+            listener.Prefixes.Add(Url);
+            listener.Start();
+            listener.BeginGetContext(OnRequest, listener);
+            Environment.SetEnvironmentVariable("GAME_SERVER_URL", Url);
+            return Url;
+        }
+
+        public static void Stop()
+        {
+            if (listener == null) return;
+            listener.Close();
+            listener = null;
+            Url = null;
+            Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
+        }
+
+        static void OnRequest(IAsyncResult result)
+        {
+            var l = (HttpListener)result.AsyncState;
+            HttpListenerContext context;
+            try { context = l.EndGetContext(result); }
+            catch (Exception) { return; }
+            l.BeginGetContext(OnRequest, l);
+            string reply;
+            int status = 200;
+            try
+            {
+                string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
+                lock (gate) reply = Answer(context.Request.Url.AbsolutePath.Trim('/'), HttpUtility.ParseQueryString(body));
+                if (reply == null) { status = 404; reply = "unknown request"; }
+            }
+            catch (Exception ex) { status = 500; reply = ex.Message; }
+            byte[] bytes = Encoding.UTF8.GetBytes(reply);
+            context.Response.StatusCode = status;
+            context.Response.ContentType = "text/plain; charset=utf-8";
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
+        static JsonObject Merge(Dictionary<string, JsonObject> table, string key, string json)
+        {
+            if (!table.TryGetValue(key, out JsonObject target)) table[key] = target = new JsonObject();
+            if (!string.IsNullOrEmpty(json))
+                foreach (var pair in JsonNode.Parse(json).AsObject()) target[pair.Key] = pair.Value?.DeepClone();
+            return target;
+        }
+
+        static string Answer(string path, NameValueCollection form)
+        {
+            string id = form["device_id"] ?? "";
+            string player = form["game_service_player_id"] ?? "";
+            switch (path)
+            {
+                case "saveUserData":
+                    saves[id] = (form["json"] ?? "{}", DateTime.UtcNow);
+                    return "true";
+                case "getUserData":
+                    return saves.TryGetValue(id, out var save) ? save.json : "{}";
+                case "updateUserProfile":
+                    Merge(profiles, id, form["json"]);
+                    return "true";
+                case "createLegion":
+                    string legion = string.IsNullOrEmpty(form["legion_id"]) ? (legions.Count + 1).ToString() : form["legion_id"];
+                    Merge(legions, legion, form["json"])["owner"] = id;
+                    Merge(profiles, id, null)["legion"] = legion;
+                    return "true";
+                case "enableNotification":
+                    pushTokens[id] = form["device_token"];
+                    return "true";
+                case "getServerTime":
+                    return DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString();
+                case "gameCenterVerifySignature":
+                    return "yes";
+                case "gameCenterRequest":
+                    // {"data":[status]}: 1 same device, 2 linked to another device (data[1]), 3 new (now linked).
+                    if (!linkedDevices.TryGetValue(player, out string device))
+                    {
+                        linkedDevices[player] = id;
+                        return "{\"data\":[3]}";
+                    }
+                    return device == id ? "{\"data\":[1]}" : new JsonObject { ["data"] = new JsonArray(2, device) }.ToJsonString();
+                case "getGameCenterCase":
+                    // "download": this device takes the linked device's progress and becomes the linked one.
+                    if (form["gc_case_type"] == "download" && linkedDevices.TryGetValue(player, out string from))
+                    {
+                        if (saves.TryGetValue(from, out var other)) saves[id] = other;
+                        linkedDevices[player] = id;
+                    }
+                    return "true";
+                case "timeSinceUpdate":
+                    return saves.TryGetValue(id, out var saved) ? ((int)(DateTime.UtcNow - saved.time).TotalSeconds).ToString() : "0";
+                default:
+                    return null;
+            }
+        }
+    }
+}
