@@ -735,7 +735,7 @@ public class UpgradeItems : StoreItemProperties
 		}
 		// Item 1 is replaced by the game type's weapon or multiplayer type, so the row reflects
 		// the category being played.
-		equipCurrentItem				= StoreItemProperties.currentItem != 1 ? StoreItemProperties.currentItem : BIOMenu.gameType == BIOGameType.SinglePlay ? (int)PlayGameType.singlePlayWeapon : (int)PlayGameType.multiPlayType;
+		equipCurrentItem				= StoreItemProperties.currentItem != 1 ? StoreItemProperties.currentItem : BIOMenu.gameType == GameType.SinglePlayer ? (int)PlayGameType.singlePlayWeapon : (int)PlayGameType.multiPlayType;
 		parent.color					= new Color(0,0,0,1);
 		// Default spacing for five buttons at 0.81 width; items 2, 3 and 5 replace it below.
 		hScrollButton.spacing			= (int)(Screen.width - buttonWidth*0.81f * 5) / 6;

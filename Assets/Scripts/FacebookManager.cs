@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Facebook.Unity;
 using UnityEngine;
@@ -31,5 +32,11 @@ public class FacebookManager : MonoBehaviour
 	public void LogEvent(string eventName, float? valueToSum = null, Dictionary<string, object> parameters = null)
 	{
 		FB.LogAppEvent(eventName, valueToSum, parameters);
+	}
+
+	public void shareToFB(FacebookRequestContent content, Action<bool> onShared)
+	{
+		FB.ShareLink(content.title, content.message);
+		if (onShared != null) onShared(true);
 	}
 }

@@ -1,5 +1,7 @@
+using System;
 using System.Collections;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 /// <summary>
 /// Loads scenes behind a splash and a fade, and holds the device profile worked out from the
@@ -11,6 +13,7 @@ public class SceneLoader : MonoBehaviour
 	public static bool isStoreMenu = false;
 	public static float alpha = 0f;
 	public static float fadeTime = 0.5f;
+	public static float fadingSpeed = 1f;
 
 	public Object splash;
 
@@ -61,10 +64,76 @@ public class SceneLoader : MonoBehaviour
 		}
 	}
 
+	/// <summary>The GUI skins: tablets use the retina tablet skin, phones their own.</summary>
+	public static string skinDeviceFactor { get { return isPhone ? DEVICEFACTOR : "_ipad3"; } }
+
+	/// <summary>The suffix of art made for one platform's build ("_tizen1.6"); none here.</summary>
+	public static string SUB_DEVICEFACTOR { get { return string.Empty; } }
+
 	public static bool isIpad2 { get { return Device_Type == DeviceResolutionType.Ipad; } }
 	public static bool isPhone { get { return Aspect >= 1.45f; } }
+	public static bool isIpad { get { return !isPhone; } }
 	public static bool isLowerEndDevice { get { return SystemInfo.systemMemorySize <= 1024; } }
 	public static bool isLowerDevice { get { return SystemInfo.systemMemorySize <= 2048; } }
+	public static bool androidLowerDevice { get { return Application.platform == RuntimePlatform.Android && isLowerEndDevice; } }
+
+	/// <summary>The first item of the category the player does not own yet, or the last item.</summary>
+	public int GetNextItemToPurchase(int category)
+	{
+		int count = StoreItemProperties.itemCount(category);
+		for (int i = 0; i < count; i++)
+		{
+			if (!(bool)StoreItemProperties.getItemProperties(category, i)["p"]) return i;
+		}
+		return count - 1;
+	}
+
+	/// <summary>The highest item of the category the player owns.</summary>
+	public int GetMaximumItemPurchased(int category)
+	{
+		int max = 0;
+		for (int i = 0; i < StoreItemProperties.itemCount(category); i++)
+		{
+			if ((bool)StoreItemProperties.getItemProperties(category, i)["p"]) max = i;
+		}
+		return max;
+	}
+
+	/// <summary>Gems to finish a wait now: one for every started five minutes.</summary>
+	public float TimeToGemConversion(int seconds)
+	{
+		return Mathf.Ceil(Mathf.Max(0, seconds) / 300f);
+	}
+
+	/// <summary>Fades the screen over the UI, then hands on to onHidden.</summary>
+	public void HideUI(Transform ui, Action onHidden)
+	{
+		StartCoroutine(Hide(onHidden));
+	}
+
+	IEnumerator Hide(Action onHidden)
+	{
+		for (float t = 0f; t < fadeTime; t += Time.unscaledDeltaTime * fadingSpeed)
+		{
+			alpha = t / fadeTime;
+			yield return null;
+		}
+		alpha = 0f;
+		if (onHidden != null) onHidden();
+	}
+
+	/// <summary>Shows a message in the middle of the screen for two seconds.</summary>
+	public void show_alert(string message, UIToolkit toolkit, UIText font)
+	{
+		StartCoroutine(Alert(font.addTextInstance(message, Screen.width / 2f, Screen.height / 2f)));
+	}
+
+	IEnumerator Alert(UITextInstance alert)
+	{
+		Debug.Log("alert: " + alert.text);
+		yield return new WaitForSeconds(2f);
+		alert.hidden = true;
+	}
 
 	/// <summary>
 	/// Shows the splash, fades out and loads the scene: by name, or by build index when the name

@@ -114,7 +114,7 @@ public class StoreItemProperties : MonoBehaviour
 		return cost;
 	}
 
-	protected static int itemCount(int category)
+	public static int itemCount(int category)
 	{
 		if (itemCounts == null)
 		{

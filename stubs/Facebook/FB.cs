@@ -1,5 +1,5 @@
 // Stand-in for the Facebook SDK for Unity (Facebook.Unity.FB): initialises at once and prints
-// each app event as one line.
+// each app event and each share as one line.
 using System.Collections.Generic;
 using System.Linq;
 using UnityHost;
@@ -10,6 +10,9 @@ namespace Facebook.Unity
     {
         public static bool IsInitialized { get; private set; }
         public static void Init() => IsInitialized = true;
+
+        public static void ShareLink(string contentTitle, string contentDescription) =>
+            Engine.Print("facebook share: " + contentTitle + ": " + contentDescription);
 
         public static void LogAppEvent(string logEvent, float? valueToSum = null, Dictionary<string, object> parameters = null) =>
             Engine.Print("facebook event: " + logEvent + (valueToSum.HasValue ? " " + valueToSum.Value : "") +

@@ -126,4 +126,28 @@ public class GameCoreTests : EngineTest
         Assert.Equal("160", Constant.CSVConfigurationLoading[3][0][6]);
         Assert.Equal("Defeat the enemy army# mission 5", Constant.CSVEpisode1[5][0][1]);
     }
+
+    [Theory]
+    [InlineData(1024, 768, "_ipad2", "_ipad3")]
+    [InlineData(2048, 1536, "_ipad3", "_ipad3")]
+    [InlineData(960, 640, "_iphone4", "_iphone4")]
+    [InlineData(1136, 640, "_iphone5", "_iphone5")]
+    [InlineData(1920, 1080, "_iphone6p", "_iphone6p")]
+    public void DeviceProfileFollowsTheScreen(int width, int height, string factor, string skin)
+    {
+        Screen.width = width;
+        Screen.height = height;
+        Assert.Equal(factor, SceneLoader.DEVICEFACTOR);
+        Assert.Equal(skin, SceneLoader.skinDeviceFactor);
+    }
+
+    [Fact]
+    public void StoreOpensOnTheNextItemToBuyOrTheBestOwned()
+    {
+        Assert.Equal(1, SceneLoader.Instance.GetNextItemToPurchase(StoreItemProperties.ARMOUR));
+        StoreItemProperties.setItemPurchased("Ar2", true);
+        StoreItemProperties.setItemPurchased("Ar4", true);
+        Assert.Equal(2, SceneLoader.Instance.GetNextItemToPurchase(StoreItemProperties.ARMOUR));
+        Assert.Equal(3, SceneLoader.Instance.GetMaximumItemPurchased(StoreItemProperties.ARMOUR));
+    }
 }
