@@ -4,11 +4,12 @@ using Facebook.Unity;
 using UnityEngine;
 
 /// <summary>
-/// The game's wrapper over the Facebook SDK: app events.
+/// The game's wrapper over the Facebook SDK: sign-in, app events, shares and the score post.
 /// </summary>
 public class FacebookManager : MonoBehaviour
 {
 	static FacebookManager manager;
+	public bool postScore;
 
 	public static FacebookManager instance
 	{
@@ -32,6 +33,33 @@ public class FacebookManager : MonoBehaviour
 	public void LogEvent(string eventName, float? valueToSum = null, Dictionary<string, object> parameters = null)
 	{
 		FB.LogAppEvent(eventName, valueToSum, parameters);
+	}
+
+	public bool isSessionValid()
+	{
+		return FB.IsLoggedIn;
+	}
+
+	/// <summary>Signs in with the permission to publish, then keeps the player's own id and name.</summary>
+	public void CallFBLoginForPublish(Action onLoginComplete)
+	{
+		FB.LogInWithPublishPermissions(new List<string> { "publish_actions" }, delegate
+		{
+			if (FB.IsLoggedIn)
+			{
+				FacebookClientData.getInstance().myFacebookID = AccessToken.CurrentAccessToken.UserId;
+				FacebookClientData.getInstance().myFacebookName = AccessToken.CurrentAccessToken.UserName;
+			}
+			if (onLoginComplete != null) onLoginComplete();
+		});
+	}
+
+	/// <summary>Posts the player's score when a post was asked for.</summary>
+	public void SetScore(int score)
+	{
+		if (!postScore || !FB.IsLoggedIn) return;
+		postScore = false;
+		FB.PostScore(score);
 	}
 
 	public void shareToFB(FacebookRequestContent content, Action<bool> onShared)

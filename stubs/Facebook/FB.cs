@@ -1,5 +1,7 @@
-// Stand-in for the Facebook SDK for Unity (Facebook.Unity.FB): initialises at once and prints
-// each app event and each share as one line.
+// Stand-in for the Facebook SDK for Unity (Facebook.Unity.FB): initialises at once, signs in one
+// local player whose id comes from the setting FACEBOOK_USER_ID, and prints each app event, share
+// and score post as one line.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityHost;
@@ -10,6 +12,16 @@ namespace Facebook.Unity
     {
         public static bool IsInitialized { get; private set; }
         public static void Init() => IsInitialized = true;
+        public static bool IsLoggedIn => AccessToken.CurrentAccessToken != null;
+
+        public static void LogInWithPublishPermissions(IEnumerable<string> permissions, Action<AccessToken> callback)
+        {
+            string id = Environment.GetEnvironmentVariable("FACEBOOK_USER_ID") ?? "1000";
+            AccessToken.CurrentAccessToken = new AccessToken { UserId = id, UserName = "Player " + id };
+            callback?.Invoke(AccessToken.CurrentAccessToken);
+        }
+
+        public static void PostScore(int score) => Engine.Print("facebook score: " + score);
 
         public static void ShareLink(string contentTitle, string contentDescription) =>
             Engine.Print("facebook share: " + contentTitle + ": " + contentDescription);
@@ -17,5 +29,11 @@ namespace Facebook.Unity
         public static void LogAppEvent(string logEvent, float? valueToSum = null, Dictionary<string, object> parameters = null) =>
             Engine.Print("facebook event: " + logEvent + (valueToSum.HasValue ? " " + valueToSum.Value : "") +
                 (parameters == null ? "" : " " + string.Join(", ", parameters.Select(p => p.Key + "=" + p.Value))));
+    }
+
+    public class AccessToken
+    {
+        public static AccessToken CurrentAccessToken;
+        public string UserId, UserName;
     }
 }

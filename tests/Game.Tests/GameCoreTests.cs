@@ -150,4 +150,17 @@ public class GameCoreTests : EngineTest
         Assert.Equal(2, SceneLoader.Instance.GetNextItemToPurchase(StoreItemProperties.ARMOUR));
         Assert.Equal(3, SceneLoader.Instance.GetMaximumItemPurchased(StoreItemProperties.ARMOUR));
     }
+
+    [Fact]
+    public void FacebookSignInKeepsThePlayerAndPostsTheScoreOnce()
+    {
+        bool done = false;
+        FacebookManager.instance.CallFBLoginForPublish(() => done = true);
+        Assert.True(done && FacebookManager.instance.isSessionValid());
+        Assert.Equal("1000", FacebookClientData.getInstance().myFacebookID);
+        FacebookManager.instance.postScore = true;
+        FacebookManager.instance.SetScore(42);
+        FacebookManager.instance.SetScore(43);
+        Assert.Equal(new[] { "facebook score: 42" }, Engine.Log.FindAll(l => l.StartsWith("facebook score")));
+    }
 }
