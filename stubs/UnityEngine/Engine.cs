@@ -358,6 +358,7 @@ namespace UnityHost
             for (Type t = src.GetType(); t != null && t != typeof(object); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     f.SetValue(copy, f.GetValue(src));
+            if (copy is Object o) o.id = Object.NewId();
             return copy;
         }
 
@@ -368,12 +369,18 @@ namespace UnityHost
                 {
                     object v = f.GetValue(comp);
                     if (v is Object o && map.TryGetValue(o, out Object m)) f.SetValue(comp, m);
-                    else if (v is Array a && typeof(Object).IsAssignableFrom(a.GetType().GetElementType()))
+                    else if (v is Array a)
                     {
                         Array na = (Array)a.Clone();
                         for (int i = 0; i < na.Length; i++)
                             if (na.GetValue(i) is Object e && map.TryGetValue(e, out Object me)) na.SetValue(me, i);
                         f.SetValue(comp, na);
+                    }
+                    else if (v is IList list && v.GetType().IsGenericType)
+                    {
+                        var nl = (IList)Activator.CreateInstance(v.GetType());
+                        foreach (object e in list) nl.Add(e is Object eo && map.TryGetValue(eo, out Object me) ? me : e);
+                        f.SetValue(comp, nl);
                     }
                 }
         }
