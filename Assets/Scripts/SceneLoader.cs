@@ -83,7 +83,7 @@ public class SceneLoader : MonoBehaviour
 		int count = StoreItemProperties.itemCount(category);
 		for (int i = 0; i < count; i++)
 		{
-			if (!(bool)StoreItemProperties.getItemProperties(category, i)["p"]) return i;
+			if (!StoreItemProperties.isPurchased(category, i)) return i;
 		}
 		return count - 1;
 	}
@@ -94,7 +94,7 @@ public class SceneLoader : MonoBehaviour
 		int max = 0;
 		for (int i = 0; i < StoreItemProperties.itemCount(category); i++)
 		{
-			if ((bool)StoreItemProperties.getItemProperties(category, i)["p"]) max = i;
+			if (StoreItemProperties.isPurchased(category, i)) max = i;
 		}
 		return max;
 	}
@@ -113,11 +113,7 @@ public class SceneLoader : MonoBehaviour
 
 	IEnumerator Hide(Action onHidden)
 	{
-		for (float t = 0f; t < fadeTime; t += Time.unscaledDeltaTime * fadingSpeed)
-		{
-			alpha = t / fadeTime;
-			yield return null;
-		}
+		yield return Fade();
 		alpha = 0f;
 		if (onHidden != null) onHidden();
 	}
@@ -145,6 +141,17 @@ public class SceneLoader : MonoBehaviour
 		Instance.StartCoroutine(Instance.LoadScene(showSplash, splashType, fading, sceneName, sceneIndex));
 	}
 
+	/// <summary>Raises alpha from 0 to 1 over fadeTime, at fadingSpeed.</summary>
+	IEnumerator Fade()
+	{
+		for (float t = 0f; t < fadeTime; t += Time.unscaledDeltaTime * fadingSpeed)
+		{
+			alpha = t / fadeTime;
+			yield return null;
+		}
+		alpha = 1f;
+	}
+
 	IEnumerator LoadScene(bool showSplash, SplashType splashType, FadingStatus fading, string sceneName, int sceneIndex)
 	{
 		if (showSplash)
@@ -153,11 +160,7 @@ public class SceneLoader : MonoBehaviour
 		}
 		if (fading == FadingStatus.FadeIn)
 		{
-			for (float t = 0f; t < fadeTime; t += Time.unscaledDeltaTime)
-			{
-				alpha = t / fadeTime;
-				yield return null;
-			}
+			yield return Fade();
 		}
 		alpha = 1f;
 		if (!string.IsNullOrEmpty(sceneName))

@@ -89,7 +89,7 @@ public class StoreItemProperties : MonoBehaviour
 	public static void setItemPurchased(string filename, bool purchased, int category, int item)
 	{
 		AppPrefsNew.SetBool(GlobalScript.playerId + filename + "P", purchased);
-		int[] flags = GlobalScript.purchasedWeaponValues[category == SQUAD ? 4 : category];
+		int[] flags = purchaseFlags(category);
 		if (item < flags.Length)
 		{
 			if (!purchased)
@@ -126,9 +126,15 @@ public class StoreItemProperties : MonoBehaviour
 		return itemCounts[category];
 	}
 
-	protected static bool isPurchased(int category, int item)
+	/// <summary>GlobalScript's purchase row of the category (squads keep row 4).</summary>
+	static int[] purchaseFlags(int category)
 	{
-		int[] flags = GlobalScript.purchasedWeaponValues[category == SQUAD ? 4 : category];
+		return GlobalScript.purchasedWeaponValues[category == SQUAD ? 4 : category];
+	}
+
+	public static bool isPurchased(int category, int item)
+	{
+		int[] flags = purchaseFlags(category);
 		return (item < flags.Length && flags[item] > 0) || AppPrefsNew.GetBool(GlobalScript.playerId + filenames[category] + (item + 1) + "P");
 	}
 
