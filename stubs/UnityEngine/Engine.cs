@@ -569,11 +569,13 @@ namespace UnityHost
         }
 
         // ---- host helpers ----
-        /// <summary>Makes a GameObject in the scene with the named MonoBehaviours of the loaded assemblies.</summary>
+        /// <summary>Makes a GameObject in the scene with the named MonoBehaviours of the loaded assemblies, all added before any wakes.</summary>
         public static GameObject Spawn(string name, params string[] scripts)
         {
             var go = new GameObject(name);
+            go.SetActive(false);
             foreach (string s in scripts) go.AddComponent(FindType(s) ?? throw new ArgumentException("no script " + s));
+            go.SetActive(true);
             return go;
         }
 
