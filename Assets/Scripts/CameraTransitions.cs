@@ -6,4 +6,21 @@ using UnityEngine;
 public partial class CameraTransitions : MonoBehaviour
 {
 	public static bool startTheGame = false;
+	public bool isRunning;
+
+	/// <summary>START's change from the briefing's demo camera to the game: a second's fade, then the
+	/// game starts and the demo camera goes out.</summary>
+	public void ChangeColor()
+	{
+		StartCoroutine(fadeToGame());
+	}
+
+	System.Collections.IEnumerator fadeToGame()
+	{
+		yield return new WaitForSeconds(1f);
+		isRunning = false;
+		startTheGame = true;
+		FirstHUDScreen.gamestarted = true;
+		gameObject.SetActive(false);
+	}
 }

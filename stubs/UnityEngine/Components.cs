@@ -155,6 +155,8 @@ namespace UnityEngine
             Object.FindObjectsOfType<Collider>().Where(c => c.enabled && (layerMask & (1 << c.gameObject.layer)) != 0 && Vector3.Distance(c.bounds.center, position) <= radius + c.bounds.extents.magnitude).ToArray();
         public static void IgnoreCollision(Collider a, Collider b, bool ignore = true) { }
         public static void IgnoreLayerCollision(int a, int b, bool ignore = true) { }
+        public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hit, int layerMask = DefaultRaycastLayers) =>
+            Raycast(start, end - start, out hit, (end - start).magnitude, layerMask);
     }
 
     public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
@@ -204,6 +206,7 @@ namespace UnityEngine
         public Color color = Color.white;
         public float intensity = 1, range = 10, spotAngle = 30;
         public LightShadows shadows;
+        public int cullingMask = -1;
     }
 
     public class AudioListener : Behaviour
@@ -228,7 +231,10 @@ namespace UnityEngine
         public void PlayOneShot(AudioClip c, float volumeScale) { }
         public static void PlayClipAtPoint(AudioClip c, Vector3 p) { }
         public static void PlayClipAtPoint(AudioClip c, Vector3 p, float v) { }
+        public AudioRolloffMode rolloffMode;
     }
+
+    public enum AudioRolloffMode { Logarithmic, Linear, Custom }
 
     public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8 }
     public enum PlayMode { StopSameLayer = 0, StopAll = 4 }

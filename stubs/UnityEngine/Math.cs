@@ -225,6 +225,13 @@ namespace UnityEngine
         public override bool Equals(object o) => o is Quaternion q && this == q;
         public override int GetHashCode() => x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode() ^ w.GetHashCode();
         public override string ToString() => $"({x:F1}, {y:F1}, {z:F1}, {w:F1})";
+        /// <summary>The rotation that turns from onto to, about the axis square to both.</summary>
+        public static Quaternion FromToRotation(Vector3 from, Vector3 to)
+        {
+            Vector3 axis = Vector3.Cross(from, to);
+            if (axis.sqrMagnitude < 1e-12f) axis = Vector3.Cross(from, Mathf.Abs(from.x) < 0.9f ? Vector3.right : Vector3.up);
+            return AngleAxis(Vector3.Angle(from, to), axis.normalized);
+        }
     }
 
     public struct Color

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>The elephants' level; explosion only names it.</summary>
+public class ElephantGenerator : MonoBehaviour
+{
+}

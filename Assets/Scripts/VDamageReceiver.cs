@@ -1,0 +1,4 @@
+/// <summary>An enemy horse struck by the player's shots (tag v_horse).</summary>
+public class VDamageReceiver : DamageReceiverBase
+{
+}

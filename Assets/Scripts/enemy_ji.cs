@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// The battle's director as the player's scripts see it: the wave level's shot and kill counters
+/// (inherited from enemy_ai_changed, where they are kept) and the player's deaths and respawn point.
+/// </summary>
+public class enemy_ji : enemy_ai_changed
+{
+	public static int killsPlayer, deathsPlayer;
+	public Vector3 respawnPosition;
+
+	/// <summary>Keeps where the player is to come back after a death.</summary>
+	public void WantedPos(Vector3 position)
+	{
+		respawnPosition = position;
+	}
+}
