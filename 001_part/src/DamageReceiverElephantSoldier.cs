@@ -212,7 +212,7 @@ public class DamageReceiverElephantSoldier : MonoBehaviour
 		hitPoints = (int)maxhitpoint;
 	}
 
-	public virtual void ApplyDamage(float damage1, Vector3 dir, int factor)
+	public virtual void ApplyDamage(float damage, Vector3 dir, int factor)
 	{
 		// More than 500 damage marks a head kill, which is passed on to Die.
 		if (damage > 500f)

@@ -231,7 +231,7 @@ public class DamageReceiverHorseSoldier : MonoBehaviour
 		hitPoints = (int)maxhitpoint;
 	}
 
-	public virtual void ApplyDamage(float damage1, Vector3 dir, int factor)
+	public virtual void ApplyDamage(float damage, Vector3 dir, int factor)
 	{
 		// More than 500 damage flags a head kill for Die.
 		if (damage > 500f)

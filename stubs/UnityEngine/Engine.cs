@@ -137,6 +137,7 @@ namespace UnityHost
             RunInvokes();
             foreach (MonoBehaviour mb in Running()) Call(mb, "LateUpdate");
             inGUI = true;
+            Labels.Clear();
             foreach (MonoBehaviour mb in Running()) Call(mb, "OnGUI");
             inGUI = false;
             RunCoroutines(true);
@@ -583,5 +584,8 @@ namespace UnityHost
             AppDomain.CurrentDomain.GetAssemblies()
                 .SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); } })
                 .FirstOrDefault(t => (t.FullName == name || t.Name == name) && typeof(Component).IsAssignableFrom(t));
+
+        /// <summary>The texts of the IMGUI labels drawn in the last frame.</summary>
+        public static readonly List<string> Labels = new List<string>();
     }
 }

@@ -103,8 +103,8 @@ namespace UnityEngine
         public static bool Toggle(Rect r, bool value, string text, GUIStyle style) => Pressed(text, r) ? !value : value;
         public static bool Toggle(Rect r, bool value, Texture image, GUIStyle style) => Pressed(image?.name, r) ? !value : value;
         public static bool Toggle(Rect r, bool value, GUIContent content, GUIStyle style) => Pressed(content?.Label, r) ? !value : value;
-        public static void Label(Rect r, string text) { }
-        public static void Label(Rect r, string text, GUIStyle style) { }
+        public static void Label(Rect r, string text) => Engine.Labels.Add(text);
+        public static void Label(Rect r, string text, GUIStyle style) => Engine.Labels.Add(text);
         public static void Label(Rect r, Texture image) { }
         public static void Label(Rect r, Texture image, GUIStyle style) { }
         public static void Label(Rect r, GUIContent content) { }
