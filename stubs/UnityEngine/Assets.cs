@@ -58,6 +58,9 @@ namespace UnityEngine
                 GameObject prefab = ParsePrefab(Path.GetFileName(path), File.ReadAllLines(basePath + ".prefab"));
                 return typeof(Component).IsAssignableFrom(type) ? prefab.GetComponent(type) : prefab;
             }
+            // A GUI skin asset (PATH.guiskin) loaded without naming its type is a blank skin.
+            if (type == typeof(Object) && File.Exists(basePath + ".guiskin"))
+                return Placeholder(typeof(GUISkin), path);
             if (type == typeof(Object) || type == typeof(TextAsset))
                 foreach (string ext in textExtensions)
                     if (File.Exists(basePath + ext))

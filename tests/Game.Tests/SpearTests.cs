@@ -22,4 +22,55 @@ public class SpearTests : BattleTest
 		Assert.Equal(100, enemies[6].GetComponent<KnightDamageReceiver>().hitPoints);
 		Assert.Equal(100, enemies[7].GetComponent<VkDamageReceiver>().hitPoints);
 	}
+
+	[Fact]
+	public void HeadShotScoresAndShowsHeadshot()
+	{
+		Player();
+		GameObject enemy = Enemy("bloodenemy", At(3), "Bip01 Head", null, typeof(DamageReceiver12));
+		enemy.SetActive(true);
+		Engine.Step();
+		cam.transform.LookAt(enemy.transform.position);
+		Engine.Press("fire");
+		Assert.True(Engine.StepUntil(() => Engine.Labels.Contains("HEADSHOT"), 100));
+		Assert.Equal(100, HUD.scorePlayer);
+		Assert.Equal(3, HUD.multiplierPlayer);
+		Assert.Equal(1, enemy_ai_changed.headshots);
+		Assert.InRange(enemy.GetComponent<DamageReceiver12>().hitPoints, 129, 140);
+		Engine.Step(200);
+	}
+
+	[Fact]
+	public void AnEmptyQuiverWithNoRefillStopsTheFire()
+	{
+		gunconfiguration.Damage_Sp = 1;
+		Player();
+		spear.totalBows = 2;
+		GameObject enemy = Enemy("blood", At(3), null, null, typeof(DamageReceiver));
+		enemy.SetActive(true);
+		Engine.Step();
+		for (int i = 0; i < 10; i++)
+			Throw(enemy.transform.position);
+		Assert.Equal(10, enemy_ai_changed.bullets_fired);
+		Engine.Step(200);
+		Throw(enemy.transform.position);
+		Assert.Equal(10, enemy_ai_changed.bullets_fired);
+		Assert.Contains("OUT OF AMMO", Engine.Labels);
+	}
+
+	[Fact]
+	public void APowerUpHitBoostsDamageForAMinute()
+	{
+		Player();
+		GameObject capsule = Enemy("IsPower", At(3), null, null);
+		capsule.name = "Capsule";
+		capsule.SetActive(true);
+		Engine.Step();
+		Throw(capsule.transform.position);
+		Assert.Equal(250, spear.damage);
+		Assert.True(Object.FindObjectOfType<PowerUpHit>().isPowerHit3);
+		Assert.False(capsule);
+		Engine.Step(3000);
+		Assert.Equal(200, spear.damage);
+	}
 }
