@@ -21,6 +21,7 @@ public abstract class BattleTest : EngineTest, IDisposable
 		Constant.PopulateTextAssets();
 		GlobalScript.level = 3;
 		GlobalScript.episode = 0;
+		GlobalScript.isTutorial = false;
 		BIOMenu.gameType = GameType.SinglePlayer;
 		PlayGameType.singlePlayWeapon = SinglePlayWeapon.Spear;
 		PlayGameType.singlePlayGameType = SinglePlayGameType.TypeOne;
