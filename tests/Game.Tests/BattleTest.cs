@@ -27,6 +27,7 @@ public abstract class BattleTest : EngineTest, IDisposable
 		PlayGameType.singlePlayGameType = SinglePlayGameType.TypeOne;
 		gunconfiguration.Health_Arm = 200;
 		gunconfiguration.Damage_Sp = 200;
+		gunconfiguration.noZoom = false;
 		HUD.scorePlayer = HUD.deadCountHUD = HUD.globalbullets = 0;
 		HUD.multiplierPlayer = 1;
 		HUD.fireenabled = HUD.zoomenabled = HUD.reloadStarted = HUD.reloading = false;
