@@ -196,7 +196,7 @@ public class WonSinglePlayer : MonoBehaviour {
 		if (AppPrefsNew.GetBool ("IsStartingTut"))
 			AppPrefsNew.SetInt (GlobalScript.playerId + "M", totalmedals);
 		
-		GlobalScript.Cash += cash + kills + tanksDestroyed;
+		GlobalScript.Cash += cashs + kills + tanksDestroyed;
 		GlobalScript.Coin += _coins;
 		GlobalScript.grenades += _grenades;
 		GlobalScript.expCurrentValue += expertCount;

@@ -16,6 +16,7 @@ public abstract class EngineTest
         Engine.Quiet = true;
         Engine.ThrowOnError = true;
         Engine.Reset(DataPath);
+        GlobalScript.playerId = string.Empty;
     }
 
     protected static T Spawn<T>(string name = null) where T : Component => new GameObject(name ?? typeof(T).Name).AddComponent<T>();
