@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Prime31;
-using Easing = Prime31.Easing;
 using Firebase.Analytics;
 
 public class StoreItemsLanlerio : StoreItemProperties
@@ -1897,7 +1896,7 @@ public class StoreItemsLanlerio : StoreItemProperties
 					GlobalScript.weaponForEq = StoreItemsReferences.instance.itemShowCases[1].currentItem;
 					StoreItemsReferences.instance.itemShowCases[1].currentItem = 3;
 					GlobalScript.forEq = true;
-					GlobalScript.weaponPType = StoreItemsReferences.instance.itemShowCases[0].currentItem;
+					GlobalScript.weaponPType = StoreItemsReferences.instance.itemShowCases[1].currentItem;
 					break;
 				}
 			}
@@ -2075,7 +2074,7 @@ public class StoreItemsLanlerio : StoreItemProperties
 					GlobalScript.weaponForEq = StoreItemsReferences.instance.itemShowCases[1].currentItem;
 					StoreItemsReferences.instance.itemShowCases[1].currentItem = 3;
 					GlobalScript.forEq = true;
-					GlobalScript.weaponPType = StoreItemsReferences.instance.itemShowCases[0].currentItem;
+					GlobalScript.weaponPType = StoreItemsReferences.instance.itemShowCases[1].currentItem;
 					break;
 				}
 			}
@@ -2184,13 +2183,13 @@ public class StoreItemsLanlerio : StoreItemProperties
 			}
 			
 			Dictionary<string, object> analytic = new Dictionary<string, object>();
-			analytic["WeaponType"] = weapontype;
+			analytic["WeaponType"] = weaponType;
 			analytic["WeaponNumber"] = weaponNumber;
 			analytic["WeaponPriceType"] = itempricetype;
 			FacebookManager.instance.LogEvent("StoreItem Purchased", itemprice, analytic);
             PBFireBaseAnalytics.Instance.LogEvent("StoreItemPurchased", new Firebase.Analytics.Parameter[]{
                 new Firebase.Analytics.Parameter("WeaponPriceType", itempricetype),
-                new Firebase.Analytics.Parameter("WeaponType", weapontype),
+                new Firebase.Analytics.Parameter("WeaponType", weaponType),
                 new Firebase.Analytics.Parameter("WeaponNumber", weaponNumber)
             });
 			

@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The main menu's shared state: the mode the player picked.
+/// The main menu's shared state: the mode the player picked. Its mode menu is in BIOMenu.Modes.cs.
 /// </summary>
-public class BIOMenu : MonoBehaviour
+public partial class BIOMenu : MonoBehaviour
 {
 	public static GameType gameType = GameType.SinglePlayer;
 }

@@ -26,4 +26,19 @@ public class PBFireBaseAnalytics : MonoBehaviour
 	{
 		FirebaseAnalytics.LogEvent(eventName);
 	}
+
+	public void LogEvent(string eventName, string parameterName, string value)
+	{
+		FirebaseAnalytics.LogEvent(eventName, parameterName, value);
+	}
+
+	public void LogEvent(string eventName, string parameterName, long value)
+	{
+		FirebaseAnalytics.LogEvent(eventName, parameterName, value);
+	}
+
+	public void LogEvent(string eventName, Parameter[] parameters)
+	{
+		FirebaseAnalytics.LogEvent(eventName, parameters);
+	}
 }

@@ -232,16 +232,8 @@ public class StoreItemProperties : MonoBehaviour
 		int[] levels = new int[statsSjson.Length];
 		int[][] perItem;
 		int equipped;
-		switch (category)
-		{
-		case BOW: perItem = GlobalScript.purchasedBowValues; equipped = GlobalScript.selectionGridBowInt; break;
-		case ARMOUR: perItem = GlobalScript.purchasedArmorValues; equipped = GlobalScript.selectionGridArmorInt; break;
-		case SPEAR: perItem = GlobalScript.purchasedSpearValues; equipped = GlobalScript.selectionGridSpearInt; break;
-		case CATAPULT: perItem = GlobalScript.purchasedCatValues; equipped = GlobalScript.selectionGridCatapultInt; break;
-		case SQUAD: perItem = GlobalScript.purchasedSquadValues; equipped = GlobalScript.selectionGridSquadInt; break;
-		default: return levels;
-		}
-		for (int s = 0; s < levels.Length; s++)
+		itemTables(category, out perItem, out equipped);
+		for (int s = 0; perItem != null && s < levels.Length; s++)
 		{
 			if (item == equipped)
 				levels[s] = GlobalScript.equippedWeaponValues[category, s];
@@ -249,5 +241,208 @@ public class StoreItemProperties : MonoBehaviour
 				levels[s] = perItem[item][s];
 		}
 		return levels;
+	}
+
+	// ---- The store screens' view of one item: its tables, its upgrade levels and its upgrade keys. ----
+
+	/// <summary>The stats' icons; also the stats' part of the prefs keys of upgrades (see getPropertyString).</summary>
+	public static string[] statsS = { "Damage", "Reload", "Quiver", "Vision", "Health" };
+	/// <summary>A squad's stats (slots 0 and 1 of its tables): icons and names.</summary>
+	public static string[] statsSS = { "Attack", "Defence", "", "", "" };
+	public static string[] statsSquadName = { "ATTACK", "HEALTH", "", "", "" };
+	public static string[] statsM = statsSName;
+	/// <summary>The categories' part of the prefs keys of upgrades.</summary>
+	static string[] upgradeKeys = { "Bo", "Ar", "Sp", "Ca", "", "Sq" };
+	const int MAX_LEVEL = 5;
+
+	/// <summary>The stats a screen shows.</summary>
+	public int totalItems = 5;
+	public UIProgressBar[] gunstats, gunGreen, gunRed;
+	public UITextInstance[] statstext, statsdigit;
+	public bool isRunning;
+
+	/// <summary>The loaded item: per stat, its levels 0..5 ({"value", "price", "time", "gems"}).</summary>
+	protected ArrayList[] itemPropertiesList;
+	/// <summary>Per stat, the level bought (itemUpgradeLevels) and the level in use (itemUpgradeLevelsSelected).</summary>
+	protected int[] itemUpgradeLevels, itemUpgradeLevelsSelected;
+	protected string itemname, itempricetype;
+	protected int itemprice;
+	protected bool isItemPurchased, isItemLockable;
+	protected ItemLock itemLock;
+
+	protected void Start()
+	{
+		itemUpgradeLevels = new int[statsSjson.Length];
+		itemUpgradeLevelsSelected = new int[statsSjson.Length];
+	}
+
+	/// <summary>The name of the stat for the category the store shows.</summary>
+	protected string getItemName(int stat)
+	{
+		return currentItem == SQUAD ? statsSquadName[stat] : statsSName[stat];
+	}
+
+	/// <summary>Loads the item the category's showcase shows.</summary>
+	protected void loadGunInfo(int category)
+	{
+		loadGunInfoEquipped(category, StoreItemsReferences.instance.itemShowCases[category].currentItem);
+	}
+
+	/// <summary>
+	/// Loads an item: name, price, owned, lock, its tables (a stat it lacks has every level at 0),
+	/// the level in use per stat as GlobalScript keeps it, and the level bought, kept in the prefs
+	/// (key + "L"), never below the level in use.
+	/// </summary>
+	protected void loadGunInfoEquipped(int category, int item)
+	{
+		Hashtable data = getData(filenames[category] + (item + 1));
+		itemname = data["name"].ToString();
+		itemprice = Convert.ToInt32(data["price"]);
+		itempricetype = data["type"].ToString();
+		isItemPurchased = isPurchased(category, item);
+		Hashtable lockData = data["lock"] as Hashtable;
+		isItemLockable = lockData != null;
+		if (isItemLockable)
+		{
+			itemLock.key = (ItemLockKeys)Enum.Parse(typeof(ItemLockKeys), lockData["key"].ToString());
+			itemLock.value = lockData["value"];
+		}
+		itemPropertiesList = new ArrayList[statsSjson.Length];
+		itemUpgradeLevelsSelected = upgradeLevels(category, item);
+		itemUpgradeLevels = new int[statsSjson.Length];
+		for (int s = 0; s < statsSjson.Length; s++)
+		{
+			itemPropertiesList[s] = data[statsSjson[s]] as ArrayList ?? zeroLevels();
+			itemUpgradeLevels[s] = Mathf.Max(itemUpgradeLevelsSelected[s], AppPrefsNew.GetInt(GlobalScript.playerId + propertyString(category, item, s) + "L", 0));
+		}
+	}
+
+	static ArrayList zeroLevels()
+	{
+		ArrayList levels = new ArrayList();
+		for (int j = 0; j <= MAX_LEVEL; j++)
+		{
+			Hashtable level = new Hashtable();
+			level["value"] = level["price"] = level["time"] = level["gems"] = 0.0;
+			levels.Add(level);
+		}
+		return levels;
+	}
+
+	/// <summary>Marks the item the category's showcase shows as owned.</summary>
+	protected void setItemPurchased(int category, bool purchased)
+	{
+		int item = StoreItemsReferences.instance.itemShowCases[category].currentItem;
+		setItemPurchased(filenames[category] + (item + 1), purchased, category, item);
+	}
+
+	/// <summary>
+	/// The prefs key part of a stat of the item the category's showcase shows: category, item index
+	/// and stat ("Bo0Damage"). Its upgrade timer's id is kept under the player id + it + "U" + level.
+	/// </summary>
+	protected static string getPropertyString(int category, int stat)
+	{
+		return propertyString(category, StoreItemsReferences.instance.itemShowCases[category].currentItem, stat);
+	}
+
+	static string propertyString(int category, int item, int stat)
+	{
+		return upgradeKeys[category] + item + statsS[stat];
+	}
+
+	/// <summary>The id of the upgrade timer of the stat to the level, or -1.</summary>
+	protected static int getUpgradeId(int category, int stat, int level)
+	{
+		return getUpgradeId(category, stat, "U" + level);
+	}
+
+	protected static int getUpgradeId(int category, int stat, string upgradeString)
+	{
+		return AppPrefsNew.GetInt(GlobalScript.playerId + getPropertyString(category, stat) + upgradeString, -1);
+	}
+
+	/// <summary>Keeps the upgrade just started (its timer id is in the prefs) across a restart.</summary>
+	protected void saveGunUpgradeInfo(int category, int stat)
+	{
+		AppPrefsNew.Flush();
+	}
+
+	/// <summary>
+	/// Once the stat's upgrade timer to the next level has run out, that level is bought: it is kept
+	/// (key + "L") and the timer's key is cleared.
+	/// </summary>
+	protected void loadGunUgradeInfo(int category, int stat)
+	{
+		int next = itemUpgradeLevels[stat] + 1;
+		if (next > MAX_LEVEL)
+			return;
+		TimerInfo timer = TimerManager.instance.getTimer(getUpgradeId(category, stat, next));
+		if (timer == null || timer.counter > 0)
+			return;
+		string key = GlobalScript.playerId + getPropertyString(category, stat);
+		AppPrefsNew.SetInt(key + "L", next);
+		AppPrefsNew.SetInt(key + "U" + next, -1);
+		itemUpgradeLevels[stat] = next;
+	}
+
+	/// <summary>
+	/// Puts the stat's selected level in use: in GlobalScript's tables (for the equipped item, its
+	/// equipped row too) and in the prefs (key + "LS"), then saves.
+	/// </summary>
+	protected void saveGunUpgradeSelectedInfo(int category, int stat)
+	{
+		int item = StoreItemsReferences.instance.itemShowCases[category].currentItem;
+		int level = itemUpgradeLevelsSelected[stat];
+		int[][] perItem;
+		int equipped;
+		itemTables(category, out perItem, out equipped);
+		if (perItem != null && item < perItem.Length)
+			perItem[item][stat] = level;
+		if (item == equipped)
+			GlobalScript.equippedWeaponValues[category, stat] = level;
+		AppPrefsNew.SetInt(GlobalScript.playerId + propertyString(category, item, stat) + "LS", level);
+		GlobalScript.savedata(false);
+	}
+
+	/// <summary>
+	/// An upgrade timer's item and stat from its data string (see getPropertyString): the item's
+	/// name, the stat's name and the gems the level costs to finish now; "Error" if it names none.
+	/// </summary>
+	public static Hashtable getItemInfoFromDataString(string datastring, int value)
+	{
+		Hashtable info = new Hashtable();
+		for (int c = 0; c < upgradeKeys.Length; c++)
+		{
+			if (upgradeKeys[c] == "" || !datastring.StartsWith(upgradeKeys[c]))
+				continue;
+			string rest = datastring.Substring(upgradeKeys[c].Length);
+			int digits = 0;
+			while (digits < rest.Length && char.IsDigit(rest[digits]))
+				digits++;
+			int stat = Array.IndexOf(statsS, rest.Substring(digits));
+			if (digits == 0 || stat < 0)
+				continue;
+			Hashtable data = getData(filenames[c] + (int.Parse(rest.Substring(0, digits)) + 1));
+			ArrayList levels = data[statsSjson[stat]] as ArrayList ?? zeroLevels();
+			info["name"] = data["name"];
+			info["upgradetext"] = c == SQUAD ? statsSquadName[stat] : statsSName[stat];
+			info["gems"] = ((Hashtable)levels[Mathf.Clamp(value, 0, levels.Count - 1)])["gems"];
+			return info;
+		}
+		info["Error"] = "no item upgrade: " + datastring;
+		return info;
+	}
+
+	static void itemTables(int category, out int[][] perItem, out int equipped)
+	{
+		switch (category)
+		{
+		case BOW: perItem = GlobalScript.purchasedBowValues; equipped = GlobalScript.selectionGridBowInt; break;
+		case ARMOUR: perItem = GlobalScript.purchasedArmorValues; equipped = GlobalScript.selectionGridArmorInt; break;
+		case SPEAR: perItem = GlobalScript.purchasedSpearValues; equipped = GlobalScript.selectionGridSpearInt; break;
+		case CATAPULT: perItem = GlobalScript.purchasedCatValues; equipped = GlobalScript.selectionGridCatapultInt; break;
+		case SQUAD: perItem = GlobalScript.purchasedSquadValues; equipped = GlobalScript.selectionGridSquadInt; break;
+		default: perItem = null; equipped = -1; break;
+		}
 	}
 }

@@ -1,0 +1,95 @@
+using System;
+using Prime31;
+using UnityEngine;
+using UnityHost;
+using Xunit;
+
+/// <summary>The battle's revive offers and the in-app store they send the player to.</summary>
+public class RevivePurchaseTests : EngineTest, IDisposable
+{
+	enemy_ji ji;
+	InAppPurchases inApp;
+
+	/// <summary>The battle scene at the player's death: its director, its sounds and its in-app store.</summary>
+	public RevivePurchaseTests()
+	{
+		StoreKitBinding.paid = false;
+		GlobalScript.Coin = 15;
+		SoundController sound = new GameObject("SoundController").AddComponent<SoundController>();
+		sound.music = sound.gameObject.AddComponent<AudioSource>();
+		sound.sounds = new[] { sound.gameObject.AddComponent<AudioSource>() };
+		ji = new GameObject("enemy_ji").AddComponent<enemy_ji>();
+		inApp = Screen<InAppPurchases>((s, go) => { s.buttonToolkit = Kit(go); s.textToolkit = Kit(go); });
+	}
+
+	public void Dispose() => StoreKitBinding.paid = false;
+
+	/// <summary>A screen as its scene or prefab holds it: filled while inactive, with a UI camera.</summary>
+	static T Screen<T>(Action<T, GameObject> fill) where T : Component
+	{
+		GameObject go = new GameObject(typeof(T).Name);
+		go.SetActive(false);
+		T screen = go.AddComponent<T>();
+		fill(screen, go);
+		Child(go, "UICamera").AddComponent<Camera>();
+		go.SetActive(true);
+		Engine.Step(2);
+		return screen;
+	}
+
+	static UIToolkit Kit(GameObject screen) => Child(screen, "Toolkit").AddComponent<UIToolkit>();
+
+	static DoctorLanlerio Doctor() => Screen<DoctorLanlerio>((s, go) => { s.ButtonToolkit = Kit(go); s.TextToolkit = Kit(go); });
+
+	static void Press(string control, int frames = 2)
+	{
+		Engine.Press(control);
+		Engine.Step(frames);
+	}
+
+	[Fact]
+	public void ReviveOffersLetThePlayerDieOrComeBackForTenGemsElseSendToTheGemStore()
+	{
+		DoctorLanlerio doctor = Doctor();
+		Press("MEDICAL");
+		Assert.Equal(5, GlobalScript.Coin);
+		Assert.True(ji.revived);
+		Assert.True(Engine.StepUntil(() => !doctor, 100));
+
+		doctor = Doctor();
+		Press("DIE");
+		Assert.False(ji.revived);
+		Assert.Equal(5, GlobalScript.Coin);
+		Assert.True(Engine.StepUntil(() => !doctor, 100));
+
+		// Five gems: the medical aid offer sends the player to the gem store and stays up.
+		MedicalAid aid = Screen<MedicalAid>((s, go) => { s.Toolkit1 = Kit(go); s.textToolkit = Kit(go); });
+		Press("BUY");
+		Press("YES");
+		Assert.True(inApp.isActiveAndEnabled);
+		Assert.Equal(InAppPurchaseType.COIN, InAppPurchases.inapptype);
+		Assert.Equal(5, GlobalScript.Coin);
+		Assert.True(aid);
+	}
+
+	[Fact]
+	public void InAppStoreGrantsAPackOnlyWhenBillingSucceeds()
+	{
+		Doctor();
+		GlobalScript.Coin = 0;
+		Press("MEDICAL");
+		Press("YES");
+		Press("150 GEMS");
+		Assert.Equal(0, GlobalScript.Coin);
+		Assert.Contains("billing: purchase gem_pack_2 x1", Engine.Log);
+		Press("CONTINUE", 20);
+
+		StoreKitBinding.paid = true;
+		Press("150 GEMS");
+		Assert.Equal(150, GlobalScript.Coin);
+		Press("CONTINUE", 20);
+		Press("CLOSE");
+		Assert.False(inApp.isActiveAndEnabled);
+		Assert.True(inApp.inappFalse);
+	}
+}
