@@ -1,9 +1,11 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The single-player map menu: an episode's mission grid (the prefab LevelSelection, made for each episode the
-/// player opens, kept in clone), the mission picked on it, and NEXT, which takes the player to the
-/// equipped-items hub with the mission's weapon. The hub's NEXT comes back through playButtonPressed to start the level.
+/// The single-player map menu: an episode's mission grid (the prefab LevelSelection, made for each
+/// episode the player opens, kept in clone), the mission picked on it, and NEXT, which takes the
+/// player to the equipped-items hub with the mission's weapon. The hub's NEXT comes back through
+/// playButtonPressed to start the level.
 /// </summary>
 public class MapSelectionLanlerio : MonoBehaviour
 {
@@ -12,7 +14,7 @@ public class MapSelectionLanlerio : MonoBehaviour
 
 	public UIToolkit buttonToolkit, commonToolkit, textToolkit;
 	public AudioClip sound;
-	/// <summary>The episodes' mission grids, built when first shown.</summary>
+	/// <summary>The episodes' mission grids, made when first shown.</summary>
 	public GameObject[] clone = new GameObject[EPISODES];
 	public UIButton playbutton;
 	/// <summary>The episode shown, from 1.</summary>
@@ -20,7 +22,7 @@ public class MapSelectionLanlerio : MonoBehaviour
 	/// <summary>Whether picking a mission slides its window in (a tap) or not (the grid's own pick).</summary>
 	public bool showWindowAnim;
 
-	static System.Collections.Generic.List<System.Collections.Generic.List<System.Collections.Generic.List<string>>> levelWeapons;
+	static List<List<List<string>>> levelWeapons;
 	UITextInstance episodeText, missionText;
 	UISprite missionWindow;
 	Vector3 missionWindowPos;
