@@ -25,4 +25,11 @@ public class SoundController : MonoBehaviour
 	{
 		sounds[i].Stop();
 	}
+
+	/// <summary>Stops every sound effect; the music plays on.</summary>
+	public void StopSound()
+	{
+		foreach (AudioSource sound in sounds)
+			sound.Stop();
+	}
 }

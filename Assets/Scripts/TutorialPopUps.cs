@@ -59,4 +59,9 @@ public class TutorialPopUps : MonoBehaviour
 		if (instance == this)
 			instance = null;
 	}
+
+	public static void CreateHintpopUpFullForMenu2(string text)
+	{
+		CreateHintpopUpFullForMenu(text);
+	}
 }

@@ -14,4 +14,13 @@ public class enemy_ji : enemy_ai_changed
 	{
 		respawnPosition = position;
 	}
+
+	/// <summary>Whether the player came back after the last death.</summary>
+	public bool revived;
+
+	/// <summary>After the player's death, the player either gives up (the death stands) or is brought back.</summary>
+	public void Revive(bool die)
+	{
+		revived = !die;
+	}
 }
