@@ -44,14 +44,14 @@ public enum DeviceResolutionType
 	IphoneWide,
 	Iphone6,
 	Iphone6p,
-	iPad = Ipad,
 	Native,
 	AppleTablet,
 	AndroidNormal,
 	androidTab,
 	ddpi,
 	ddpi_tab,
-	mdpi_tab
+	mdpi_tab,
+	iPad = Ipad
 }
 
 /// <summary>

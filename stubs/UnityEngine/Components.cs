@@ -92,6 +92,7 @@ namespace UnityEngine
         public void MoveRotation(Quaternion q) => transform.rotation = q;
         public void Sleep() => velocity = Vector3.zero;
         public void WakeUp() { }
+        public int solverIterations = 6;
     }
 
     public struct RaycastHit

@@ -180,7 +180,7 @@ namespace UnityEngine
         public static void Box(string text, params GUILayoutOption[] o) { }
         public static void Box(string text, GUIStyle style, params GUILayoutOption[] o) { }
         public static void Box(Texture image, GUIStyle style, params GUILayoutOption[] o) { }
-        public static string TextField(string text, params GUILayoutOption[] o) => text;
+        public static string TextField(string text, params GUILayoutOption[] o) => Engine.TakeTyped(text);
         public static string TextField(string text, GUIStyle style, params GUILayoutOption[] o) => text;
         public static string TextField(string text, int maxLength, params GUILayoutOption[] o) => text;
         public static string TextArea(string text, params GUILayoutOption[] o) => text;

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's WWW and WWWForm (UnityEngine): real HTTP requests through
-// System.Net.Http, filling text, bytes, error and isDone; a picture gives a blank texture.
+// System.Net.Http, filling text, bytes, error and isDone; a picture gives a blank texture. An asset
+// bundle (LoadFromCacheOrDownload) comes from the cache, from this machine (file://) or over HTTP.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -61,7 +62,7 @@ namespace UnityEngine
 
         /// <summary>Waits for the request (the frame loop calls this before resuming a coroutine that yields it).</summary>
         internal bool Wait() => task.Wait(TimeSpan.FromSeconds(25));
-        public bool isDone => task.IsCompleted || Wait();
+        public bool isDone => task.IsCompleted || (!streamed && Wait());
         public float progress => isDone ? 1f : 0f;
         public string error { get { Wait(); return failure; } }
         public byte[] bytes { get { Wait(); return body; } }
@@ -73,5 +74,43 @@ namespace UnityEngine
         public void Dispose() { }
         public static string EscapeURL(string s) => Uri.EscapeDataString(s);
         public static string UnEscapeURL(string s) => Uri.UnescapeDataString(s);
+
+        // Asset bundles: fetched in the background, so isDone stays false while the transfer runs.
+        bool streamed;
+        AssetBundle bundle;
+
+        public static WWW LoadFromCacheOrDownload(string url, int version) => new WWW(url, version);
+
+        WWW(string url, int version)
+        {
+            this.url = url;
+            streamed = true;
+            task = Task.Run(async () =>
+            {
+                try
+                {
+                    if (Caching.IsVersionCached(url, version)) return;
+                    if (url.StartsWith("file://"))
+                        body = System.IO.File.ReadAllBytes(new Uri(url).LocalPath);
+                    else
+                    {
+                        HttpResponseMessage r = await client.GetAsync(url);
+                        if (!r.IsSuccessStatusCode) { failure = (int)r.StatusCode + " " + r.ReasonPhrase; return; }
+                        body = await r.Content.ReadAsByteArrayAsync();
+                    }
+                    Caching.Add(url, version);
+                }
+                catch (Exception ex) { failure = ex.InnerException?.Message ?? ex.Message; }
+            });
+        }
+
+        public AssetBundle assetBundle
+        {
+            get
+            {
+                if (Wait() && failure == null && bundle == null) bundle = new AssetBundle { name = System.IO.Path.GetFileName(url) };
+                return bundle;
+            }
+        }
     }
 }

@@ -1,0 +1,22 @@
+// Stand-in for the Facebook SDK for Unity's results (Facebook.Unity): what a call hands back to
+// its callback.
+namespace Facebook.Unity
+{
+    public delegate void FacebookDelegate<T>(T result) where T : IResult;
+
+    public interface IResult
+    {
+        string Error { get; }
+        bool Cancelled { get; }
+        string RawResult { get; }
+    }
+
+    public interface IPayResult : IResult { }
+
+    class PayResult : IPayResult
+    {
+        public string Error { get; set; }
+        public bool Cancelled { get; set; }
+        public string RawResult { get; set; }
+    }
+}
