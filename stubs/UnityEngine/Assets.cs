@@ -64,7 +64,7 @@ namespace UnityEngine
 
         /// <summary>
         /// A plain-text prefab: one component class a line, "child PATH [Component ...]" for a child
-        /// (PATH may hold '/'), "tag TAG" and "layer N" for the root; '#' starts a comment.
+        /// (PATH may hold '/'), "tag TAG [PATH]" for the root or a child, "layer N" for the root; '#' starts a comment.
         /// </summary>
         static GameObject ParsePrefab(string name, string[] lines)
         {
@@ -74,7 +74,7 @@ namespace UnityEngine
                 string line = raw.Split('#')[0].Trim();
                 if (line == "") continue;
                 string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                if (words[0] == "tag") root.tag = words[1];
+                if (words[0] == "tag") (words.Length > 2 ? root.transform.Find(words[2]).gameObject : root).tag = words[1];
                 else if (words[0] == "layer") root.layer = int.Parse(words[1]);
                 else if (words[0] == "child")
                 {
