@@ -75,7 +75,8 @@ namespace UnityEngine
         public static string EscapeURL(string s) => Uri.EscapeDataString(s);
         public static string UnEscapeURL(string s) => Uri.UnescapeDataString(s);
 
-        // Asset bundles: fetched in the background, so isDone stays false while the transfer runs.
+        // Asset bundles: read at once from this machine (file://), or fetched over HTTP in the background, so
+        // that isDone stays false while the transfer runs.
         bool streamed;
         AssetBundle bundle;
 
@@ -85,19 +86,20 @@ namespace UnityEngine
         {
             this.url = url;
             streamed = true;
-            task = Task.Run(async () =>
+            if (Caching.IsVersionCached(url, version)) task = Task.CompletedTask;
+            else if (url.StartsWith("file://"))
+            {
+                try { body = System.IO.File.ReadAllBytes(new Uri(url).LocalPath); Caching.Add(url, version); }
+                catch (Exception ex) { failure = ex.Message; }
+                task = Task.CompletedTask;
+            }
+            else task = Task.Run(async () =>
             {
                 try
                 {
-                    if (Caching.IsVersionCached(url, version)) return;
-                    if (url.StartsWith("file://"))
-                        body = System.IO.File.ReadAllBytes(new Uri(url).LocalPath);
-                    else
-                    {
-                        HttpResponseMessage r = await client.GetAsync(url);
-                        if (!r.IsSuccessStatusCode) { failure = (int)r.StatusCode + " " + r.ReasonPhrase; return; }
-                        body = await r.Content.ReadAsByteArrayAsync();
-                    }
+                    HttpResponseMessage r = await client.GetAsync(url);
+                    if (!r.IsSuccessStatusCode) { failure = (int)r.StatusCode + " " + r.ReasonPhrase; return; }
+                    body = await r.Content.ReadAsByteArrayAsync();
                     Caching.Add(url, version);
                 }
                 catch (Exception ex) { failure = ex.InnerException?.Message ?? ex.Message; }
