@@ -1,0 +1,52 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The T8 and T9 level builders: each lays out its level from the level's sheet when the scene wakes.</summary>
+public class LevelBuilderTests : EngineTest, IDisposable
+{
+	public void Dispose()
+	{
+		PlayGameType.singlePlayGameTypeLevel = -1;
+		PlayGameType.environmentType = EnvironmentType.None;
+	}
+
+	/// <summary>What both builders make from the sheet: the player position, the zoom points on the player camera, the demo camera.</summary>
+	static void AssertCamerasAndPlayer()
+	{
+		GameObject player = GameObject.Find("player_pos");
+		Transform start = player.transform.GetChild(0);
+		Assert.Equal("position", start.name);
+		Near(new Vector3(0, 1.6f, 0), start.position);
+		properties_play feature = player.GetComponent<playertype>().position_features[0];
+		Assert.Same(start, feature.positions);
+		Assert.Equal(3, feature.positiontype);
+		Assert.NotNull(start.GetComponent<drawGizmo>());
+		zoooomcamera camera = GameObject.Find("Camera").GetComponent<zoooomcamera>();
+		Transform zoom = GameObject.Find("zoom").transform;
+		Assert.Same(zoom.GetChild(0), camera.assaultzoom);
+		Assert.Same(zoom.GetChild(1), camera.sniperzoom);
+		Assert.Equal(40f, GameObject.Find("DemoCam").GetComponent<Camera>().fieldOfView);
+		Near(new Vector3(-3, 0, 42), GameObject.Find("DemoObject").transform.GetChild(2).position);
+	}
+
+	[Fact]
+	public void T8BuilderLaysOutTheOceanLevelFromItsSheet()
+	{
+		PlayGameType.environmentType = EnvironmentType.T8Ocean;
+		PlayGameType.singlePlayGameTypeLevel = 6;
+		Spawn<EmptyObjectGeneratorT8>();
+		AssertCamerasAndPlayer();
+		Near(new Vector3(0, 0, 32), GameObject.Find("PlayerPlatform").transform.GetChild(3).position);
+	}
+
+	[Fact]
+	public void T9BuilderLaysOutTheLevelFromItsSheet()
+	{
+		PlayGameType.environmentType = EnvironmentType.L3;
+		PlayGameType.singlePlayGameTypeLevel = 7;
+		Spawn<EmptyObjectGeneratorT9>();
+		AssertCamerasAndPlayer();
+		Assert.Null(GameObject.Find("Sack"));
+	}
+}
