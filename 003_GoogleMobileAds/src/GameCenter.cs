@@ -229,7 +229,7 @@ public class GameCenter : MonoBehaviour {
 			isCheckedFromServer = true;
 			string dataString = verifyData.text;
 			print("game center data is "+dataString);
-			var dict = verifyData.text.dictionaryFromJson();
+			var dict = verifyData.text.DictionaryFromJson();
 			
 			// The reply carries data[0] as the status code and, for kGCDifferent, data[1] as the
 			// profile to download from.

@@ -34,7 +34,28 @@ public static class MiniJsonExtensions
 	
 	public static Dictionary<string,object> DictionaryFromJson( this string json )
 	{
-		return MiniJSON.jsonDecode( json ) as Dictionary<string,object>;
+		return generic( MiniJSON.jsonDecode( json ) ) as Dictionary<string,object>;
+	}
+	
+	
+	// MiniJSON decodes objects as Hashtable and arrays as ArrayList; the generic forms hold the same.
+	static object generic( object value )
+	{
+		if( value is Hashtable table )
+		{
+			var dictionary = new Dictionary<string,object>();
+			foreach( DictionaryEntry entry in table )
+				dictionary[entry.Key.ToString()] = generic( entry.Value );
+			return dictionary;
+		}
+		if( value is ArrayList array )
+		{
+			var list = new List<object>();
+			foreach( object item in array )
+				list.Add( generic( item ) );
+			return list;
+		}
+		return value;
 	}
 	
 }

@@ -66,10 +66,11 @@ public class ServerDataManage : MonoBehaviour
 		profile["level"] = GlobalScript.expLevel;
 		profile["Country"] = GlobalScript.Country;
 		profile["battles"] = GlobalScript.battles;
-		profile["head_shots"] = GlobalScript.head_shots;
-		profile["kills"] = GlobalScript.totalKills;
-		profile["death_blows"] = GlobalScript.death_Blows;
+		profile["kill"] = GlobalScript.totalKills;
+		profile["deathBlows"] = GlobalScript.death_Blows;
 		profile["deaths"] = GlobalScript.totalDeaths;
+		profile["tanks_captured"] = GlobalScript.tanks_captured;
+		profile["tanks_destroyed"] = GlobalScript.tanks_destroyed;
 		StartCoroutine(Send(new WWW(ServerUrls.url_UpdateUserProfile, Form(profile))));
 	}
 

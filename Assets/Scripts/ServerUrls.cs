@@ -21,4 +21,18 @@ public static class ServerUrls
 	public static string url_GameCenterRequest { get { return Base + "gameCenterRequest"; } }
 	public static string url_GetGameCenterCase { get { return Base + "getGameCenterCase"; } }
 	public static string url_TimeSinceUpdate { get { return Base + "timeSinceUpdate"; } }
+	public static string url_GetUserProfile { get { return Base + "getUserProfile"; } }
+	public static string url_GetLeaderBoard { get { return Base + "getLeaderBoard"; } }
+	public static string url_GetLegionMembers { get { return Base + "getLegionMembers"; } }
+	public static string url_SearchLegion { get { return Base + "searchLegion"; } }
+	public static string url_JoinLegion { get { return Base + "joinLegion"; } }
+	public static string url_GetLegionChat { get { return Base + "getLegionChat"; } }
+	public static string url_SetLegionChat { get { return Base + "setLegionChat"; } }
+	public static string url_GetGlobalChat { get { return Base + "getGlobalChat"; } }
+	public static string url_SetGlobalChat { get { return Base + "setGlobalChat"; } }
+	public static string url_ReportUser { get { return Base + "reportUser"; } }
+	public static string url_GetInbox { get { return Base + "getInbox"; } }
+	public static string url_InboxResponse { get { return Base + "inboxResponse"; } }
+	public static string url_LegionJoinResponse { get { return Base + "legionJoinResponse"; } }
+	public static string url_LegionRequestResponse { get { return Base + "legionRequestResponse"; } }
 }

@@ -1,9 +1,13 @@
-// Stand-in for the game's own server (saves, profiles, legions, push tokens, account sync): a small
-// HTTP server on 127.0.0.1 that keeps what the clients send in memory and answers the game's form
-// posts (ServerUrls / SDF) in the shapes their callers read. Host side: GameServer.Start / Stop.
+// Stand-in for the game's own server (saves, profiles, legions, leaderboards, chat, inbox, push
+// tokens, account sync): a small HTTP server on 127.0.0.1 that keeps what the clients send in memory
+// and answers the game's form posts (ServerUrls / SDF) in the shapes their callers read. A week's
+// tournament (TOURNAMENT_SECONDS overrides its length) ranks players by the medals won in it and
+// legions by their members'; at its end the top ones get awards in their inbox. A player reported
+// by three others is muted in the global chat for a day. Host side: GameServer.Start / Stop.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Linq;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -13,7 +17,7 @@ using System.Web;
 
 namespace UnityHost
 {
-    public static class GameServer
+    public static partial class GameServer
     {
         static HttpListener listener;
         static readonly object gate = new object();
@@ -24,6 +28,20 @@ namespace UnityHost
         static readonly Dictionary<string, string> pushTokens = new Dictionary<string, string>();
         // Game-service player id -> the device id it was first seen with.
         static readonly Dictionary<string, string> linkedDevices = new Dictionary<string, string>();
+        static readonly Dictionary<string, List<JsonObject>> legionChats = new Dictionary<string, List<JsonObject>>();
+        static readonly List<JsonObject> globalChat = new List<JsonObject>();
+        static readonly Dictionary<string, List<JsonObject>> inboxes = new Dictionary<string, List<JsonObject>>();
+        // Join requests by the serial of their legion chat message: the requester and the legion.
+        static readonly Dictionary<int, (string device, string legion, int inboxSerial)> joinRequests = new Dictionary<int, (string, string, int)>();
+        static readonly Dictionary<string, HashSet<string>> reports = new Dictionary<string, HashSet<string>>();
+        static readonly Dictionary<string, DateTime> mutedUntil = new Dictionary<string, DateTime>();
+        // Each player's medals when the running tournament began, and when it ends.
+        static readonly Dictionary<string, int> tournamentStart = new Dictionary<string, int>();
+        static DateTime tournamentEnd;
+        static TimeSpan tournamentLength;
+        static int serial;
+        const int GlobalRoom = 1;
+        static readonly int[] playerAwards = { 150, 100, 50 }, legionAwards = { 1500, 1200, 500, 250, 100 };
 
         /// <summary>The running server's base address, or null.</summary>
         public static string Url { get; private set; }
@@ -32,7 +50,14 @@ namespace UnityHost
         public static string Start()
         {
             Stop();
-            lock (gate) { saves.Clear(); profiles.Clear(); legions.Clear(); pushTokens.Clear(); linkedDevices.Clear(); }
+            lock (gate)
+            {
+                saves.Clear(); profiles.Clear(); legions.Clear(); pushTokens.Clear(); linkedDevices.Clear();
+                legionChats.Clear(); globalChat.Clear(); inboxes.Clear(); joinRequests.Clear(); reports.Clear(); mutedUntil.Clear();
+                tournamentStart.Clear(); serial = 0; globalRoomSerial = ++serial;
+                tournamentLength = TimeSpan.FromSeconds(int.TryParse(Environment.GetEnvironmentVariable("TOURNAMENT_SECONDS"), out int t) ? t : 7 * 24 * 3600);
+                tournamentEnd = DateTime.UtcNow + tournamentLength;
+            }
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -101,17 +126,14 @@ namespace UnityHost
                     Merge(profiles, id, form["json"]);
                     return "true";
                 case "createLegion":
-                    string legion = string.IsNullOrEmpty(form["legion_id"]) ? (legions.Count + 1).ToString() : form["legion_id"];
-                    Merge(legions, legion, form["json"])["owner"] = id;
-                    Merge(profiles, id, null)["legion"] = legion;
-                    return "true";
+                    return CreateLegion(id, form["legion_id"], form["json"]);
                 case "enableNotification":
                     pushTokens[id] = form["device_token"];
                     return "true";
                 case "getServerTime":
                     return DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString();
                 case "gameCenterVerifySignature":
-                    return "yes";
+                    return Prime31.PlayGameServices.WasIssued(form["authToken"]) ? "yes" : "no";
                 case "gameCenterRequest":
                     // {"data":[status]}: 1 same device, 2 linked to another device (data[1]), 3 new (now linked).
                     if (!linkedDevices.TryGetValue(player, out string device))
@@ -131,7 +153,7 @@ namespace UnityHost
                 case "timeSinceUpdate":
                     return saves.TryGetValue(id, out var saved) ? ((int)(DateTime.UtcNow - saved.time).TotalSeconds).ToString() : "0";
                 default:
-                    return null;
+                    return AnswerSocial(path, id, form);
             }
         }
     }

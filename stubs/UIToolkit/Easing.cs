@@ -3,6 +3,19 @@ using UnityEngine;
 
 public static class Easing
 {
+	public static class Linear
+	{
+		public static float easeIn(float t)
+		{
+			return t;
+		}
+
+		public static float easeOut(float t)
+		{
+			return t;
+		}
+	}
+
 	public static class Exponential
 	{
 		public static float easeIn(float t)

@@ -1,21 +1,44 @@
-// Stand-in for the UIToolkit UI kit (Prime31): UIObject, the base of its sprites and text instances.
-// It keeps the element's state (parent, position, scale, rotation, hidden, userData) and gives the
-// kit's placement calls relative to the parent element, or to the screen without one. Positions are
-// pixels from the screen's top left with y negative downward, as in the kit. Nothing is drawn.
+// Stand-in for the UIToolkit UI kit (Prime31): UIObject, the base of its sprites, text instances and
+// layouts. It keeps the element's state (parent and children, position, scale, rotation, colour,
+// hidden, userData) and gives the kit's placement calls relative to the parent element, or to the
+// screen without one, and its animations of position, rotation and alpha. Positions are pixels
+// from the screen's top left with y negative downward, as in the kit. Nothing is drawn.
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 public class UIObject
 {
 	public UIToolkit manager;
-	public UIObject parentUIObject;
+	UIObject parent;
+	internal readonly List<UIObject> children = new List<UIObject>();
 	public Vector3 localPosition;
 	public Vector3 scale = Vector3.one;
 	public Vector3 eulerAngles;
+	public Color color = Color.white;
 	public object userData;
 	public virtual bool hidden { get; set; }
 	public virtual float width { get { return 0f; } }
 	public virtual float height { get { return 0f; } }
+
+	public UIObject parentUIObject
+	{
+		get { return parent; }
+		set
+		{
+			if (parent != null)
+				parent.children.Remove(this);
+			parent = value;
+			if (parent != null)
+				parent.children.Add(this);
+		}
+	}
+
+	public Vector3 localScale
+	{
+		get { return scale; }
+		set { scale = value; }
+	}
 
 	public Vector3 position
 	{
@@ -33,10 +56,40 @@ public class UIObject
 		localPosition = new Vector3(fromLeft, -fromTop, localPosition.z);
 	}
 
+	/// <summary>Takes the element off the screen for good.</summary>
+	public virtual void destroy()
+	{
+		hidden = true;
+		parentUIObject = null;
+	}
+
+	/// <summary>Lays the element out again where it has children to place (layouts); nothing else.</summary>
+	public virtual void refreshPosition()
+	{
+	}
+
 	public void positionFromTopLeft(float percentFromTop, float percentFromLeft)
 	{
 		Vector2 p = parentSize;
 		place(percentFromLeft * p.x, percentFromTop * p.y);
+	}
+
+	public void positionFromTopRight(float percentFromTop, float percentFromRight)
+	{
+		Vector2 p = parentSize;
+		place(p.x - width - percentFromRight * p.x, percentFromTop * p.y);
+	}
+
+	public void positionFromBottomLeft(float percentFromBottom, float percentFromLeft)
+	{
+		Vector2 p = parentSize;
+		place(percentFromLeft * p.x, p.y - height - percentFromBottom * p.y);
+	}
+
+	public void positionFromBottomRight(float percentFromBottom, float percentFromRight)
+	{
+		Vector2 p = parentSize;
+		place(p.x - width - percentFromRight * p.x, p.y - height - percentFromBottom * p.y);
 	}
 
 	public void positionCenter()
@@ -52,14 +105,46 @@ public class UIObject
 
 	public void positionFromTop(float percentFromTop)
 	{
+		positionFromTop(percentFromTop, 0f);
+	}
+
+	public void positionFromTop(float percentFromTop, float percentFromLeft)
+	{
 		Vector2 p = parentSize;
-		place((p.x - width) / 2f, percentFromTop * p.y);
+		place((p.x - width) / 2f + percentFromLeft * p.x, percentFromTop * p.y);
 	}
 
 	public void positionFromBottom(float percentFromBottom)
 	{
+		positionFromBottom(percentFromBottom, 0f);
+	}
+
+	public void positionFromBottom(float percentFromBottom, float percentFromLeft)
+	{
 		Vector2 p = parentSize;
-		place((p.x - width) / 2f, p.y - height - percentFromBottom * p.y);
+		place((p.x - width) / 2f + percentFromLeft * p.x, p.y - height - percentFromBottom * p.y);
+	}
+
+	public void positionFromLeft(float percentFromLeft)
+	{
+		positionFromLeft(0f, percentFromLeft);
+	}
+
+	public void positionFromLeft(float percentFromTop, float percentFromLeft)
+	{
+		Vector2 p = parentSize;
+		place(percentFromLeft * p.x, (p.y - height) / 2f + percentFromTop * p.y);
+	}
+
+	public void positionFromRight(float percentFromRight)
+	{
+		positionFromRight(0f, percentFromRight);
+	}
+
+	public void positionFromRight(float percentFromTop, float percentFromRight)
+	{
+		Vector2 p = parentSize;
+		place(p.x - width - percentFromRight * p.x, (p.y - height) / 2f + percentFromTop * p.y);
 	}
 
 	public UIAnimation scaleTo(float duration, Vector3 target, Func<float, float> ease)
@@ -69,7 +154,37 @@ public class UIObject
 
 	public UIAnimation scaleFromTo(float duration, Vector3 start, Vector3 target, Func<float, float> ease)
 	{
-		var animation = new UIAnimation(duration, start, target, ease, v => scale = v);
+		return animate(duration, start, target, ease, v => scale = v);
+	}
+
+	public UIAnimation positionTo(float duration, Vector3 target, Func<float, float> ease)
+	{
+		return positionFromTo(duration, position, target, ease);
+	}
+
+	public UIAnimation positionFromTo(float duration, Vector3 start, Vector3 target, Func<float, float> ease)
+	{
+		return animate(duration, start, target, ease, v => position = v);
+	}
+
+	public UIAnimation eulerAnglesTo(float duration, Vector3 target, Func<float, float> ease)
+	{
+		return animate(duration, eulerAngles, target, ease, v => eulerAngles = v);
+	}
+
+	public UIAnimation alphaTo(float duration, float target, Func<float, float> ease)
+	{
+		return alphaFromTo(duration, color.a, target, ease);
+	}
+
+	public UIAnimation alphaFromTo(float duration, float start, float target, Func<float, float> ease)
+	{
+		return animate(duration, new Vector3(start, 0f, 0f), new Vector3(target, 0f, 0f), ease, v => color = new Color(color.r, color.g, color.b, v.x));
+	}
+
+	UIAnimation animate(float duration, Vector3 start, Vector3 target, Func<float, float> ease, Action<Vector3> apply)
+	{
+		var animation = new UIAnimation(duration, start, target, ease, apply);
 		manager.addAnimation(animation);
 		return animation;
 	}

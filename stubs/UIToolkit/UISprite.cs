@@ -1,10 +1,13 @@
 // Stand-in for the UIToolkit UI kit (Prime31): UISprite, an image from the toolkit's atlas, made by
-// UIToolkit.addSprite. The art is blank here, so a sprite has the size set with setSize (else 0).
+// UIToolkit.addSprite. The art is blank here: a sprite takes the size of its blank atlas frame
+// until setSize changes it. setSpriteImage changes the image; destroy takes it off its toolkit.
 using UnityEngine;
 
 public class UISprite : UIObject
 {
-	public readonly string filename;
+	public string filename { get; private set; }
+	public UIUVRect uvFrame;
+	public bool clipped;
 	float baseWidth, baseHeight;
 
 	internal UISprite(UIToolkit manager, string filename, int xPos, int yPos, int depth)
@@ -12,6 +15,8 @@ public class UISprite : UIObject
 		this.manager = manager;
 		this.filename = filename;
 		localPosition = new Vector3(xPos, -yPos, depth);
+		Rect frame = manager.textureDetails[filename].frame;
+		setSize(frame.width, frame.height);
 	}
 
 	public override float width { get { return baseWidth * scale.x; } }
@@ -21,5 +26,16 @@ public class UISprite : UIObject
 	{
 		baseWidth = width;
 		baseHeight = height;
+	}
+
+	public void setSpriteImage(string filename)
+	{
+		this.filename = filename;
+	}
+
+	public override void destroy()
+	{
+		base.destroy();
+		manager.removeElement(this);
 	}
 }

@@ -1,6 +1,7 @@
 // Stand-in for the UIToolkit UI kit (Prime31): UITextInstance, a piece of text drawn with a UIText
-// font, made by UIText.addTextInstance. It keeps its text, colour and visibility; its size is the
-// widest line and the line count in the font's glyph size.
+// font, made by UIText.addTextInstance. It keeps its text, colour, alignment and visibility; its
+// size is the widest line and the line count in the font's glyph size. No shadow is drawn, so
+// _Shadow is null.
 using System.Linq;
 using UnityEngine;
 
@@ -8,7 +9,11 @@ public class UITextInstance : UIObject
 {
 	readonly UIText font;
 	public string text;
-	public Color color;
+	public UITextAlignMode alignMode;
+	public UITextVerticalAlignMode verticalAlignMode;
+	public int depth;
+	public float textScale = 1f;
+	public UITextInstance _Shadow;
 
 	internal UITextInstance(UIToolkit manager, UIText font, string text, Vector3 localPosition, float scale, Color color)
 	{
@@ -18,10 +23,20 @@ public class UITextInstance : UIObject
 		this.localPosition = localPosition;
 		this.scale = new Vector3(scale, scale, 1f);
 		this.color = color;
+		depth = (int)localPosition.z;
 	}
 
 	string[] lines { get { return text.Split('\n'); } }
 
 	public override float width { get { return lines.Max(l => l.Length) * font.lineHeight / 2f * scale.x; } }
 	public override float height { get { return lines.Length * font.lineHeight * scale.y; } }
+
+	public void clear()
+	{
+		text = "";
+	}
+
+	public void UpdateShadowPosition()
+	{
+	}
 }

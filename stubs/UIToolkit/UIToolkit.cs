@@ -1,8 +1,9 @@
 // Stand-in for the UIToolkit UI kit (Prime31): UIToolkit, the sprite manager a UI is built on, a
 // component on the UI's object (in a prefab or added in code). It keeps the sprites and buttons added
-// to it; each frame it raises onTouchUpInside of each shown button that the host pressed (by the
-// button's Name or image file name, through UnityHost.Engine.TakePress) and advances its elements'
-// animations in real time. Nothing is drawn.
+// to it; each frame, unless useOutsideTouchControl is set, it raises onTouchUpInside of each shown,
+// enabled button that the host pressed (while isTouchActive) (by the button's name, image or label, through
+// UnityHost.Engine.TakePress), and it advances its elements' animations in real time. Its atlas is
+// blank: every image has a blank frame of the engine stand-in's blank texture size. Nothing is drawn.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -12,24 +13,61 @@ public class UIToolkit : MonoBehaviour
 {
 	List<UISprite> elements;
 	List<UIAnimation> animations;
+	/// <summary>Off: no toolkit takes touches.</summary>
+	public static bool isTouchActive = true;
+	public bool useOutsideTouchControl;
+	public bool mybool;
+	public string texturePackerConfigName;
+	public Material material;
+	public readonly BlankAtlas textureDetails = new BlankAtlas();
 
 	void Awake()
 	{
 		// Made here, not where declared, so that an instantiated copy does not share its prefab's lists.
 		elements = new List<UISprite>();
 		animations = new List<UIAnimation>();
+		material = new Material();
 	}
 
-	public UISprite addSprite(string filename, int xPos, int yPos, int depth = 1)
+	public UISprite addSprite(string filename, int xPos = 0, int yPos = 0, int depth = 1)
 	{
 		var sprite = new UISprite(this, filename, xPos, yPos, depth);
 		addElement(sprite);
 		return sprite;
 	}
 
+	/// <summary>A sprite stretched to the size given, tinted with the colour.</summary>
+	public UISprite createBackground(string filename, float width, float height, int depth = 1)
+	{
+		return createBackground(filename, width, height, Color.white, depth);
+	}
+
+	public UISprite createBackground(string filename, float width, float height, Color color, int depth)
+	{
+		UISprite sprite = addSprite(filename, 0, 0, depth);
+		sprite.setSize(width, height);
+		sprite.color = color;
+		return sprite;
+	}
+
+	/// <summary>Reads the atlas named by texturePackerConfigName; the atlas is blank here.</summary>
+	public void loadTextureAndPrepareForUse()
+	{
+	}
+
+	public List<ITouchable> touchableSprites
+	{
+		get { return elements.OfType<ITouchable>().ToList(); }
+	}
+
 	internal void addElement(UISprite sprite)
 	{
 		elements.Add(sprite);
+	}
+
+	internal void removeElement(UISprite sprite)
+	{
+		elements.Remove(sprite);
 	}
 
 	internal void addAnimation(UIAnimation animation)
@@ -39,11 +77,28 @@ public class UIToolkit : MonoBehaviour
 
 	void Update()
 	{
-		foreach (UIButton button in elements.OfType<UIButton>().ToList())
-			if (!button.hidden && Engine.TakePress(button.Name, button.filename))
-				button.touchUpInside();
+		if (isTouchActive && !useOutsideTouchControl)
+			foreach (UIButton button in elements.OfType<UIButton>().ToList())
+				if (!button.hidden && !button.disabled && Engine.TakePress(button.pressNames.ToArray()))
+					button.touchUpInside();
 		foreach (UIAnimation animation in animations.ToList())
 			if (animation.advance(Time.unscaledDeltaTime))
 				animations.Remove(animation);
+	}
+
+	/// <summary>The frames of the toolkit's atlas by image name: blank frames here.</summary>
+	public class BlankAtlas
+	{
+		public UITextureInfo this[string filename]
+		{
+			get
+			{
+				Texture blank = new Texture();
+				UITextureInfo info = new UITextureInfo();
+				info.frame = new Rect(0f, 0f, blank.width, blank.height);
+				info.sourceSize = new Vector2(blank.width, blank.height);
+				return info;
+			}
+		}
 	}
 }

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityHost;
 
 namespace UnityEngine
@@ -44,6 +45,8 @@ namespace UnityEngine
         {
             var o = (Object)Activator.CreateInstance(type, true);
             o.name = Path.GetFileName(path);
+            // The game's skins carry custom styles, which the scripts index: a blank skin carries blank ones.
+            if (o is GUISkin skin) skin.customStyles = Enumerable.Range(0, 18).Select(i => new GUIStyle()).ToArray();
             return o;
         }
 
@@ -55,6 +58,9 @@ namespace UnityEngine
                 GameObject prefab = ParsePrefab(Path.GetFileName(path), File.ReadAllLines(basePath + ".prefab"));
                 return typeof(Component).IsAssignableFrom(type) ? prefab.GetComponent(type) : prefab;
             }
+            // A GUI skin asset (PATH.guiskin) loaded without naming its type is a blank skin.
+            if (type == typeof(Object) && File.Exists(basePath + ".guiskin"))
+                return Placeholder(typeof(GUISkin), path);
             if (type == typeof(Object) || type == typeof(TextAsset))
                 foreach (string ext in textExtensions)
                     if (File.Exists(basePath + ext))
@@ -64,17 +70,21 @@ namespace UnityEngine
 
         /// <summary>
         /// A plain-text prefab: one component class a line, "child PATH [Component ...]" for a child
-        /// (PATH may hold '/'), "tag TAG" and "layer N" for the root; '#' starts a comment.
+        /// (PATH may hold '/'), "tag TAG [PATH]" for the root or a child, "layer N" for the root; '#' starts a comment. A
+        /// "field=PATH" after a component sets that field of it to the child at PATH ("." the root):
+        /// the object, its transform or its component of the field's type, as a prefab's references;
+        /// for an art field (a skin, a texture, a sound) PATH is a Resources path, a blank placeholder.
         /// </summary>
         static GameObject ParsePrefab(string name, string[] lines)
         {
             var root = new GameObject(name, false);
+            var references = new List<(Component, string)>();
             foreach (string raw in lines)
             {
                 string line = raw.Split('#')[0].Trim();
                 if (line == "") continue;
                 string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                if (words[0] == "tag") root.tag = words[1];
+                if (words[0] == "tag") (words.Length > 2 ? root.transform.Find(words[2]).gameObject : root).tag = words[1];
                 else if (words[0] == "layer") root.layer = int.Parse(words[1]);
                 else if (words[0] == "child")
                 {
@@ -85,9 +95,24 @@ namespace UnityEngine
                         if (next == null) { next = new GameObject(part, false).transform; next.SetParent(t, false); }
                         t = next;
                     }
-                    foreach (string comp in words.Skip(2)) t.gameObject.AddComponent(Type(comp));
+                    Component last = null;
+                    foreach (string word in words.Skip(2))
+                        if (word.Contains('=')) references.Add((last, word));
+                        else last = t.gameObject.AddComponent(Type(word));
                 }
-                else root.AddComponent(Type(words[0]));
+                else
+                {
+                    Component c = root.AddComponent(Type(words[0]));
+                    foreach (string word in words.Skip(1)) references.Add((c, word));
+                }
+            }
+            foreach ((Component c, string word) in references)
+            {
+                string[] pair = word.Split('=');
+                FieldInfo f = c.GetType().GetField(pair[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (IsArt(f.FieldType)) { f.SetValue(c, Load(pair[1], f.FieldType)); continue; }
+                Transform t = pair[1] == "." ? root.transform : root.transform.Find(pair[1]);
+                f.SetValue(c, f.FieldType == typeof(GameObject) ? t.gameObject : f.FieldType == typeof(Transform) ? t : (object)t.GetComponent(f.FieldType));
             }
             return root;
         }
