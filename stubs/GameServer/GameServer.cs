@@ -71,6 +71,12 @@ namespace UnityHost
             return Url;
         }
 
+        /// <summary>The push registration id the server keeps for a device, or null.</summary>
+        public static string PushToken(string deviceId)
+        {
+            lock (gate) return pushTokens.TryGetValue(deviceId, out string token) ? token : null;
+        }
+
         public static void Stop()
         {
             if (listener == null) return;

@@ -77,7 +77,7 @@ namespace UnityHost
         static int globalRoomSerial;
 
         static string Str(JsonNode n) => n?.ToString() ?? "";
-        static int Int(JsonNode n) => n == null ? 0 : (int)n.GetValue<double>();
+        static int Int(JsonNode n) => n == null ? 0 : (int)double.Parse(n.ToString(), System.Globalization.CultureInfo.InvariantCulture);
         static JsonObject Rows(IEnumerable<JsonObject> rows) => new JsonObject { ["data"] = new JsonArray(rows.Select(r => (JsonNode)r).ToArray()) };
         static IEnumerable<JsonObject> Since(List<JsonObject> list, int serialNumber) => list.Where(m => Int(m["serial_number"]) > serialNumber).ToList();
         static List<JsonObject> Inbox(string device) => inboxes.TryGetValue(device, out var list) ? list : inboxes[device] = new List<JsonObject>();
@@ -90,12 +90,11 @@ namespace UnityHost
         {
             JsonObject p = Merge(profiles, device, null);
             if (p["userId"] == null) p["userId"] = profiles.Count;
-            if (!tournamentStart.ContainsKey(device)) tournamentStart[device] = Int(p["medals"]);
             var record = new JsonObject { ["userId"] = Int(p["userId"]), ["name"] = p["name"] == null ? "Player " + Int(p["userId"]) : Str(p["name"]),
                 ["Country"] = p["Country"] == null ? "India" : Str(p["Country"]), ["rank"] = p["rank"] == null ? "Warrior" : Str(p["rank"]) };
             foreach (string key in new[] { "level", "medals", "battles", "deathBlows", "deaths", "kill", "tanks_captured", "tanks_destroyed" })
                 record[key] = Int(p[key]);
-            if (tournament) record["medals"] = Int(p["medals"]) - tournamentStart[device];
+            record["medals"] = Medals(device, tournament);
             string legion = LegionOf(device);
             record["status_in_legion"] = legion == "0" ? "" : Owns(device, legion) ? "Commander" : "Member";
             record["legion"] = Legion(legion, tournament);
@@ -107,7 +106,14 @@ namespace UnityHost
             if (!legions.TryGetValue(legion, out JsonObject l)) return new JsonObject { ["id"] = "0" };
             var members = Members(legion);
             return new JsonObject { ["id"] = legion, ["name"] = Str(l["legion_name"]), ["symbol"] = Str(l["symbol"]), ["members"] = members.Count(),
-                ["score"] = members.Sum(d => Int(Player(d, tournament)["medals"])) };
+                ["score"] = members.Sum(d => Medals(d, tournament)) };
+        }
+
+        static int Medals(string device, bool tournament)
+        {
+            int medals = Int(Merge(profiles, device, null)["medals"]);
+            if (!tournamentStart.ContainsKey(device)) tournamentStart[device] = medals;
+            return tournament ? medals - tournamentStart[device] : medals;
         }
 
         static string CreateLegion(string device, string legion, string json)
@@ -151,7 +157,7 @@ namespace UnityHost
         static void CloseTournamentIfDue()
         {
             if (DateTime.UtcNow < tournamentEnd) return;
-            var players = profiles.Keys.OrderByDescending(d => Int(Player(d, true)["medals"])).Take(playerAwards.Length).ToList();
+            var players = profiles.Keys.OrderByDescending(d => Medals(d, true)).Take(playerAwards.Length).ToList();
             for (int i = 0; i < players.Count; i++) Award(players[i], playerAwards[i], "Tournament: your place " + (i + 1) + ".");
             var top = legions.Keys.OrderByDescending(l => Int(Legion(l, true)["score"])).Take(legionAwards.Length).ToList();
             for (int i = 0; i < top.Count; i++)
