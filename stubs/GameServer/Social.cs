@@ -89,7 +89,7 @@ namespace UnityHost
         static JsonObject Player(string device, bool tournament)
         {
             JsonObject p = Merge(profiles, device, null);
-            if (p["userId"] == null) p["userId"] = profiles.Count;
+            if (p["userId"] == null) p["userId"] = profiles.Values.Max(v => Int(v["userId"])) + 1;
             var record = new JsonObject { ["userId"] = Int(p["userId"]), ["name"] = p["name"] == null ? "Player " + Int(p["userId"]) : Str(p["name"]),
                 ["Country"] = p["Country"] == null ? "India" : Str(p["Country"]), ["rank"] = p["rank"] == null ? "Warrior" : Str(p["rank"]) };
             foreach (string key in new[] { "level", "medals", "battles", "deathBlows", "deaths", "kill", "tanks_captured", "tanks_destroyed" })

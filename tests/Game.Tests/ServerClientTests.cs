@@ -128,4 +128,125 @@ public class ServerClientTests : EngineTest, IDisposable
         Assert.True(Engine.StepUntil(() => EditName.editplatoonName == null, 20));
         Assert.Equal("Bears of the North i", Legion("device-1")["name"]);
     }
+
+    static void CreateLegion(string uid, string name)
+    {
+        Player(uid);
+        Open("CreatePlatoon");
+        Engine.Step();
+        Press("name");
+        Type(name);
+        Press("CREATE");
+        Assert.True(Engine.StepUntil(() => UnityEngine.Object.FindObjectOfType<CreatePlatoon>() == null, 20));
+    }
+
+    /// <summary>Runs a request as the player and waits for the reply (the callback, or a frame budget).</summary>
+    static LeaderBoardParsing As(string uid, Action<LeaderBoardParsing> request)
+    {
+        Player(uid);
+        var parse = new GameObject("parse").AddComponent<LeaderBoardParsing>();
+        request(parse);
+        Engine.Step(5);
+        return parse;
+    }
+
+    static ArrayList Rows(Hashtable table) => (ArrayList)table["data"];
+    static Hashtable Row(Hashtable table, int i) => (Hashtable)Rows(table)[i];
+
+    [Fact]
+    public void ChatMessagesComeBackAfterTheirSerialAndThreeReportsMuteTheSender()
+    {
+        CreateLegion("device-1", "Wolves");
+        As("device-1", p => p.setLegionChat("{\"message_body\":\"hello\"}"));
+        var first = As("device-1", p => p.getLegionChat(0));
+        Assert.Equal("hello", Row(first.localMessage, 0)["message_body"]);
+        int serial = int.Parse(Row(first.localMessage, 0)["serial_number"].ToString());
+        As("device-1", p => p.setLegionChat("{\"message_body\":\"again\"}"));
+        var next = As("device-1", p => p.getLegionChat(serial));
+        Assert.Single(Rows(next.localMessage));
+        Assert.Equal("again", Row(next.localMessage, 0)["message_body"]);
+
+        var room = As("device-2", p => p.getGlobalChat(0, "0"));
+        int since = int.Parse(Row(room.globlalMessage, 0)["serial_number"].ToString());
+        As("device-1", p => p.setGlobalChat("{\"message_body\":\"hi all\"}"));
+        var global = As("device-2", p => p.getGlobalChat(since, "1"));
+        Assert.Equal("hi all", Row(global.globlalMessage, 0)["message_body"]);
+        Assert.Equal("Wolves", Row(global.globlalMessage, 0)["legion_name"]);
+
+        string sender = Row(global.globlalMessage, 0)["sender_user_id"].ToString();
+        foreach (string reporter in new[] { "device-2", "device-3", "device-4" })
+            As(reporter, p => p.reportUser(sender, "hi all", "0"));
+        var muted = As("device-1", p => p.getGlobalChat(since, "1"));
+        Assert.True(Convert.ToInt32(Row(muted.globlalMessage, 0)["blockTimer"]) > 0);
+        As("device-1", p => p.setGlobalChat("{\"message_body\":\"still here\"}"));
+        Assert.Single(Rows(As("device-2", p => p.getGlobalChat(since, "1")).globlalMessage));
+    }
+
+    [Fact]
+    public void AJoinRequestAnsweredYesInTheInboxMakesAMemberAndNoInTheChatDoesNot()
+    {
+        CreateLegion("device-1", "Wolves");
+        string legion = Legion("device-1")["id"].ToString();
+        As("device-2", p => p.sendJoinRequest(legion));
+        var inbox = As("device-1", p => p.getInBoxMessages(0));
+        Inbox request = Assert.Single(inbox.inbox);
+        Assert.Equal("Request", request.MessageType.type);
+        As("device-1", p => p.giveResponseToLegionJoinReq("yes", request.RequestMessage.legionId, request.RequestMessage.serial_number));
+        Assert.Equal(legion, Legion("device-2")["id"]);
+        Assert.Equal("Reload", Assert.Single(As("device-2", p => p.getInBoxMessages(0)).inbox).MessageType.type);
+
+        As("device-3", p => p.sendJoinRequest(legion));
+        Hashtable asked = Row(As("device-1", p => p.getLegionChat(0)).localMessage, 0);
+        Assert.Equal("Request", asked["message_type"]);
+        As("device-1", p => p.giveResponseToLegionJoininigRequestbyuser("no", asked["sender_user_id"].ToString(), "Player 1", legion, int.Parse(asked["serial_number"].ToString())));
+        Assert.Equal("0", Legion("device-3")["id"]);
+        Assert.Equal("Response", Row(As("device-1", p => p.getLegionChat(0)).localMessage, 0)["message_type"]);
+        Assert.Empty(As("device-1", p => p.getInBoxMessages(0)).inbox);
+    }
+
+    [Fact]
+    public void LeaderBoardsRankByMedalsAndATournamentsEndAwardsTheWinners()
+    {
+        GameServer.Stop();
+        Environment.SetEnvironmentVariable("TOURNAMENT_SECONDS", "2");
+        GameServer.Start();
+        Environment.SetEnvironmentVariable("TOURNAMENT_SECONDS", null);
+        CreateLegion("device-1", "Wolves");
+        Profile("device-1");
+        Profile("device-2");
+        foreach ((string uid, int medals) in new[] { ("device-1", 10), ("device-2", 30) })
+        {
+            Player(uid);
+            AppPrefsNew.SetString("N", uid == "device-1" ? "Ann" : "Bob");
+            GlobalScript.totalMedals = medals;
+            ServerDataManage.instance.SaveProfileData();
+            Engine.Step(5);
+        }
+        int loaded = 0;
+        var boards = As("device-1", p =>
+        {
+            p.onDataLoaded = p.onDataLoaded2 = p.onDataLoaded3 = p.onDataLoaded4 = () => loaded++;
+            p.load_data();
+        });
+        for (int board = 1; board < 4; board++)
+        {
+            boards.load_detail_number = board;
+            boards.load_data();
+            Engine.Step(5);
+        }
+        Assert.Equal(4, loaded);
+        Assert.Equal("Bob", Row(boards.jsonAllTimePersonal, 0)["name"]);
+        Assert.Equal(1, Convert.ToInt32(boards.jsonAllTimePersonal["rank"]));
+        Assert.Equal(30, Convert.ToInt32(Row(boards.jsonTournamentPersonal, 0)["medals"]));
+        Assert.Equal(10, Convert.ToInt32(Row(boards.jsonTournamentPlatoon, 0)["score"]));
+        Assert.Equal(0, Convert.ToInt32(boards.jsonAllTimePlatoon["rank"]));
+        Assert.True(boards.day == 0 && boards.hrs == 0 && boards.min == 0 && boards.sec <= 2);
+
+        System.Threading.Thread.Sleep(2100);
+        var inbox = As("device-2", p => p.getInBoxMessages(0));
+        Inbox award = Assert.Single(inbox.inbox);
+        Assert.Equal("150", award.tourAward.quantity);
+        As("device-2", p => p.giveResponseToInboxMsg(award.tourAward.serial_number));
+        Assert.Empty(As("device-2", p => p.getInBoxMessages(0)).inbox);
+    }
 }
