@@ -20,4 +20,7 @@ public class UI : MonoBehaviour
 		AudioSource source = GetComponent<AudioSource>() ?? gameObject.AddComponent<AudioSource>();
 		source.PlayOneShot(clip);
 	}
+
+	/// <summary>The GUI depth the kit's screens draw their IMGUI texts at.</summary>
+	public int drawDepth;
 }

@@ -46,7 +46,7 @@ namespace UnityEngine
             var o = (Object)Activator.CreateInstance(type, true);
             o.name = Path.GetFileName(path);
             // The game's skins carry custom styles, which the scripts index: a blank skin carries blank ones.
-            if (o is GUISkin skin) skin.customStyles = Enumerable.Range(0, 16).Select(i => new GUIStyle()).ToArray();
+            if (o is GUISkin skin) skin.customStyles = Enumerable.Range(0, 18).Select(i => new GUIStyle()).ToArray();
             return o;
         }
 
@@ -72,7 +72,8 @@ namespace UnityEngine
         /// A plain-text prefab: one component class a line, "child PATH [Component ...]" for a child
         /// (PATH may hold '/'), "tag TAG [PATH]" for the root or a child, "layer N" for the root; '#' starts a comment. A
         /// "field=PATH" after a component sets that field of it to the child at PATH ("." the root):
-        /// the object, its transform or its component of the field's type, as a prefab's references.
+        /// the object, its transform or its component of the field's type, as a prefab's references;
+        /// for an art field (a skin, a texture, a sound) PATH is a Resources path, a blank placeholder.
         /// </summary>
         static GameObject ParsePrefab(string name, string[] lines)
         {
@@ -109,6 +110,7 @@ namespace UnityEngine
             {
                 string[] pair = word.Split('=');
                 FieldInfo f = c.GetType().GetField(pair[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (IsArt(f.FieldType)) { f.SetValue(c, Load(pair[1], f.FieldType)); continue; }
                 Transform t = pair[1] == "." ? root.transform : root.transform.Find(pair[1]);
                 f.SetValue(c, f.FieldType == typeof(GameObject) ? t.gameObject : f.FieldType == typeof(Transform) ? t : (object)t.GetComponent(f.FieldType));
             }
