@@ -9,7 +9,7 @@ using UnityEngine;
 /// the caller's action, if one was given. instance is the popup that is up; notificationType is
 /// set by the callers.
 /// </summary>
-public class NotificationScreenScript : MonoBehaviour
+public partial class NotificationScreenScript : MonoBehaviour
 {
 	public static NotificationScreenScript instance;
 	public static string playername = "";
@@ -71,7 +71,7 @@ public class NotificationScreenScript : MonoBehaviour
 
 	/// <summary>
 	/// The rewarded video's popup: rewardType 1 is cash (coins), 2 is energy. With collect, COLLECT
-	/// grants the amount shown; without, the popup only offers the video.
+	/// grants the amount shown; without, it offers the video: WATCH shows it, NO THANKS closes.
 	/// </summary>
 	public void rewardingvideoPopup(string header, string message, int amount, int rewardType, bool collect)
 	{
@@ -90,7 +90,8 @@ public class NotificationScreenScript : MonoBehaviour
 		}
 		else
 		{
-			addButton("NO THANKS", 0.35f, null);
+			addButton("NO THANKS", 0.1f, null);
+			addWatchButton();
 		}
 	}
 
@@ -179,4 +180,7 @@ public class NotificationScreenScript : MonoBehaviour
 		if (instance == this)
 			instance = null;
 	}
+
+	/// <summary>WATCH, in NotificationScreenScript.Watch.cs, which is built with the ads service it calls.</summary>
+	partial void addWatchButton();
 }

@@ -8,4 +8,18 @@ public class SettingsLanlerio : MonoBehaviour
 	public static bool isMusic = true;
 	public static bool isSound = true;
 	public static float dragSensitivity = 0.3f;
+
+	/// <summary>The settings screen, while it is up.</summary>
+	public static SettingsLanlerio instance;
+
+	void Awake()
+	{
+		instance = this;
+	}
+
+	void OnDestroy()
+	{
+		if (instance == this)
+			instance = null;
+	}
 }

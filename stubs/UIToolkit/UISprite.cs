@@ -38,4 +38,9 @@ public class UISprite : UIObject
 		base.destroy();
 		manager.removeElement(this);
 	}
+
+	/// <summary>Puts the sprite's origin at its centre, so that it turns about it; nothing is drawn, so nothing moves.</summary>
+	public void centerize()
+	{
+	}
 }

@@ -24,6 +24,8 @@ public class UITextInstance : UIObject
 		this.scale = new Vector3(scale, scale, 1f);
 		this.color = color;
 		depth = (int)localPosition.z;
+		if (manager)
+			manager.addText(this);
 	}
 
 	string[] lines { get { return text.Split('\n'); } }

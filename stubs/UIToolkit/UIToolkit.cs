@@ -110,4 +110,17 @@ public class UIToolkit : MonoBehaviour
 	public void _setTextureProperties()
 	{
 	}
+
+	readonly List<UITextInstance> texts = new List<UITextInstance>();
+
+	internal void addText(UITextInstance text)
+	{
+		texts.Add(text);
+	}
+
+	/// <summary>For the host to read, as Engine.Labels: the images of the toolkit's sprites and its texts that are shown now.</summary>
+	public List<string> shown
+	{
+		get { return elements.Where(e => !e.hidden).Select(e => e.filename).Concat(texts.Where(t => !t.hidden).Select(t => t.text)).ToList(); }
+	}
 }

@@ -1,0 +1,125 @@
+using System;
+using UnityEngine;
+using UnityHost;
+using Xunit;
+
+/// <summary>The ads service in the menu scene: interstitials, the rewarded-video offer, the video and its payout.</summary>
+public class AdsTests : EngineTest, IDisposable
+{
+	public AdsTests()
+	{
+		// A new start of the app: the rewarded video's handlers are not attached yet.
+		EvnoRenAds.rewardBasedEventHandlersSet = false;
+	}
+
+	public void Dispose() => ServerDataParser.showvideo = string.Empty;
+
+	static void Press(string control, int frames = 2) => MenuScene.Press(control, frames);
+
+	/// <summary>The menu scene, with the ad audio source its SoundAnima holds, and the ads service, its ads requested.</summary>
+	static EvnoRenAds Load(out MenuScene scene)
+	{
+		scene = MenuScene.Load();
+		GameObject sound = GameObject.Find("SoundAnima");
+		sound.GetComponent<LoadingSound>().ads = sound.GetComponent<AudioSource>();
+		EvnoRenAds ads = Spawn<EvnoRenAds>();
+		Engine.Step(2);
+		return ads;
+	}
+
+	static System.Collections.Generic.List<string> Shown(NotificationScreenScript popup) =>
+		popup.transform.Find("TextToolkit").GetComponent<UIToolkit>().shown;
+
+	[Fact]
+	public void AdsServiceStaysAcrossScenesShowsAnInterstitialAndAsksForTheNext()
+	{
+		EvnoRenAds ads = Spawn<EvnoRenAds>();
+		Engine.Step(2);
+		Application.LoadLevel("Store");
+		Engine.Step();
+		EvnoRenAds sceneCopy = Spawn<EvnoRenAds>();
+		Engine.Step(2);
+		Assert.False(sceneCopy);
+		Assert.Same(ads, EvnoRenAds.Instance);
+		Assert.True(ads.CanShowRewardedVideo());
+
+		MenuScene.NewPlayer(0, 0);
+		Load(out _);
+		GlobalScript.onceintad = true;
+		ads.ShowInterstitial();
+		Engine.Step(3);
+		Assert.Single(Engine.Log, "facebook event: Interstitial Ad Watched");
+		Assert.False(GlobalScript.onceintad);
+		// Closed: the menu offers a rewarded video, and the next interstitial is asked for.
+		Assert.Contains("EARN THIS:", Shown(NotificationScreenScript.instance));
+		Press("NO THANKS", 20);
+		ads.ShowInterstitial();
+		Engine.Step(3);
+		Assert.Equal(2, Engine.Log.FindAll(line => line == "facebook event: Interstitial Ad Watched").Count);
+	}
+
+	[Fact]
+	public void UpgradeOffersAVideoOnceWhenCashIsShortAndItsRewardPaysTheCash()
+	{
+		MenuScene.NewPlayer(100, 0);
+		MenuScene.SaveMissions(2);
+		ServerDataParser.showvideo = "yes";
+		// As the result screen's CONTINUE leaves them after a battle.
+		GlobalScript.rewarddestroy = GlobalScript.onceall = false;
+		Load(out MenuScene scene);
+		Press("SINGLE PLAYER");
+		Press("NEXT");
+		// Hunter Bow's first upgrade costs 150 cash: 50 short.
+		Press("UPGRADE");
+		Assert.True(Engine.StepUntil(() => NotificationScreenScript.instance, 80));
+		Assert.Equal(VideoRewardTypes.coins, GlobalScript.instance.videoRewardType);
+
+		Press("WATCH");
+		Assert.True(Engine.StepUntil(() => Engine.Log.Contains("Rewards coins>>>>"), 50));
+		Assert.Contains("COLLECT YOUR REWARD!", Shown(NotificationScreenScript.instance));
+		Press("COLLECT");
+		Assert.Equal(600, GlobalScript.Cash);
+		Assert.Contains("facebook event: Rewarded Video Opened", Engine.Log);
+
+		Assert.True(Engine.StepUntil(() => !NotificationScreenScript.instance, 50));
+		GlobalScript.Cash = 100;
+		Press("back");
+		Press("UPGRADE", 80);
+		Assert.False(NotificationScreenScript.instance);
+	}
+
+	[Fact]
+	public void OfflineNoAdLoadsSoTheMenuOffersAVideoThatIsNotAvailable()
+	{
+		Application.internetReachability = NetworkReachability.NotReachable;
+		MenuScene.NewPlayer(0, 0);
+		EvnoRenAds ads = Load(out _);
+		Assert.False(ads.CanShowRewardedVideo());
+		ads.ShowInterstitial();
+		Engine.Step();
+		Assert.Contains("EARN THIS:", Shown(NotificationScreenScript.instance));
+		Press("WATCH");
+		Assert.Contains("Video not available.", Shown(NotificationScreenScript.instance));
+	}
+
+	[Fact]
+	public void PayoutWaitsForTheScreenUpAndGrantsTheEnergyTheRewardNames()
+	{
+		MenuScene.NewPlayer(0, 0, 4);
+		Load(out _);
+		GameObject dailyBonus = new GameObject("DailyBonus");
+		dailyBonus.AddComponent<DailyBonusScript>();
+		// No caller offers energy in the game yet: the offer is made here as the menus make theirs.
+		((GameObject)UnityEngine.Object.Instantiate(Resources.Load("Notification"))).GetComponent<NotificationScreenScript>()
+			.rewardingvideoPopup("DON'T MISS OUT!", "EARN THIS:", 1, 2, false);
+		GlobalScript.instance.videoRewardType = VideoRewardTypes.energy;
+		Press("WATCH", 40);
+		Assert.Contains("...Collect Reward In QUEUE...", Engine.Log);
+		Assert.False(NotificationScreenScript.instance);
+
+		UnityEngine.Object.Destroy(dailyBonus);
+		Assert.True(Engine.StepUntil(() => NotificationScreenScript.instance, 5));
+		Press("COLLECT");
+		Assert.Equal(5, GlobalScript.energy);
+	}
+}
