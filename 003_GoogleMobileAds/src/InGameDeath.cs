@@ -399,7 +399,7 @@ public class InGameDeath : MonoBehaviour
         foefrankimg.parentUIObject		=	scoreBoxes;
         foefrankimg.positionFromTopRight(0.332f, 0.025f);
 
-        UITextInstance rankfullnamefoe				=	text1.addTextInstance("" + rankFullNames[14-index], 0, 0);
+        UITextInstance rankfullnamefoe				=	text1.addTextInstance("" + rankFullNames[index], 0, 0);
         rankfullnamefoe.parentUIObject = scoreBoxes;
         if (SceneLoader.DEVICEFACTOR == "_iphone4" || SceneLoader.DEVICEFACTOR == "_iphone5" || SceneLoader.DEVICEFACTOR == "_iphone6") {
             rankfullnamefoe.scale = new Vector3(1.2f, 1.2f, 1.2f);
@@ -578,6 +578,10 @@ public class InGameDeath : MonoBehaviour
             }
         }
 
+        boxFrame							=	Toolkit2.addSprite("Bar_BG.png", 0, 0);
+        boxFrame.setSize(leaderBoardBackground.width * 0.974f, leaderBoardBackground.height * 0.1f);
+        boxFrame.parentUIObject = leaderBoardBackground;
+        boxFrame.positionFromTop(0.760f);
         // Death layout only: the paid respawn button, the countdown label, and the flag that lets
         // Update hide the HUD and run the timer.
         if (!gameOver) {
@@ -612,10 +616,6 @@ public class InGameDeath : MonoBehaviour
             if (SceneLoader.isLowerEndDevice)
                 gemCost.scale = new Vector3(1.2f, 1.2f, 1.2f);
             gemCost.	color = GlobalScript.orangeNameColor;
-            boxFrame							=	Toolkit2.addSprite("Bar_BG.png", 0, 0);
-            boxFrame.setSize(leaderBoardBackground.width * 0.974f, leaderBoardBackground.height * 0.1f);
-            boxFrame.parentUIObject = leaderBoardBackground;
-            boxFrame.positionFromTop(0.760f);
 
             UITextInstance text							=	text3.addTextInstance("YOU WILL RESPAWN IN:", 0, 0, 1f, -1);
             text.parentUIObject = boxFrame;

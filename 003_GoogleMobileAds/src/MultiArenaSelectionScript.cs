@@ -661,7 +661,6 @@ public class MultiArenaSelectionScript : MonoBehaviour
 
 		PBFireBaseAnalytics.Instance.LogEvent ("MultiPlayerPlayed", "LevelNo", (currentSelection+1));
 		
-		// Index 0 maps to LevelOne and any other index maps to LevelTwo.
 		if(currentSelection == 0)
 		{
 			PlayGameType.multiPlayLevel = MultiPlayLevel.LevelOne;
@@ -672,7 +671,7 @@ public class MultiArenaSelectionScript : MonoBehaviour
 		}
 		else
 		{
-			PlayGameType.multiPlayLevel = MultiPlayLevel.LevelTwo;
+			PlayGameType.multiPlayLevel = MultiPlayLevel.LevelThree;
 		}
 		
 		

@@ -585,10 +585,8 @@ public class WonMultiPlayer : MonoBehaviour {
 		yield return new WaitForSeconds(animDelayTime);
 
 		if (GlobalScript.isAIBot) {
-			// From here on medalCount holds the opponent's medals, and every later read of
-			// medalCount in this method sees that value, including the rank-bar start. Against a
-			// bot the value is scoreEnemy / 100 - 7, at least 1. With 1500 that gives 8, and with
-			// 500 it gives 1.
+			// From here on medalCount holds the opponent's medals. Against a bot the value is
+			// scoreEnemy / 100 - 7, at least 1. With 1500 that gives 8, and with 500 it gives 1.
 			medalCount = (int)Mathf.Max (enemygunsconfigMainBot.scoreEnemy * 0.01f - 7, 1);
 		} else {
 			medalCount = enemy_ji.medalsEnemy;
@@ -796,7 +794,7 @@ public class WonMultiPlayer : MonoBehaviour {
 		if (rankFound < 14){
 			// Fraction of the current rank's band already covered. With 1500 medals at rank 2,
 			// finalMedalValue is (1500 - 1000) / (2000 - 1000) = 0.5.
-			prevMedalValue = (float)((totalmedals-medalCount) - medalian[rankFound]) / (medalian[rankFound + 1] - medalian[rankFound]);
+			prevMedalValue = (float)((totalmedals-badge) - medalian[rankFound]) / (medalian[rankFound + 1] - medalian[rankFound]);
 			finalMedalValue = (float)(totalmedals - medalian[rankFound]) / (medalian[rankFound + 1] - medalian[rankFound]); 
 			rankBarGreen.value = prevMedalValue;
 		}

@@ -55,6 +55,8 @@ public class HUD : MonoBehaviour
 		UpdateKillsInsinglePlayer();
 		UpdateArrowAvailable();
 		UpdateHealthinSingleplayer();
+		if (BIOMenu.gameType == GameType.MultiPlayer)
+			StartMultiplayerHud(toolkit, font);
 	}
 
 	public static void setMaxHealth(int value)
@@ -120,5 +122,82 @@ public class HUD : MonoBehaviour
 	{
 		if (instance == this)
 			instance = null;
+	}
+
+	// The multiplayer match's HUD: both players' frames, names, scores, kills and health bars, the
+	// match timer, the daily bonus boosts, the duck, reload and move controls; the scoreboards hide
+	// and show them.
+	public static UISprite healthbar, healthbar1, healthbarsign, healthbarsign1, backgroundcenter, profileback_black1, profileback_black1_1,
+		profileback_black2, profileback_black2_2, dbFp, dbH, box_for_DailyBonus1, box_for_DailyBonus2, duck, reloadArrow, moveright;
+	public static UITextInstance myname, opponentname, mynamescore, opponentnamescore, totalkillTextmulti1, totalkillTextmulti2, nextTimer,
+		dbFpText, dbHText, arrowAvailText;
+	public static int scoreEnemy;
+	public static float MaxHealthValueOpponent, totalTimeLeft;
+	/// <summary>Whether the players' pictures are drawn over their frames.</summary>
+	public bool _showPic = true;
+
+	void StartMultiplayerHud(UIToolkit toolkit, UIText font)
+	{
+		System.Func<string, float, float, UISprite> sprite = (image, top, left) =>
+		{
+			UISprite s = toolkit.addSprite(image);
+			s.positionFromTopLeft(top, left);
+			return s;
+		};
+		System.Func<string, UISprite, UITextInstance> text = (value, frame) =>
+		{
+			UITextInstance t = font.addTextInstance(value, 0, 0);
+			t.parentUIObject = frame;
+			t.positionFromLeft(1.1f);
+			return t;
+		};
+		profileback_black1 = sprite("Profile icon.png", 0.02f, 0.02f);
+		profileback_black1_1 = sprite("orange_icon.png", 0.02f, 0.02f);
+		profileback_black2 = sprite("Profile icon.png", 0.02f, 0.9f);
+		profileback_black2_2 = sprite("orange_icon.png", 0.02f, 0.9f);
+		myname = text(NotificationScreenScript.playername, profileback_black1);
+		opponentname = text(GlobalScript._multiplayerEnemyName, profileback_black2);
+		healthbarsign = sprite("Health Icon.png", 0.12f, 0.02f);
+		healthbar = sprite("UI_Bar_green.png", 0.12f, 0.06f);
+		healthbarsign1 = sprite("Health Icon.png", 0.12f, 0.9f);
+		healthbar1 = sprite("UI_Bar_green.png", 0.12f, 0.72f);
+		mynamescore = text("0", healthbar);
+		opponentnamescore = text("0", healthbar1);
+		backgroundcenter = sprite("Bar_BG.png", 0.02f, 0.45f);
+		nextTimer = text("", backgroundcenter);
+		totalkillTextmulti1 = text("0", healthbarsign);
+		totalkillTextmulti2 = text("0", healthbarsign1);
+		box_for_DailyBonus1 = sprite("Bar_BG.png", 0.22f, 0.02f);
+		dbFp = sprite("Fire power.png", 0.22f, 0.02f);
+		dbFpText = text("+" + GlobalScript.firepowerInc + "%", dbFp);
+		box_for_DailyBonus2 = sprite("Bar_BG.png", 0.3f, 0.02f);
+		dbH = sprite("Health Icon.png", 0.3f, 0.02f);
+		dbHText = text("+" + GlobalScript.healthInc + "%", dbH);
+		box_for_DailyBonus1.hidden = dbFp.hidden = dbFpText.hidden = GlobalScript.firepowerInc <= 0;
+		box_for_DailyBonus2.hidden = dbH.hidden = dbHText.hidden = GlobalScript.healthInc <= 0;
+		duck = sprite("duck button.png", 0.6f, 0.02f);
+		reloadArrow = sprite("reload button.png", 0.75f, 0.02f);
+		arrowAvailText = text("" + globalbullets, reloadArrow);
+		moveright = sprite("right arrow button.png", 0.6f, 0.12f);
+	}
+
+	/// <summary>The match begins once the intro camera has flown in: the controls and the opponent's health bar it hid come back, and the game runs.</summary>
+	public void StartMultiplayer()
+	{
+		zoom.hidden = moveright.hidden = false;
+		if (HealthBarRect.instance != null)
+			HealthBarRect.instance.gameObject.SetActive(true);
+		MultiplayerStart.GamePause = false;
+		GlobalScript.gameStartedMulti = true;
+	}
+
+	void OnGUI()
+	{
+		if (!_showPic || profileback_black1 == null)
+			return;
+		if (GlobalScript.textureFbOwn != null)
+			GUI.DrawTexture(new Rect(profileback_black1.position.x, -profileback_black1.position.y, profileback_black1.width, profileback_black1.height), GlobalScript.textureFbOwn);
+		if (GlobalScript.textureFbEnemy != null)
+			GUI.DrawTexture(new Rect(profileback_black2.position.x, -profileback_black2.position.y, profileback_black2.width, profileback_black2.height), GlobalScript.textureFbEnemy);
 	}
 }

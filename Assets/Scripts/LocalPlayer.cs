@@ -1,13 +1,17 @@
-using System.Collections.Generic;
 using ExitGames.Client.Photon;
 
-/// <summary>The local player in the match: what it sends to the room is kept in sent.</summary>
+/// <summary>The local player in the match: tells the room the player's health.</summary>
 public class LocalPlayer
 {
-	public readonly List<Hashtable> sent = new List<Hashtable>();
+	readonly GameClient client;
+
+	public LocalPlayer(GameClient client)
+	{
+		this.client = client;
+	}
 
 	public void SendHealthInGame(Hashtable health)
 	{
-		sent.Add(health);
+		client.loadBalancingPeer.OpRaiseEvent(GameClient.HealthEvent, health, true);
 	}
 }

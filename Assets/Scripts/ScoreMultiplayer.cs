@@ -9,4 +9,8 @@ public static class ScoreMultiplayer
 	{
 		Experience += factor == ExperienceFactor.HEAD_SHOTS ? 10 : 5;
 	}
+
+	/// <summary>The match's medals, cash and bonus coins, and the stats it adds to the player's.</summary>
+	public static int Medals, Coins, winBonusInCoins, accuracyBonusInCoins, killBonusInCoins;
+	public static int head_shots, squad_kills, battles, death_Blows;
 }

@@ -17,4 +17,7 @@ public class ShooterGameCamera : MonoBehaviour
 	{
 		_this = this;
 	}
+
+	/// <summary>Set when the dead player is brought back in a multiplayer match.</summary>
+	public static bool respawn;
 }

@@ -23,4 +23,8 @@ public class enemy_ji : enemy_ai_changed
 	{
 		revived = !die;
 	}
+
+	/// <summary>The multiplayer match: whether the player won, and the opponent's medals, deaths and score.</summary>
+	public static bool winner;
+	public static int medalsEnemy, deathsEnemy, Total_score_Enemy;
 }

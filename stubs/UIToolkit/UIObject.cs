@@ -31,6 +31,8 @@ public class UIObject
 			parent = value;
 			if (parent != null)
 				parent.children.Add(this);
+			if (clientObject != null)
+				clientObject.transform.SetParent(parent == null ? null : parent.client.transform, false);
 		}
 	}
 
@@ -192,5 +194,26 @@ public class UIObject
 	public void positionFromCenter(float percentFromTop)
 	{
 		positionFromCenter(percentFromTop, 0f);
+	}
+
+	GameObject clientObject;
+
+	/// <summary>
+	/// The element's object in the scene, made when first asked for: the objects of its child
+	/// elements are its transform's children, each with a UIElement naming its element.
+	/// </summary>
+	public GameObject client
+	{
+		get
+		{
+			if (clientObject == null)
+			{
+				clientObject = new GameObject("UIElement");
+				clientObject.AddComponent<UIElement>().UIObject = this;
+			}
+			foreach (UIObject child in children)
+				child.client.transform.SetParent(clientObject.transform, false);
+			return clientObject;
+		}
 	}
 }

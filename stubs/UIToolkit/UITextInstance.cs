@@ -24,6 +24,8 @@ public class UITextInstance : UIObject
 		this.scale = new Vector3(scale, scale, 1f);
 		this.color = color;
 		depth = (int)localPosition.z;
+		if (manager != null)
+			manager.textInstances.Add(this);
 	}
 
 	string[] lines { get { return text.Split('\n'); } }
@@ -38,5 +40,22 @@ public class UITextInstance : UIObject
 
 	public void UpdateShadowPosition()
 	{
+	}
+
+	readonly System.Collections.Generic.Dictionary<int, UISprite> glyphs = new System.Collections.Generic.Dictionary<int, UISprite>();
+	string glyphsText;
+
+	/// <summary>The sprite of the character at index, whose colour may be set; made anew when the text changes. The font's art is blank.</summary>
+	public UISprite textSpriteAtIndex(int index)
+	{
+		if (glyphsText != text)
+		{
+			glyphs.Clear();
+			glyphsText = text;
+		}
+		UISprite glyph;
+		if (!glyphs.TryGetValue(index, out glyph))
+			glyphs[index] = glyph = new UISprite(manager, text[index].ToString(), 0, 0, depth);
+		return glyph;
 	}
 }

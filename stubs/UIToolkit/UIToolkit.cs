@@ -68,6 +68,7 @@ public class UIToolkit : MonoBehaviour
 	internal void removeElement(UISprite sprite)
 	{
 		elements.Remove(sprite);
+		sprite.parentUIObject = null;
 	}
 
 	internal void addAnimation(UIAnimation animation)
@@ -109,5 +110,13 @@ public class UIToolkit : MonoBehaviour
 	/// <summary>Sets the atlas texture's filtering before use; the atlas is blank here.</summary>
 	public void _setTextureProperties()
 	{
+	}
+
+	internal readonly List<UITextInstance> textInstances = new List<UITextInstance>();
+
+	/// <summary>The texts the toolkits in the scene show, for the host to read off the screen.</summary>
+	public static List<string> shownTexts
+	{
+		get { return FindObjectsOfType<UIToolkit>().SelectMany(k => k.textInstances).Where(t => !t.hidden).Select(t => t.text).ToList(); }
 	}
 }
