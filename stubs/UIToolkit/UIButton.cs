@@ -59,6 +59,9 @@ public class UIButton : UISprite, ITouchable
 		if (onTouchUpInside != null)
 			onTouchUpInside(this);
 	}
+
+	/// <summary>The scale the button rests at, which its press animation returns to.</summary>
+	public Vector3 buttonScale = Vector3.one;
 }
 
 /// <summary>An element of a toolkit that takes touches.</summary>

@@ -151,3 +151,11 @@ public class UIScrollableVerticalLayout : UIAbstractTouchableContainer
 	{
 	}
 }
+
+/// <summary>A horizontal scroller whose pages wrap around; the arena screens only name it.</summary>
+public class UICircularScrollableHorizontalLayout : UIScrollableHorizontalLayout
+{
+	public UICircularScrollableHorizontalLayout(UIToolkit manager, int spacing) : base(manager, spacing)
+	{
+	}
+}

@@ -216,4 +216,9 @@ public class UIObject
 			return clientObject;
 		}
 	}
+
+	public UIAnimation scaleFromTo(float duration, Vector3 start, Vector3 target)
+	{
+		return scaleFromTo(duration, start, target, Easing.Linear.easeIn);
+	}
 }
