@@ -34,8 +34,6 @@ namespace ExitGames.Client.Photon.LoadBalancing
     {
         public string Name { get; internal set; }
         public byte MaxPlayers { get; internal set; }
-        /// <summary>Only the local player is ever in the room.</summary>
-        public int PlayerCount => 1;
     }
 
     public class LoadBalancingClient

@@ -26,6 +26,7 @@ public class MultiplayerTests : EngineTest, IDisposable
 		GlobalScript._multiplayerEnemyName = "Ragnar";
 		GlobalScript.totalMedals = GlobalScript.RankIndex = GlobalScript.RankIndexEnemy = 0;
 		GlobalScript.Coin = 0;
+		ScoreSinglePlayer.Medals = 0;
 		MultiplayerStart.GamePause = MultiplayerStart.GameOver = false;
 		MultiplayerStart.maxPlayers = 6;
 		WonMultiPlayer.gameOverMulti = WonMultiPlayer.playerLeft = false;
