@@ -68,6 +68,7 @@ public class UIToolkit : MonoBehaviour
 	internal void removeElement(UISprite sprite)
 	{
 		elements.Remove(sprite);
+		sprite.parentUIObject = null;
 	}
 
 	internal void addAnimation(UIAnimation animation)
@@ -122,5 +123,11 @@ public class UIToolkit : MonoBehaviour
 	public List<string> shown
 	{
 		get { return elements.Where(e => !e.hidden).Select(e => e.filename).Concat(texts.Where(t => !t.hidden).Select(t => t.text)).ToList(); }
+	}
+
+	/// <summary>The texts the toolkits in the scene show, for the host to read off the screen.</summary>
+	public static List<string> shownTexts
+	{
+		get { return FindObjectsOfType<UIToolkit>().SelectMany(k => k.texts).Where(t => !t.hidden).Select(t => t.text).ToList(); }
 	}
 }
