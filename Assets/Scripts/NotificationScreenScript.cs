@@ -9,7 +9,7 @@ using UnityEngine;
 /// the caller's action, if one was given. instance is the popup that is up; notificationType is
 /// set by the callers.
 /// </summary>
-public partial class NotificationScreenScript : MonoBehaviour
+public class NotificationScreenScript : MonoBehaviour
 {
 	public static NotificationScreenScript instance;
 	public static string playername = "";
@@ -91,7 +91,7 @@ public partial class NotificationScreenScript : MonoBehaviour
 		else
 		{
 			addButton("NO THANKS", 0.1f, null);
-			addWatchButton();
+			addButton("WATCH", 0.6f, delegate { EvnoRenAds.Instance.ShowRewardBasedVideo(); });
 		}
 	}
 
@@ -180,7 +180,4 @@ public partial class NotificationScreenScript : MonoBehaviour
 		if (instance == this)
 			instance = null;
 	}
-
-	/// <summary>WATCH, in NotificationScreenScript.Watch.cs, which is built with the ads service it calls.</summary>
-	partial void addWatchButton();
 }

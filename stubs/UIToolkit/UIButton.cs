@@ -79,4 +79,12 @@ public struct UIEdgeOffsets
 	{
 		top = left = bottom = right = offset;
 	}
+
+	public UIEdgeOffsets(int top, int left, int bottom, int right)
+	{
+		this.top = top;
+		this.left = left;
+		this.bottom = bottom;
+		this.right = right;
+	}
 }

@@ -147,7 +147,21 @@ public class UIScrollableHorizontalLayout : UIAbstractTouchableContainer
 
 public class UIScrollableVerticalLayout : UIAbstractTouchableContainer
 {
+	public bool allowTouchBeganWhenMovedOver;
+
 	public UIScrollableVerticalLayout(UIToolkit manager, int spacing) : base(manager, spacing, false)
+	{
+	}
+
+	/// <summary>Takes every child out of the layout.</summary>
+	public void Clear()
+	{
+		foreach (UIObject child in items.ToList())
+			removeChild(child, false);
+	}
+
+	/// <summary>Scrolls the content to the offset; the host makes no drags, so the content stays in place.</summary>
+	public void scrollTo(int newTop, bool animated)
 	{
 	}
 }

@@ -130,4 +130,10 @@ public class UIToolkit : MonoBehaviour
 	{
 		get { return FindObjectsOfType<UIToolkit>().SelectMany(k => k.texts).Where(t => !t.hidden).Select(t => t.text).ToList(); }
 	}
+
+	/// <summary>The atlas texture the toolkit draws from: its material's.</summary>
+	public Texture textureMain
+	{
+		get { return material != null ? material.mainTexture : null; }
+	}
 }

@@ -91,7 +91,7 @@ public class ArenaTests : EngineTest, IDisposable
 		Press("START BATTLE", 10);
 		Assert.Contains("OUT OF ENERGY", UIToolkit.shownTexts);
 		Assert.Equal(2, GlobalScript.energy);
-		Assert.Null(usePhoton.instance);
+		Assert.True(usePhoton.instance == null);
 		Press("OK", 30);
 
 		GameServer.Stop();
