@@ -61,6 +61,9 @@ namespace UnityEngine
             // A GUI skin asset (PATH.guiskin) loaded without naming its type is a blank skin.
             if (type == typeof(Object) && File.Exists(basePath + ".guiskin"))
                 return Placeholder(typeof(GUISkin), path);
+            // Likewise a material asset (PATH.mat) is a blank material.
+            if (type == typeof(Object) && File.Exists(basePath + ".mat"))
+                return Placeholder(typeof(Material), path);
             if (type == typeof(Object) || type == typeof(TextAsset))
                 foreach (string ext in textExtensions)
                     if (File.Exists(basePath + ext))

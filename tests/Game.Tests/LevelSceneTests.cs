@@ -80,7 +80,10 @@ public class LevelSceneTests : EngineTest, IDisposable
 		banner.rectTranform = new GameObject("banner").AddComponent<RectTransform>();
 		banner.blackBg = new[] { new GameObject("left"), new GameObject("right") };
 		GameObject forIpad = Prop<DestroyForIpad>(), grassAndObjects = Prop<DeleteGrassandObjects>(), grass = Prop<DisableGrassForLowerDevice>();
+		MeshRenderer flag = Spawn<MeshRenderer>();
+		flag.gameObject.AddComponent<FlagMaterialForLowerDevice>();
 		Engine.Step(2);
+		Assert.Equal("Flags_Low", flag.sharedMaterial.name);
 		Near(new Vector3(1, 308549f, 376436f), scaled.transform.localScale, 1f);
 		Near(new Vector3(0, 200, 0), banner.rectTranform.anchoredPosition3D);
 		Assert.False(banner.blackBg[0].activeSelf || banner.blackBg[1].activeSelf);
@@ -93,7 +96,10 @@ public class LevelSceneTests : EngineTest, IDisposable
 		Assert.Equal(DeviceResolutionType.Iphone6, SceneLoader.Device_Type);
 		DeviceSpecificPosition phone = Spawn<DeviceSpecificPosition>();
 		GameObject phoneGrass = Prop<DeleteGrassandObjects>(), phoneLawn = Prop<DisableGrassForLowerDevice>();
+		MeshRenderer phoneFlag = Spawn<MeshRenderer>();
+		phoneFlag.gameObject.AddComponent<FlagMaterialForLowerDevice>();
 		Engine.Step(2);
+		Assert.Equal("Flags", phoneFlag.sharedMaterial.name);
 		Near(Vector3.one, phone.transform.localScale);
 		Assert.True(phoneGrass && phoneLawn.activeSelf);
 	}

@@ -1,0 +1,57 @@
+using UnityEngine;
+using UnityHost;
+using Xunit;
+
+/// <summary>The menu's first-run walkthrough, played through the screens' own buttons.</summary>
+public class MenuTutorialTests : EngineTest
+{
+	static void Press(string control, int frames = 2) => MenuScene.Press(control, frames);
+
+	static bool Says(string text) => UIToolkit.shownTexts.Contains(text);
+
+	[Fact]
+	public void WalkthroughLeadsFromTheMapToTheHubAndThroughAnUpgradeAndItsSpeedUp()
+	{
+		MenuScene.NewPlayer(1000, 30);
+		MenuScene.SaveMissions(1);
+		MenuScene scene = MenuScene.Load();
+		// During the tutorial the scene holds its steps object, which the hub checks for.
+		new GameObject("TutorialSteps").AddComponent<TutorialSteps>();
+		MenuTutorial.ShowTutorial();
+		Press("SINGLE PLAYER", 150);
+		Assert.True(Says("Wow! That was a great battle.\nLet's continue our winning streak."));
+		Assert.Equal(1, AppPrefsNew.GetInt("TutorialStep"));
+		Assert.Equal(1, AppPrefsNew.GetInt("MenuTutorial"));
+
+		// The tutorial's NEXT over the map's; the hub's other buttons are shut while it points.
+		Press("NEXT", 60);
+		Assert.True(scene.hub.isActiveAndEnabled);
+		Assert.True(MenuTutorial.instance.levelSelected);
+		Press("SHOP");
+		Assert.False(scene.store.isActiveAndEnabled);
+		Assert.Equal(Vector3.one, TutorialPopUps.instance.transform.localScale);
+		Press("OK", 30);
+		Press("OK", 30);
+		Assert.True(Says("Tap here to upgrade."));
+
+		Press("UPGRADE", 80);
+		Assert.True(scene.upgrade.isActiveAndEnabled);
+		Assert.True(Says("Tap here to upgrade the \nFirepower of your Catapult."));
+		Press("UPGRADE", 80);
+		Assert.True(scene.speedUp.isActiveAndEnabled);
+		Assert.True(Says("Tap to speed up the upgrade."));
+		Press("SPEED UP", 30);
+		Assert.False(scene.speedUp.isActiveAndEnabled);
+		Assert.Equal(29, GlobalScript.Coin);
+		Assert.Equal(1, AppPrefsNew.GetInt("UpgradeTutorial"));
+	}
+
+	[Fact]
+	public void APlayerPastTheTutorialDoesNotGetIt()
+	{
+		AppPrefsNew.SetBool("IsStartingTut", false);
+		MenuTutorial.ShowTutorial();
+		Engine.Step(2);
+		Assert.Null(Object.FindObjectOfType<MenuTutorial>());
+	}
+}
