@@ -369,20 +369,30 @@ public class StoreItemProperties : MonoBehaviour
 
 	/// <summary>
 	/// Once the stat's upgrade timer to the next level has run out, that level is bought: it is kept
-	/// (key + "L") and the timer's key is cleared.
+	/// (key + "L"), the timer's key is cleared and the upgrade-complete popup shows. Its CONTINUE
+	/// takes the timer out of TimerManager and gives back the header's buttons, which a paid
+	/// speed-up shut until then.
 	/// </summary>
 	protected void loadGunUgradeInfo(int category, int stat)
 	{
 		int next = itemUpgradeLevels[stat] + 1;
 		if (next > MAX_LEVEL)
 			return;
-		TimerInfo timer = TimerManager.instance.getTimer(getUpgradeId(category, stat, next));
+		int id = getUpgradeId(category, stat, next);
+		TimerInfo timer = TimerManager.instance.getTimer(id);
 		if (timer == null || timer.counter > 0)
 			return;
 		string key = GlobalScript.playerId + getPropertyString(category, stat);
 		AppPrefsNew.SetInt(key + "L", next);
 		AppPrefsNew.SetInt(key + "U" + next, -1);
 		itemUpgradeLevels[stat] = next;
+		NotificationScreenScript popup = ((GameObject)Instantiate(Resources.Load("Notification"))).GetComponent<NotificationScreenScript>();
+		popup.notificationType = NotificationScreenTypes.UpgradeCompleteScreen;
+		popup.infoPopup("UPGRADE COMPLETE", itemname + "\n" + getItemName(stat) + " UPGRADED", delegate
+		{
+			TimerManager.instance.removeTimer(id);
+			UpperHeader.instance.buttonToolkit.useOutsideTouchControl = false;
+		});
 	}
 
 	/// <summary>

@@ -88,10 +88,17 @@ public class TimerManager : MonoBehaviour
 		return -1;
 	}
 
+	/// <summary>Takes a finished timer out, once the screen that started it is done with it.</summary>
+	public void removeTimer(int id)
+	{
+		timers.Remove(id);
+		Save(true);
+	}
+
 	/// <summary>
 	/// Counts every timer down. A finished energy timer ("E") ends, and its value becomes the new
 	/// energy, which starts the next refill while energy is short; other finished timers stay at 0
-	/// for the screen that started them.
+	/// for the screen that started them, which removes them (removeTimer).
 	/// </summary>
 	void Update()
 	{

@@ -4,7 +4,7 @@ using UnityEngine;
 /// The menu's top bar, the Resources prefab "UpperHeader": the back button, the player's cash, gems
 /// and energy (the power pane), the Facebook and offers buttons. It keeps which menu screen is up
 /// (menuFlowScreen) and the hub that opened the store or upgrade screen (prevMenuFlowScreen); back
-/// returns from the screen up to the one before it.
+/// returns from the screen up to the one before it, and moves the menu tutorial on from its back step.
 /// </summary>
 public class UpperHeader : MonoBehaviour
 {
@@ -82,6 +82,8 @@ public class UpperHeader : MonoBehaviour
 
 	void backPressed(UIButton sender)
 	{
+		if (MenuTutorial.instance != null)
+			MenuTutorial.instance.backPressed = true;
 		switch (menuFlowScreen)
 		{
 		case MenuFlowScreens.Store:

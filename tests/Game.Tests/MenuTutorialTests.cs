@@ -10,7 +10,7 @@ public class MenuTutorialTests : EngineTest
 	static bool Says(string text) => UIToolkit.shownTexts.Contains(text);
 
 	[Fact]
-	public void WalkthroughLeadsFromTheMapToTheHubAndThroughAnUpgradeAndItsSpeedUp()
+	public void WalkthroughLeadsFromTheMapThroughAnUpgradeAndBackToTheHubsNext()
 	{
 		MenuScene.NewPlayer(1000, 30);
 		MenuScene.SaveMissions(1);
@@ -44,6 +44,20 @@ public class MenuTutorialTests : EngineTest
 		Assert.False(scene.speedUp.isActiveAndEnabled);
 		Assert.Equal(29, GlobalScript.Coin);
 		Assert.Equal(1, AppPrefsNew.GetInt("UpgradeTutorial"));
+
+		// The upgrade is done: its popup, then back on the header, then the hub's NEXT.
+		Assert.Equal(NotificationScreenTypes.UpgradeCompleteScreen, NotificationScreenScript.instance.notificationType);
+		// The tutorial holds every touch for the popup's first second.
+		Engine.Step(50);
+		Press("CONTINUE", 80);
+		Assert.Equal(string.Empty, AppPrefsNew.GetString("Timers"));
+		Assert.True(Says("Go back to start the battle."));
+		Press("back", 80);
+		Assert.True(scene.hub.isActiveAndEnabled);
+		Assert.True(Says("You are ready for action. Click \n next."));
+		Assert.Equal(3, AppPrefsNew.GetInt("TutStep"));
+		Press("NEXT");
+		Assert.Null(MenuTutorial.instance);
 	}
 
 	[Fact]
