@@ -16,15 +16,15 @@ public class AdsTests : EngineTest, IDisposable
 
 	static void Press(string control, int frames = 2) => MenuScene.Press(control, frames);
 
-	/// <summary>The menu scene, with the ad audio source its SoundAnima holds, and the ads service, its ads requested.</summary>
+	/// <summary>The ads service, its ads requested, then the menu scene, with the ad audio source its SoundAnima holds.</summary>
 	static EvnoRenAds Load(out MenuScene scene)
 	{
+		Spawn<EvnoRenAds>();
+		Engine.Step(2);
 		scene = MenuScene.Load();
 		GameObject sound = GameObject.Find("SoundAnima");
 		sound.GetComponent<LoadingSound>().ads = sound.GetComponent<AudioSource>();
-		EvnoRenAds ads = Spawn<EvnoRenAds>();
-		Engine.Step(2);
-		return ads;
+		return EvnoRenAds.Instance;
 	}
 
 	static System.Collections.Generic.List<string> Shown(NotificationScreenScript popup) =>
@@ -43,19 +43,22 @@ public class AdsTests : EngineTest, IDisposable
 		Assert.Same(ads, EvnoRenAds.Instance);
 		Assert.True(ads.CanShowRewardedVideo());
 
+		// Back in the menu after a battle whose result asked for an interstitial.
 		MenuScene.NewPlayer(0, 0);
-		Load(out _);
 		GlobalScript.onceintad = true;
-		ads.ShowInterstitial();
+		Load(out _);
 		Engine.Step(3);
 		Assert.Single(Engine.Log, "facebook event: Interstitial Ad Watched");
 		Assert.False(GlobalScript.onceintad);
 		// Closed: the menu offers a rewarded video, and the next interstitial is asked for.
 		Assert.Contains("EARN THIS:", Shown(NotificationScreenScript.instance));
 		Press("NO THANKS", 20);
-		ads.ShowInterstitial();
+		GlobalScript.multiad = true;
+		Application.LoadLevel("Store");
+		Load(out _);
 		Engine.Step(3);
 		Assert.Equal(2, Engine.Log.FindAll(line => line == "facebook event: Interstitial Ad Watched").Count);
+		Assert.False(GlobalScript.multiad);
 	}
 
 	[Fact]
@@ -89,14 +92,13 @@ public class AdsTests : EngineTest, IDisposable
 	}
 
 	[Fact]
-	public void OfflineNoAdLoadsSoTheMenuOffersAVideoThatIsNotAvailable()
+	public void OfflineNoInterstitialLoadsSoTheMenuOffersAVideoThatIsNotAvailable()
 	{
 		Application.internetReachability = NetworkReachability.NotReachable;
 		MenuScene.NewPlayer(0, 0);
+		GlobalScript.onceintad = true;
 		EvnoRenAds ads = Load(out _);
 		Assert.False(ads.CanShowRewardedVideo());
-		ads.ShowInterstitial();
-		Engine.Step();
 		Assert.Contains("EARN THIS:", Shown(NotificationScreenScript.instance));
 		Press("WATCH");
 		Assert.Contains("Video not available.", Shown(NotificationScreenScript.instance));

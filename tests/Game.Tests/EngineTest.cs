@@ -17,6 +17,8 @@ public abstract class EngineTest
         Engine.ThrowOnError = true;
         Engine.Reset(DataPath);
         GlobalScript.playerId = string.Empty;
+        // No battle result has asked for an interstitial yet.
+        GlobalScript.onceintad = GlobalScript.multiad = false;
     }
 
     protected static T Spawn<T>(string name = null) where T : Component => new GameObject(name ?? typeof(T).Name).AddComponent<T>();
