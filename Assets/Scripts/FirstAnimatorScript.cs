@@ -31,4 +31,7 @@ public class FirstAnimatorScript : MonoBehaviour
 		yield return new WaitForSeconds(reloadTime);
 		reloadcomplete = true;
 	}
+
+	/// <summary>Set while a popup over the battle has silenced its sounds.</summary>
+	public static bool mute_Audio;
 }

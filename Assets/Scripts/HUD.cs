@@ -200,4 +200,29 @@ public class HUD : MonoBehaviour
 		if (GlobalScript.textureFbEnemy != null)
 			GUI.DrawTexture(new Rect(profileback_black2.position.x, -profileback_black2.position.y, profileback_black2.width, profileback_black2.height), GlobalScript.textureFbEnemy);
 	}
+
+	UITextInstance elixirText, lightingText;
+
+	/// <summary>Shows the elixirs the player holds (GlobalScript.rockets).</summary>
+	public void UpdateElixirValue()
+	{
+		elixirText = Counter(elixirText, 0.8f);
+		elixirText.text = "ELIXIR " + GlobalScript.rockets;
+	}
+
+	/// <summary>Shows the divine strikes, the lightning, the player holds (GlobalScript.grenades).</summary>
+	public void UpdateLightingValue()
+	{
+		lightingText = Counter(lightingText, 0.86f);
+		lightingText.text = "DIVINE STRIKE " + GlobalScript.grenades;
+	}
+
+	UITextInstance Counter(UITextInstance counter, float top)
+	{
+		if (counter != null)
+			return counter;
+		counter = new UIText(GetComponent<UIToolkit>(), "Go_24", "Go_24.png").addTextInstance("", 0, 0);
+		counter.positionFromTopLeft(top, 0.02f);
+		return counter;
+	}
 }
