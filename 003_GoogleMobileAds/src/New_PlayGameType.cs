@@ -55,7 +55,6 @@ public enum SinglePlayGameType
 	BATTERING_RAM,
 	BENEATH_TOWER_BOAT,
 	TOP_TOWER_BOAT,
-	CATAPULT,
 	CATAPULT_BENEATH_TOWER,
 	CATAPULT_BOAT,
 	CATAPULT_BRIDGE,
@@ -68,7 +67,9 @@ public enum SinglePlayGameType
 	DemonicTower,
 	KnightBowAndArrowPowerMode,
 	QuestDamageMode,
-	QuestMode
+	QuestMode,
+	// The infantry's receiver (SoldierDamageController) names the river level so.
+	CATAPULT = CATAPULT_RIVER
 }
 
 public enum PopUpType

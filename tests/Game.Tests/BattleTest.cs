@@ -35,7 +35,7 @@ public abstract class BattleTest : EngineTest, IDisposable
 		ScoreSinglePlayer.Coins = ScoreSinglePlayer.MissionCoins = ScoreSinglePlayer.AccuracyCoins = ScoreSinglePlayer.Experience = ScoreSinglePlayer.Medals = 0;
 		enemy_ai_changed.killed_no = enemy_ai_changed.i = enemy_ai_changed.j = enemy_ai_changed.killcnt = enemy_ai_changed.score = enemy_ai_changed.Total_score = 0;
 		enemy_ai_changed.bullets_hit = enemy_ai_changed.bullets_fired = enemy_ai_changed.headshots = enemy_ai_changed.headshots_agg = enemy_ai_changed.cont_kill = 0;
-		enemy_ai_changed.dead = enemy_ai_changed.stop = false;
+		enemy_ai_changed.dead = enemy_ai_changed.stop = enemy_ai_changed.no_ammo = false;
 		enemy_ji.deathsPlayer = 0;
 		FirstAnimatorScript.dievar = FirstAnimatorScript.fire = FirstAnimatorScript.Game_Pause = false;
 		FirstAnimatorScript.alive = FirstAnimatorScript.reloadcomplete = true;

@@ -1,10 +1,14 @@
+using System;
 using UnityEngine;
 using UnityHost;
 using Xunit;
 
 /// <summary>The shop the battle's pause menu opens for one consumable, paid in gems.</summary>
-public class InGamePurchaseTests : EngineTest
+public class InGamePurchaseTests : EngineTest, IDisposable
 {
+	/// <summary>The popup leaves the battle paused and muted for the pause menu to undo.</summary>
+	public void Dispose() => FirstAnimatorScript.Game_Pause = FirstAnimatorScript.mute_Audio = false;
+
 	/// <summary>The popup as the pause menu opens it, for an elixir pack.</summary>
 	static InGamePurchase Shop()
 	{
