@@ -70,6 +70,7 @@ public class CatapultTests : BattleTest
 			GameObject soldier = Enemy("p_soldier", new Vector3(3 * i, 1, 60), null, null, typeof(SoldierDamageController), typeof(SoldierWalk), typeof(VSoldierAiTiming), typeof(RagdoLLinstantiatorNEW));
 			infantry[i] = Wire<SoldierDamageController>(soldier);
 		}
+		// The river's generator holds its soldiers in groups, as it spawned them.
 		SoldierGenerator soldiers = Object.FindObjectOfType<SoldierGenerator>();
 		soldiers.no_of_groups = 1;
 		soldiers.soldier = new[] { new[] { infantry[0].gameObject, infantry[1].gameObject } };
