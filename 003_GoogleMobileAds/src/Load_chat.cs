@@ -1761,7 +1761,7 @@ public class Load_chat : MonoBehaviour
 									{
 										if (noOfuserRepoted < 3)
 										{
-											userReported[noOfuserRepoted] = dataForScrollGlobal[person_number].senderUserId;
+											userReported[noOfuserRepoted++] = dataForScrollGlobal[person_number].senderUserId;
 										}
 										show_options = false;
 										parseData.reportUser(string.Empty + dataForScrollGlobal[person_number].senderUserId, dataForScrollGlobal[person_number].message.Label, hashtable["userId"].ToString());

@@ -67,4 +67,7 @@ public class FacebookManager : MonoBehaviour
 		FB.ShareLink(content.title, content.message);
 		if (onShared != null) onShared(true);
 	}
+
+	/// <summary>The signed-in player's friends who play; the sign-in stand-in has none.</summary>
+	public List<FacebookMyFriend> fb_friends = new List<FacebookMyFriend>();
 }

@@ -36,7 +36,7 @@ namespace UnityHost
                     return "true";
                 case "getGlobalChat":
                     if (mutedUntil.TryGetValue(id, out DateTime until) && until > DateTime.UtcNow)
-                        return Rows(new[] { new JsonObject { ["blockTimer"] = (int)(until - DateTime.UtcNow).TotalSeconds } }).ToJsonString();
+                        return Rows(new[] { new JsonObject { ["blockTimer"] = (int)(until - DateTime.UtcNow).TotalSeconds, ["serial_number"] = since } }).ToJsonString();
                     if (form["chat_room_id"] != GlobalRoom.ToString())
                         return Rows(new[] { new JsonObject { ["chat_room_id"] = GlobalRoom, ["serial_number"] = globalChat.Count == 0 ? globalRoomSerial : Int(globalChat.Last()["serial_number"]) } }).ToJsonString();
                     return Rows(Since(globalChat, since).Reverse().Select(Chat)).ToJsonString();

@@ -164,6 +164,9 @@ public class UIScrollableVerticalLayout : UIAbstractTouchableContainer
 	public void scrollTo(int newTop, bool animated)
 	{
 	}
+
+	/// <summary>Raised while the player drags the content; the host makes no drags.</summary>
+	public event Action<UIAbstractTouchableContainer> onScrollMoved;
 }
 
 /// <summary>A horizontal scroller whose pages wrap around; the arena screens only name it.</summary>

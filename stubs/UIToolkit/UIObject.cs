@@ -10,7 +10,7 @@ using UnityEngine;
 public class UIObject
 {
 	public UIToolkit manager;
-	UIObject parent;
+	internal UIObject parent;
 	internal readonly List<UIObject> children = new List<UIObject>();
 	public Vector3 localPosition;
 	public Vector3 scale = Vector3.one;
@@ -220,5 +220,10 @@ public class UIObject
 	public UIAnimation scaleFromTo(float duration, Vector3 start, Vector3 target)
 	{
 		return scaleFromTo(duration, start, target, Easing.Linear.easeIn);
+	}
+
+	public void positionFromTopLeft()
+	{
+		positionFromTopLeft(0f, 0f);
 	}
 }

@@ -136,4 +136,14 @@ public class UIToolkit : MonoBehaviour
 	{
 		get { return material != null ? material.mainTexture : null; }
 	}
+
+	/// <summary>Draws from the same atlas as the toolkit given.</summary>
+	public void setTextureProperties(UIToolkit other)
+	{
+		material = other.material;
+		texturePackerConfigName = other.texturePackerConfigName;
+	}
+
+	/// <summary>Set to drop the touch under way (a scroll began); the host's presses are single taps.</summary>
+	public bool cancelTouch;
 }

@@ -65,6 +65,9 @@ namespace UnityEngine
                 foreach (string ext in textExtensions)
                     if (File.Exists(basePath + ext))
                         return new TextAsset(File.ReadAllBytes(basePath + ext)) { name = Path.GetFileName(path) };
+            // A texture asset (PATH.png, empty) loaded without naming its type is a blank texture.
+            if (type == typeof(Object) && File.Exists(basePath + ".png"))
+                return Placeholder(typeof(Texture2D), path);
             return null;
         }
 

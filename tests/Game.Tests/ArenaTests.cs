@@ -26,12 +26,14 @@ public class ArenaTests : EngineTest, IDisposable
 
 	static void Press(string control, int frames = 2) => MenuScene.Press(control, frames);
 
-	/// <summary>The menu scene with its arena screen, a player with the medals and energy given, up to the arena screen.</summary>
-	void OpenArenas(int medals, int energy)
+	/// <summary>The menu scene with its arena screen (and the chat, if asked), a player with the medals and energy given, up to the arena screen.</summary>
+	void OpenArenas(int medals, int energy, bool chat = false)
 	{
 		MenuScene.NewPlayer(0, 0, energy);
 		GlobalScript.totalMedals = medals;
 		MenuScene.Load();
+		if (chat)
+			UnityEngine.Object.Instantiate(Resources.Load("ShowChat"));
 		GameObject go = new GameObject("MultiArenaSelection");
 		go.SetActive(false);
 		arena = go.AddComponent<MultiArenaSelectionScript>();
@@ -107,7 +109,7 @@ public class ArenaTests : EngineTest, IDisposable
 	[Fact]
 	public void FriendBattleSignsInPaysTheRewardOnceAndOpensTheFriendsScreen()
 	{
-		OpenArenas(0, 10);
+		OpenArenas(0, 10, true);
 		Engine.Press("Friend battle");
 		Engine.Step();
 		Assert.NotNull(GameObject.Find("FacebookUI(Clone)"));
@@ -117,8 +119,9 @@ public class ArenaTests : EngineTest, IDisposable
 		Assert.False(arena.isActiveAndEnabled);
 
 		// Back from the friends screen and signed in: straight to the friends screen again.
-		UnityEngine.Object.Destroy(GameObject.Find("ChallengeFriendsScreen(Clone)"));
-		arena.hideGameObject(false);
+		Press("Back button.png");
+		Assert.Null(GameObject.Find("ChallengeFriendsScreen(Clone)"));
+		Assert.True(arena.isActiveAndEnabled);
 		Press("Friend battle", 4);
 		Assert.Null(GameObject.Find("FacebookUI(Clone)"));
 		Assert.NotNull(GameObject.Find("ChallengeFriendsScreen(Clone)"));
@@ -132,5 +135,23 @@ public class ArenaTests : EngineTest, IDisposable
 		Press("Friend battle", 4);
 		Assert.True(FB.IsLoggedIn);
 		Assert.Equal(cash, GlobalScript.Cash);
+	}
+
+	[Fact]
+	public void FriendsLeaderboardRanksTheFriendsAndThePlayerByMedalsAndBackReturnsToTheArenas()
+	{
+		OpenArenas(700, 10, true);
+		foreach ((string id, string name, string medals) in new[] { ("2", "Ann", "0"), ("3", "Bob", "1500"), ("4", "Cid", "300") })
+			FacebookManager.instance.fb_friends.Add(new FacebookMyFriend { id = id, name = name, scores = medals });
+		Press("Friend battle", 4);
+		ChallengeFriends screen = GameObject.Find("ChallengeFriendsScreen(Clone)").GetComponent<ChallengeFriends>();
+		Assert.Equal(new[] { "FRIEND'S LEADERBOARD", "Bob", "1", "1,500", "Player 1000", "2", "700", "Cid", "3", "300", "Ann", "4", "0",
+			"Player 1000", "700", "2" }, screen.textToolkit.shown);
+		Assert.Null(GameObject.Find("ShowChat(Clone)"));
+
+		Press("Back button.png");
+		Assert.True(arena.isActiveAndEnabled);
+		Assert.NotNull(GameObject.Find("ShowChat(Clone)"));
+		Assert.NotNull(GameObject.Find("UpperHeader(Clone)"));
 	}
 }

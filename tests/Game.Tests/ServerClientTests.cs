@@ -249,4 +249,109 @@ public class ServerClientTests : EngineTest, IDisposable
         As("device-2", p => p.giveResponseToInboxMsg(award.tourAward.serial_number));
         Assert.Empty(As("device-2", p => p.getInBoxMessages(0)).inbox);
     }
+
+	/// <summary>The menu's chat screen, shown as it is after its first load, with the player's profile read.</summary>
+	static Load_chat OpenChat()
+	{
+		GlobalScript.loadedChatOnce = false;
+		Load_chat.once = Load_chat.forceClose = false;
+		Load_chat.show_chatButton = true;
+		LeaderBoardParsing.destroy_number = Load_chat.noOfuserRepoted = 0;
+		if (GlobalScript.instance == null)
+			Spawn<GlobalScript>();
+		Engine.Step();
+		Load_chat chat = Open("ShowChat").GetComponent<Load_chat>();
+		Engine.Step(5);
+		return chat;
+	}
+
+	static bool Shown(string label, int frames = 400) => Engine.StepUntil(() => Engine.Labels.Contains(label), frames);
+
+	static void Say(string text)
+	{
+		Press("DB3");
+		Type(text);
+		Press("send");
+	}
+
+	/// <summary>Another player's request while the screen's player (device-1) plays on, answered in the frames after.</summary>
+	static LeaderBoardParsing Meanwhile(string uid, Action<LeaderBoardParsing> request)
+	{
+		Player(uid);
+		var parse = new GameObject("parse").AddComponent<LeaderBoardParsing>();
+		request(parse);
+		Player("device-1");
+		Engine.Step(5);
+		return parse;
+	}
+
+	[Fact]
+	public void TheChatSendsAndReadsBackLegionAndGlobalMessagesAndCountsTheUnreadOnItsButton()
+	{
+		CreateLegion("device-1", "Wolves");
+		Load_chat chat = OpenChat();
+		Press("chat");
+		Say("hello wolves");
+		Assert.True(Shown("hello wolves"));
+		Press("DB2");
+		Say("hi all");
+		Assert.True(Shown("hi all"));
+		Assert.Contains("Wolves", Engine.Labels);
+		Assert.Equal("hi all", Row(Meanwhile("device-2", p => p.getGlobalChat(0, "1")).globlalMessage, 0)["message_body"]);
+
+		// Closed, the chat counts what came since on its button: a join request, in the legion chat and in the inbox.
+		Press("backbutton");
+		Console.WriteLine(string.Join("|", chat.ToolKitText.shown));
+		Meanwhile("device-2", p => p.sendJoinRequest("1"));
+		Assert.True(Engine.StepUntil(() => chat.ToolKitText.shown.Contains("2"), 400));
+		Console.WriteLine(string.Join("|", chat.ToolKitText.shown));
+	}
+
+	/// <summary>Taps the newest global message (a blank button over it, the newest drawn first), lets the tap's scroll settle, then taps REPORT (a yellow button under the label).</summary>
+	static void Report()
+	{
+		Engine.PressKey(KeyCode.Mouse0);
+		Engine.Press("");
+		Engine.Step(100);
+		Press("yellow button");
+	}
+
+	static void SayGlobal(string uid, string text) => Meanwhile(uid, p => p.setGlobalChat("{\"message_body\":\"" + text + "\"}"));
+
+	static bool Muted(string uid) => Meanwhile(uid, p => p.getGlobalChat(1, "1")).globlalMessage is Hashtable t && Row(t, 0).ContainsKey("blockTimer");
+
+	[Fact]
+	public void TheChatReportsAPlayerOnceAndMutesThePlayerWhileTheServerSaysSo()
+	{
+		string two = Profile("device-2")["userId"].ToString();
+		string me = Profile("device-1")["userId"].ToString();
+		OpenChat();
+		Press("chat");
+		Press("DB2");
+		SayGlobal("device-2", "spam two");
+		Assert.True(Shown("spam two"));
+		Report();
+		SayGlobal("device-3", "spam three");
+		Assert.True(Shown("spam three"));
+		Report();
+		Assert.Null(NotificationScreenScript.instance);
+		// The first player again: refused, though another was reported in between.
+		SayGlobal("device-2", "spam again");
+		Assert.True(Shown("spam again"));
+		Report();
+		Assert.Contains("Player already reported by you.", UIToolkit.shownTexts);
+		Press("CONTINUE");
+		// The one report sent counts: two more mute that player.
+		foreach (string reporter in new[] { "device-4", "device-5" })
+			Meanwhile(reporter, p => p.reportUser(two, "spam two", "0"));
+		Assert.True(Muted("device-2"));
+
+		// Muted by the server, the player's global chat is closed and takes no message.
+		foreach (string reporter in new[] { "device-2", "device-3", "device-4" })
+			Meanwhile(reporter, p => p.reportUser(me, "hi", "0"));
+		Assert.True(Shown("Chat Unavailable!"));
+		Say("still here");
+		Engine.Step(5);
+		Assert.Equal("spam again", Row(Meanwhile("device-3", p => p.getGlobalChat(1, "1")).globlalMessage, 0)["message_body"]);
+	}
 }
