@@ -354,4 +354,33 @@ public class ServerClientTests : EngineTest, IDisposable
 		Engine.Step(5);
 		Assert.Equal("spam again", Row(Meanwhile("device-3", p => p.getGlobalChat(1, "1")).globlalMessage, 0)["message_body"]);
 	}
+
+	[Fact]
+	public void TheInboxPaysAClaimedAwardAndAnswersJoinRequestsYesAndNo()
+	{
+		GameServer.Stop();
+		Environment.SetEnvironmentVariable("TOURNAMENT_SECONDS", "2");
+		GameServer.Start();
+		Environment.SetEnvironmentVariable("TOURNAMENT_SECONDS", null);
+		CreateLegion("device-1", "Wolves");
+		foreach (string asker in new[] { "device-2", "device-3" })
+			Meanwhile(asker, p => p.sendJoinRequest("1"));
+		// The tournament's end, read by the chat's first request, awards the player (first of three) and his legion.
+		System.Threading.Thread.Sleep(2100);
+		int coins = GlobalScript.Coin;
+		OpenChat();
+		Press("chat");
+		Press("DBinbox");
+		Assert.True(Shown("Tournament: your legion's place 1."));
+		// Newest first: the two awards (Claim, a yellow button), then the last request (NO, red) and the one before (YES, yellow).
+		Press("yellow button");
+		Press("yellow button");
+		Assert.Equal(coins + 1500 + 150, GlobalScript.Coin);
+		Press("Red Button");
+		Press("yellow button");
+		Engine.Step(5);
+		Assert.Equal("1", Legion("device-2")["id"]);
+		Assert.Equal("0", Legion("device-3")["id"]);
+		Assert.Empty(As("device-1", p => p.getInBoxMessages(0)).inbox);
+	}
 }
