@@ -789,12 +789,12 @@ public class PersonelProfile : MonoBehaviour {
 				personaldetail1 = (ArrayList)jsonPersonalDetails["data"];
 				personalHash = (Hashtable)personaldetail1[personal_number];
 
-				scoresPersonel[0] = personalHash["tanks_captured"].ToString();
-				scoresPersonel[1] = personalHash["kill"].ToString();
+				scoresPersonel[0] = personalHash["battles"].ToString();
+				scoresPersonel[1] = personalHash["deathBlows"].ToString();
 				scoresPersonel[2] = personalHash["deaths"].ToString();
-				scoresPersonel[3] = personalHash["battles"].ToString();
+				scoresPersonel[3] = personalHash["kill"].ToString();
 				scoresPersonel[4] = personalHash["tanks_captured"].ToString();
-				scoresPersonel[5] = personalHash["deathBlows"].ToString();
+				scoresPersonel[5] = personalHash["tanks_destroyed"].ToString();
 
 				flagImage = flagToolkit.addSprite(personalHash["Country"].ToString()+".png",0,0,0);
 				flagImage.parentUIObject = img;

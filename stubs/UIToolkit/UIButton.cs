@@ -44,13 +44,14 @@ public class UIButton : UISprite, ITouchable
 		Name = name;
 	}
 
-	/// <summary>What the host may press it by: its name, its image and its labels' texts.</summary>
+	/// <summary>What the host may press it by: its name, its image, its labels' texts and its icons' images.</summary>
 	internal IEnumerable<string> pressNames
 	{
 		get
 		{
 			var texts = children.OfType<UITextInstance>().Concat(new[] { label, textName }).Where(t => t != null && !t.hidden).Select(t => t.text);
-			return new[] { Name, filename }.Concat(texts).Where(n => n != null);
+			var icons = children.OfType<UISprite>().Where(s => !s.hidden).Select(s => s.filename);
+			return new[] { Name, filename }.Concat(texts).Concat(icons).Where(n => n != null);
 		}
 	}
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Linq;
 using Prime31;
 using UnityEngine;
 using UnityHost;
@@ -382,5 +383,81 @@ public class ServerClientTests : EngineTest, IDisposable
 		Assert.Equal("1", Legion("device-2")["id"]);
 		Assert.Equal("0", Legion("device-3")["id"]);
 		Assert.Empty(As("device-1", p => p.getInBoxMessages(0)).inbox);
+	}
+
+	/// <summary>The player's saved profile: the name, the medals, and his figures counted up from first (battles, death blows, deaths, kills, captures, destroyed).</summary>
+	static void SaveProfile(string uid, string name, int medals, int first)
+	{
+		Profile(uid);
+		AppPrefsNew.SetString("N", name);
+		GlobalScript.totalMedals = medals;
+		GlobalScript.battles = first;
+		GlobalScript.death_Blows = first + 1;
+		GlobalScript.totalDeaths = first + 2;
+		GlobalScript.totalKills = first + 3;
+		GlobalScript.tanks_captured = first + 4;
+		GlobalScript.tanks_destroyed = first + 5;
+		ServerDataManage.instance.SaveProfileData();
+		Engine.Step(5);
+	}
+
+	/// <summary>Each stat label of the profile screen with the figure shown beside it.</summary>
+	static string Figures(PersonelProfile profile)
+	{
+		var texts = profile.textToolkit.shown;
+		return string.Join(", ", texts.Select((t, i) => (t, i)).Where(p => p.t.Contains(":")).Select(p => p.t.Split(':')[0].Trim() + " " + texts[p.i + 1]));
+	}
+
+	const string BobsFigures = "BATTLES PLAYED 11, BATTLES WON 12, DEATHS 13, OPPONENT KILLS 14, SQUAD KILLS 15, HEAD SHOTS 16";
+
+	static int At(string label) => Engine.Labels.IndexOf(label);
+
+	[Fact]
+	public void TheLeaderboardsTabsListTheServersRowsAndARowOpensItsProfileWhoseBackComesBack()
+	{
+		CreateLegion("device-1", "Wolves");
+		CreateLegion("device-2", "Bears");
+		SaveProfile("device-1", "Ann", 10, 1);
+		SaveProfile("device-2", "Bob", 30, 11);
+		Player("device-1");
+		MenuScene.NewPlayer(0, 0);
+		MenuScene.Load();
+		Press("MULTIPLAYER");
+		Press("Leaderboard.png");
+		foreach ((string tab, string title, string first, string second) in new[] { ("", "TOURNAMENT - TOP LEGIONS", "Bears", "Wolves"),
+			("TOP PLAYERS", "TOURNAMENT - TOP PLAYERS", "Bob", "Ann"), ("ALL TIME", "ALL TIME - TOP LEGIONS", "Bears", "Wolves"), ("ALL TIME", "ALL TIME - TOP PLAYERS", "Bob", "Ann") })
+		{
+			if (tab != "")
+				Press(tab);
+			Assert.True(Shown(title, 20), title);
+			Assert.True(At(first) >= 0 && At(first) < At(second), title);
+		}
+		Engine.Step(12);
+		myNewLeaderBoard board = UnityEngine.Object.FindObjectOfType<myNewLeaderBoard>();
+		// The player's own place and medals, then each row's.
+		Assert.Equal(new[] { "2", "10", "1", "30", "2", "10" }, board.textToolkit.shown.Where(t => t == "1" || t == "2" || t == "10" || t == "30"));
+
+		// The first row, the best player: his profile; back, the same tab (the profile, closing, empties the list it was handed).
+		Press("");
+		Engine.Step(5);
+		Assert.Equal(BobsFigures, Figures(UnityEngine.Object.FindObjectOfType<PersonelProfile>()));
+		Press("BACK");
+		Assert.Null(UnityEngine.Object.FindObjectOfType<PersonelProfile>());
+		Assert.True(Shown("ALL TIME - TOP PLAYERS", 20));
+		Press("ALL TIME");
+		Press("");
+		Engine.Step(5);
+		Assert.Contains("Bears   1/50   30", UIToolkit.shownTexts);
+		Press("BACK");
+		Assert.True(Shown("ALL TIME - TOP LEGIONS", 20));
+		Assert.True(Shown("Bears", 20));
+
+		// Back clears the screen's skin before its last OnGUI draws with it: the error Unity logs, logged.
+		Engine.ThrowOnError = false;
+		Press("Back button.png");
+		Engine.ThrowOnError = true;
+		Assert.Null(UnityEngine.Object.FindObjectOfType<myNewLeaderBoard>());
+		Assert.True(EquippedGuns.instance.isActiveAndEnabled);
+		Assert.NotNull(Load_chat.instance);
 	}
 }
