@@ -539,7 +539,7 @@ namespace UnityHost
                 case WaitForSeconds w: return Time.time - co.WaitStart >= w.seconds - 1e-6f;
                 case WaitForSecondsRealtime w: return Time.realtimeSinceStartup - co.WaitStartReal >= w.seconds - 1e-6f;
                 case CustomYieldInstruction c: return !c.keepWaiting;
-                case WWW www: return www.isDone;
+                case WWW www: return Time.frameCount > co.WaitFrame && www.isDone;
                 case AsyncOperation op: return op.isDone;
                 default: return Time.frameCount > co.WaitFrame;
             }

@@ -22,6 +22,7 @@ public class ArenaTests : EngineTest, IDisposable
 	{
 		GameServer.Stop();
 		BIOMenu.gameType = GameType.SinglePlayer;
+		ServerClientTests.NewStart();
 	}
 
 	static void Press(string control, int frames = 2) => MenuScene.Press(control, frames);

@@ -15,9 +15,27 @@ public class ServerClientTests : EngineTest, IDisposable
         GlobalScript.playerId = "";
         GlobalScript.isPlayerAuthenticated = false;
         Player("device-1");
+        NewStart();
     }
 
-    public void Dispose() => GameServer.Stop();
+    public void Dispose()
+    {
+        GameServer.Stop();
+        NewStart();
+    }
+
+    /// <summary>The social screens' statics as a new start has them, so that no test sees another's.</summary>
+    internal static void NewStart()
+    {
+        Load_chat.once = Load_chat.forceClose = Load_chat.oneCall = false;
+        Load_chat.chatroomId = 0;
+        Load_chat.show_chatButton = GlobalScript.loadedChatOnce = true;
+        Load_chat.noOfuserRepoted = LeaderBoardParsing.destroy_number = 0;
+        LeaderBoardParsing.show_loading_icon = false;
+        LeaderBoardParsing.storageTabel5 = null;
+        myNewLeaderBoard.personal_loaded = myNewLeaderBoard.Platoon_loaded = myNewLeaderBoard.load_leaderboard = 0;
+        EditName.editplatoonName = null;
+    }
 
     static void Player(string uid)
     {
@@ -251,13 +269,10 @@ public class ServerClientTests : EngineTest, IDisposable
         Assert.Empty(As("device-2", p => p.getInBoxMessages(0)).inbox);
     }
 
-	/// <summary>The menu's chat screen, shown as it is after its first load, with the player's profile read.</summary>
+	/// <summary>The menu's chat screen, shown as after its first load (which hides it), with the player's profile read.</summary>
 	static Load_chat OpenChat()
 	{
 		GlobalScript.loadedChatOnce = false;
-		Load_chat.once = Load_chat.forceClose = false;
-		Load_chat.show_chatButton = true;
-		LeaderBoardParsing.destroy_number = Load_chat.noOfuserRepoted = 0;
 		if (GlobalScript.instance == null)
 			Spawn<GlobalScript>();
 		Engine.Step();
@@ -302,10 +317,8 @@ public class ServerClientTests : EngineTest, IDisposable
 
 		// Closed, the chat counts what came since on its button: a join request, in the legion chat and in the inbox.
 		Press("backbutton");
-		Console.WriteLine(string.Join("|", chat.ToolKitText.shown));
 		Meanwhile("device-2", p => p.sendJoinRequest("1"));
 		Assert.True(Engine.StepUntil(() => chat.ToolKitText.shown.Contains("2"), 400));
-		Console.WriteLine(string.Join("|", chat.ToolKitText.shown));
 	}
 
 	/// <summary>Taps the newest global message (a blank button over it, the newest drawn first), lets the tap's scroll settle, then taps REPORT (a yellow button under the label).</summary>
@@ -459,5 +472,48 @@ public class ServerClientTests : EngineTest, IDisposable
 		Assert.Null(UnityEngine.Object.FindObjectOfType<myNewLeaderBoard>());
 		Assert.True(EquippedGuns.instance.isActiveAndEnabled);
 		Assert.NotNull(Load_chat.instance);
+	}
+
+	[Fact]
+	public void TheOwnProfileShowsTheServersFiguresAndInfoOpensTheLegion()
+	{
+		CreateLegion("device-1", "Wolves");
+		SaveProfile("device-1", "Ann", 10, 1);
+		MenuScene.NewPlayer(0, 0);
+		MenuScene.Load();
+		Press("MULTIPLAYER");
+		Press("Profile.png");
+		Assert.True(Shown("Ann", 20));
+		Assert.Contains("Wolves", Engine.Labels);
+		PersonelProfile profile = UnityEngine.Object.FindObjectOfType<PersonelProfile>();
+		Assert.Equal("Level 1, BATTLES PLAYED 1, BATTLES WON 2, DEATHS 3, OPPONENT KILLS 4, SQUAD KILLS 5, HEAD SHOTS 6", Figures(profile));
+		Assert.Contains("10", profile.textToolkit.shown);
+		Press("INFO");
+		Engine.Step(5);
+		Assert.Null(UnityEngine.Object.FindObjectOfType<PersonelProfile>());
+		Assert.Contains("Wolves   1/50   10", UIToolkit.shownTexts);
+	}
+
+	[Fact]
+	public void EditNameSavesThePlayersOwnNameAndCancelKeepsItBothBackToTheProfile()
+	{
+		SaveProfile("device-1", "Ann", 10, 1);
+		Open("EditName");
+		Engine.Step();
+		Press("DummyPlatooNameBtn");
+		Type("Zed");
+		Press("cancel");
+		Assert.True(Shown("Ann", 20));
+		Assert.Null(UnityEngine.Object.FindObjectOfType<EditName>());
+
+		UnityEngine.Object.Destroy(muNewProfile.personal);
+		Open("EditName");
+		Engine.Step();
+		Press("DummyPlatooNameBtn");
+		Type("Zed");
+		Press("price");
+		Assert.True(Shown("Zed", 20));
+		Assert.Null(UnityEngine.Object.FindObjectOfType<EditName>());
+		Assert.Equal("Zed", Profile("device-1")["name"]);
 	}
 }
