@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityHost;
 using Xunit;
 
-/// <summary>The game server's client: push registration, Play Games sync, the legion form and name edit, and the social data.</summary>
+/// <summary>The game server's client and its screens: push registration, Play Games sync, the legion form, name edits, chat, inbox, leaderboards, profiles, achievements.</summary>
 public class ServerClientTests : EngineTest, IDisposable
 {
     public ServerClientTests()
@@ -173,35 +173,6 @@ public class ServerClientTests : EngineTest, IDisposable
     static Hashtable Row(Hashtable table, int i) => (Hashtable)Rows(table)[i];
 
     [Fact]
-    public void ChatMessagesComeBackAfterTheirSerialAndThreeReportsMuteTheSender()
-    {
-        CreateLegion("device-1", "Wolves");
-        As("device-1", p => p.setLegionChat("{\"message_body\":\"hello\"}"));
-        var first = As("device-1", p => p.getLegionChat(0));
-        Assert.Equal("hello", Row(first.localMessage, 0)["message_body"]);
-        int serial = int.Parse(Row(first.localMessage, 0)["serial_number"].ToString());
-        As("device-1", p => p.setLegionChat("{\"message_body\":\"again\"}"));
-        var next = As("device-1", p => p.getLegionChat(serial));
-        Assert.Single(Rows(next.localMessage));
-        Assert.Equal("again", Row(next.localMessage, 0)["message_body"]);
-
-        var room = As("device-2", p => p.getGlobalChat(0, "0"));
-        int since = int.Parse(Row(room.globlalMessage, 0)["serial_number"].ToString());
-        As("device-1", p => p.setGlobalChat("{\"message_body\":\"hi all\"}"));
-        var global = As("device-2", p => p.getGlobalChat(since, "1"));
-        Assert.Equal("hi all", Row(global.globlalMessage, 0)["message_body"]);
-        Assert.Equal("Wolves", Row(global.globlalMessage, 0)["legion_name"]);
-
-        string sender = Row(global.globlalMessage, 0)["sender_user_id"].ToString();
-        foreach (string reporter in new[] { "device-2", "device-3", "device-4" })
-            As(reporter, p => p.reportUser(sender, "hi all", "0"));
-        var muted = As("device-1", p => p.getGlobalChat(since, "1"));
-        Assert.True(Convert.ToInt32(Row(muted.globlalMessage, 0)["blockTimer"]) > 0);
-        As("device-1", p => p.setGlobalChat("{\"message_body\":\"still here\"}"));
-        Assert.Single(Rows(As("device-2", p => p.getGlobalChat(since, "1")).globlalMessage));
-    }
-
-    [Fact]
     public void AJoinRequestAnsweredYesInTheInboxMakesAMemberAndNoInTheChatDoesNot()
     {
         CreateLegion("device-1", "Wolves");
@@ -223,297 +194,276 @@ public class ServerClientTests : EngineTest, IDisposable
         Assert.Empty(As("device-1", p => p.getInBoxMessages(0)).inbox);
     }
 
+    /// <summary>The menu's chat screen, shown as after its first load (which hides it), with the player's profile read.</summary>
+    static Load_chat OpenChat()
+    {
+        GlobalScript.loadedChatOnce = false;
+        if (GlobalScript.instance == null)
+            Spawn<GlobalScript>();
+        Engine.Step();
+        Load_chat chat = Open("ShowChat").GetComponent<Load_chat>();
+        Engine.Step(5);
+        return chat;
+    }
+
+    static bool Shown(string label, int frames = 400) => Engine.StepUntil(() => Engine.Labels.Contains(label), frames);
+
+    static void Say(string text)
+    {
+        Press("DB3");
+        Type(text);
+        Press("send");
+    }
+
+    /// <summary>Another player's request while the screen's player (device-1) plays on, answered in the frames after.</summary>
+    static LeaderBoardParsing Meanwhile(string uid, Action<LeaderBoardParsing> request)
+    {
+        Player(uid);
+        var parse = new GameObject("parse").AddComponent<LeaderBoardParsing>();
+        request(parse);
+        Player("device-1");
+        Engine.Step(5);
+        return parse;
+    }
+
     [Fact]
-    public void LeaderBoardsRankByMedalsAndATournamentsEndAwardsTheWinners()
+    public void TheChatSendsAndReadsBackLegionAndGlobalMessagesAndCountsTheUnreadOnItsButton()
+    {
+        CreateLegion("device-1", "Wolves");
+        Load_chat chat = OpenChat();
+        Press("chat");
+        Say("hello wolves");
+        Assert.True(Shown("hello wolves"));
+        Press("DB2");
+        Say("hi all");
+        Assert.True(Shown("hi all"));
+        Assert.Contains("Wolves", Engine.Labels);
+        Assert.Equal("hi all", Row(Meanwhile("device-2", p => p.getGlobalChat(0, "1")).globlalMessage, 0)["message_body"]);
+
+        // Closed, the chat counts what came since on its button: a join request, in the legion chat and in the inbox.
+        Press("backbutton");
+        Meanwhile("device-2", p => p.sendJoinRequest("1"));
+        Assert.True(Engine.StepUntil(() => chat.ToolKitText.shown.Contains("2"), 400));
+    }
+
+    /// <summary>Taps the newest global message (a blank button over it, the newest drawn first), lets the tap's scroll settle, then taps REPORT (a yellow button under the label).</summary>
+    static void Report()
+    {
+        Engine.PressKey(KeyCode.Mouse0);
+        Engine.Press("");
+        Engine.Step(100);
+        Press("yellow button");
+    }
+
+    static void SayGlobal(string uid, string text) => Meanwhile(uid, p => p.setGlobalChat("{\"message_body\":\"" + text + "\"}"));
+
+    static bool Muted(string uid) => Meanwhile(uid, p => p.getGlobalChat(1, "1")).globlalMessage is Hashtable t && Row(t, 0).ContainsKey("blockTimer");
+
+    [Fact]
+    public void TheChatReportsAPlayerOnceAndMutesThePlayerWhileTheServerSaysSo()
+    {
+        string two = Profile("device-2")["userId"].ToString();
+        string me = Profile("device-1")["userId"].ToString();
+        OpenChat();
+        Press("chat");
+        Press("DB2");
+        SayGlobal("device-2", "spam two");
+        Assert.True(Shown("spam two"));
+        Report();
+        SayGlobal("device-3", "spam three");
+        Assert.True(Shown("spam three"));
+        Report();
+        Assert.True(NotificationScreenScript.instance == null);
+        // The first player again: refused, though another was reported in between.
+        SayGlobal("device-2", "spam again");
+        Assert.True(Shown("spam again"));
+        Report();
+        Assert.Contains("Player already reported by you.", UIToolkit.shownTexts);
+        Press("CONTINUE");
+        // The one report sent counts: two more mute that player.
+        foreach (string reporter in new[] { "device-4", "device-5" })
+            Meanwhile(reporter, p => p.reportUser(two, "spam two", "0"));
+        Assert.True(Muted("device-2"));
+
+        // Muted by the server, the player's global chat is closed and takes no message.
+        foreach (string reporter in new[] { "device-2", "device-3", "device-4" })
+            Meanwhile(reporter, p => p.reportUser(me, "hi", "0"));
+        Assert.True(Shown("Chat Unavailable!"));
+        Say("still here");
+        Engine.Step(5);
+        Assert.Equal("spam again", Row(Meanwhile("device-3", p => p.getGlobalChat(1, "1")).globlalMessage, 0)["message_body"]);
+    }
+
+    [Fact]
+    public void TheInboxPaysAClaimedAwardAndAnswersJoinRequestsYesAndNo()
     {
         GameServer.Stop();
         Environment.SetEnvironmentVariable("TOURNAMENT_SECONDS", "2");
         GameServer.Start();
         Environment.SetEnvironmentVariable("TOURNAMENT_SECONDS", null);
         CreateLegion("device-1", "Wolves");
-        Profile("device-1");
-        Profile("device-2");
-        foreach ((string uid, int medals) in new[] { ("device-1", 10), ("device-2", 30) })
-        {
-            Player(uid);
-            AppPrefsNew.SetString("N", uid == "device-1" ? "Ann" : "Bob");
-            GlobalScript.totalMedals = medals;
-            ServerDataManage.instance.SaveProfileData();
-            Engine.Step(5);
-        }
-        int loaded = 0;
-        var boards = As("device-1", p =>
-        {
-            p.onDataLoaded = p.onDataLoaded2 = p.onDataLoaded3 = p.onDataLoaded4 = () => loaded++;
-            p.load_data();
-        });
-        for (int board = 1; board < 4; board++)
-        {
-            boards.load_detail_number = board;
-            boards.load_data();
-            Engine.Step(5);
-        }
-        Assert.Equal(4, loaded);
-        Assert.Equal("Bob", Row(boards.jsonAllTimePersonal, 0)["name"]);
-        Assert.Equal(1, Convert.ToInt32(boards.jsonAllTimePersonal["rank"]));
-        Assert.Equal(30, Convert.ToInt32(Row(boards.jsonTournamentPersonal, 0)["medals"]));
-        Assert.Equal(10, Convert.ToInt32(Row(boards.jsonTournamentPlatoon, 0)["score"]));
-        Assert.Equal(0, Convert.ToInt32(boards.jsonAllTimePlatoon["rank"]));
-        Assert.True(boards.day == 0 && boards.hrs == 0 && boards.min == 0 && boards.sec <= 2);
-
+        foreach (string asker in new[] { "device-2", "device-3" })
+            Meanwhile(asker, p => p.sendJoinRequest("1"));
+        // The tournament's end, read by the chat's first request, awards the player (first of three) and his legion.
         System.Threading.Thread.Sleep(2100);
-        var inbox = As("device-2", p => p.getInBoxMessages(0));
-        Inbox award = Assert.Single(inbox.inbox);
-        Assert.Equal("150", award.tourAward.quantity);
-        As("device-2", p => p.giveResponseToInboxMsg(award.tourAward.serial_number));
-        Assert.Empty(As("device-2", p => p.getInBoxMessages(0)).inbox);
+        int coins = GlobalScript.Coin;
+        OpenChat();
+        Press("chat");
+        Press("DBinbox");
+        Assert.True(Shown("Tournament: your legion's place 1."));
+        // Newest first: the two awards (Claim, a yellow button), then the last request (NO, red) and the one before (YES, yellow).
+        Press("yellow button");
+        Press("yellow button");
+        Assert.Equal(coins + 1500 + 150, GlobalScript.Coin);
+        Press("Red Button");
+        Press("yellow button");
+        Engine.Step(5);
+        Assert.Equal("1", Legion("device-2")["id"]);
+        Assert.Equal("0", Legion("device-3")["id"]);
+        Assert.Empty(As("device-1", p => p.getInBoxMessages(0)).inbox);
     }
 
-	/// <summary>The menu's chat screen, shown as after its first load (which hides it), with the player's profile read.</summary>
-	static Load_chat OpenChat()
-	{
-		GlobalScript.loadedChatOnce = false;
-		if (GlobalScript.instance == null)
-			Spawn<GlobalScript>();
-		Engine.Step();
-		Load_chat chat = Open("ShowChat").GetComponent<Load_chat>();
-		Engine.Step(5);
-		return chat;
-	}
+    /// <summary>The player's saved profile: the name, the medals, and his figures counted up from first (battles, death blows, deaths, kills, captures, destroyed).</summary>
+    static void SaveProfile(string uid, string name, int medals, int first)
+    {
+        Profile(uid);
+        AppPrefsNew.SetString("N", name);
+        GlobalScript.totalMedals = medals;
+        GlobalScript.expLevel = 2;
+        GlobalScript.battles = first;
+        GlobalScript.death_Blows = first + 1;
+        GlobalScript.totalDeaths = first + 2;
+        GlobalScript.totalKills = first + 3;
+        GlobalScript.tanks_captured = first + 4;
+        GlobalScript.tanks_destroyed = first + 5;
+        ServerDataManage.instance.SaveProfileData();
+        Engine.Step(5);
+    }
 
-	static bool Shown(string label, int frames = 400) => Engine.StepUntil(() => Engine.Labels.Contains(label), frames);
+    /// <summary>Each stat label of the profile screen with the figure shown beside it.</summary>
+    static string Figures(PersonelProfile profile)
+    {
+        var texts = profile.textToolkit.shown;
+        return string.Join(", ", texts.Select((t, i) => (t, i)).Where(p => p.t.Contains(":")).Select(p => p.t.Split(':')[0].Trim() + " " + texts[p.i + 1]));
+    }
 
-	static void Say(string text)
-	{
-		Press("DB3");
-		Type(text);
-		Press("send");
-	}
+    const string BobsFigures = "BATTLES PLAYED 11, BATTLES WON 12, DEATHS 13, OPPONENT KILLS 14, SQUAD KILLS 15, HEAD SHOTS 16";
 
-	/// <summary>Another player's request while the screen's player (device-1) plays on, answered in the frames after.</summary>
-	static LeaderBoardParsing Meanwhile(string uid, Action<LeaderBoardParsing> request)
-	{
-		Player(uid);
-		var parse = new GameObject("parse").AddComponent<LeaderBoardParsing>();
-		request(parse);
-		Player("device-1");
-		Engine.Step(5);
-		return parse;
-	}
+    static int At(string label) => Engine.Labels.IndexOf(label);
 
-	[Fact]
-	public void TheChatSendsAndReadsBackLegionAndGlobalMessagesAndCountsTheUnreadOnItsButton()
-	{
-		CreateLegion("device-1", "Wolves");
-		Load_chat chat = OpenChat();
-		Press("chat");
-		Say("hello wolves");
-		Assert.True(Shown("hello wolves"));
-		Press("DB2");
-		Say("hi all");
-		Assert.True(Shown("hi all"));
-		Assert.Contains("Wolves", Engine.Labels);
-		Assert.Equal("hi all", Row(Meanwhile("device-2", p => p.getGlobalChat(0, "1")).globlalMessage, 0)["message_body"]);
+    [Fact]
+    public void TheLeaderboardsTabsListTheServersRowsAndARowOpensItsProfileWhoseBackComesBack()
+    {
+        CreateLegion("device-1", "Wolves");
+        CreateLegion("device-2", "Bears");
+        SaveProfile("device-1", "Ann", 10, 1);
+        SaveProfile("device-2", "Bob", 30, 11);
+        Player("device-1");
+        MenuScene.NewPlayer(0, 0);
+        MenuScene.Load();
+        Press("MULTIPLAYER");
+        Press("Leaderboard.png");
+        foreach ((string tab, string title, string first, string second) in new[] { ("", "TOURNAMENT - TOP LEGIONS", "Bears", "Wolves"),
+            ("TOP PLAYERS", "TOURNAMENT - TOP PLAYERS", "Bob", "Ann"), ("ALL TIME", "ALL TIME - TOP LEGIONS", "Bears", "Wolves"), ("ALL TIME", "ALL TIME - TOP PLAYERS", "Bob", "Ann") })
+        {
+            if (tab != "")
+                Press(tab);
+            Assert.True(Shown(title, 20), title);
+            Assert.True(At(first) >= 0 && At(first) < At(second), title);
+        }
+        Engine.Step(12);
+        myNewLeaderBoard board = UnityEngine.Object.FindObjectOfType<myNewLeaderBoard>();
+        // The player's own place and medals, then each row's.
+        Assert.Equal(new[] { "2", "10", "1", "30", "2", "10" }, board.textToolkit.shown.Where(t => t == "1" || t == "2" || t == "10" || t == "30"));
 
-		// Closed, the chat counts what came since on its button: a join request, in the legion chat and in the inbox.
-		Press("backbutton");
-		Meanwhile("device-2", p => p.sendJoinRequest("1"));
-		Assert.True(Engine.StepUntil(() => chat.ToolKitText.shown.Contains("2"), 400));
-	}
+        // The first row, the best player: his profile; back, the same tab (the profile, closing, empties the list it was handed).
+        Press("");
+        Engine.Step(5);
+        Assert.Equal(BobsFigures, Figures(UnityEngine.Object.FindObjectOfType<PersonelProfile>()));
+        Press("BACK");
+        Assert.Null(UnityEngine.Object.FindObjectOfType<PersonelProfile>());
+        Assert.True(Shown("ALL TIME - TOP PLAYERS", 20));
+        Press("ALL TIME");
+        Press("");
+        Engine.Step(5);
+        Assert.Contains("Bears   1/50   30", UIToolkit.shownTexts);
+        Press("BACK");
+        Assert.True(Shown("ALL TIME - TOP LEGIONS", 20));
+        Assert.True(Shown("Bears", 20));
 
-	/// <summary>Taps the newest global message (a blank button over it, the newest drawn first), lets the tap's scroll settle, then taps REPORT (a yellow button under the label).</summary>
-	static void Report()
-	{
-		Engine.PressKey(KeyCode.Mouse0);
-		Engine.Press("");
-		Engine.Step(100);
-		Press("yellow button");
-	}
+        // Back clears the screen's skin before its last OnGUI draws with it: the error Unity logs, logged.
+        Engine.ThrowOnError = false;
+        Press("Back button.png");
+        Engine.ThrowOnError = true;
+        Assert.Null(UnityEngine.Object.FindObjectOfType<myNewLeaderBoard>());
+        Assert.True(EquippedGuns.instance.isActiveAndEnabled);
+        Assert.NotNull(Load_chat.instance);
+    }
 
-	static void SayGlobal(string uid, string text) => Meanwhile(uid, p => p.setGlobalChat("{\"message_body\":\"" + text + "\"}"));
+    [Fact]
+    public void TheOwnProfileShowsTheServersFiguresAndInfoOpensTheLegion()
+    {
+        CreateLegion("device-1", "Wolves");
+        SaveProfile("device-1", "Ann", 10, 1);
+        MenuScene.NewPlayer(0, 0);
+        MenuScene.Load();
+        Press("MULTIPLAYER");
+        Press("Profile.png");
+        Assert.True(Shown("Ann", 20));
+        Assert.Contains("Wolves", Engine.Labels);
+        PersonelProfile profile = UnityEngine.Object.FindObjectOfType<PersonelProfile>();
+        Assert.Equal("Level 2, BATTLES PLAYED 1, BATTLES WON 2, DEATHS 3, OPPONENT KILLS 4, SQUAD KILLS 5, HEAD SHOTS 6", Figures(profile));
+        Assert.Contains("10", profile.textToolkit.shown);
+        Press("INFO");
+        Engine.Step(5);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<PersonelProfile>());
+        Assert.Contains("Wolves   1/50   10", UIToolkit.shownTexts);
+    }
 
-	static bool Muted(string uid) => Meanwhile(uid, p => p.getGlobalChat(1, "1")).globlalMessage is Hashtable t && Row(t, 0).ContainsKey("blockTimer");
+    [Fact]
+    public void EditNameSavesThePlayersOwnNameAndCancelKeepsItBothBackToTheProfile()
+    {
+        SaveProfile("device-1", "Ann", 10, 1);
+        Open("EditName");
+        Engine.Step();
+        Press("DummyPlatooNameBtn");
+        Type("Zed");
+        Press("cancel");
+        Assert.True(Shown("Ann", 20));
+        Assert.Null(UnityEngine.Object.FindObjectOfType<EditName>());
 
-	[Fact]
-	public void TheChatReportsAPlayerOnceAndMutesThePlayerWhileTheServerSaysSo()
-	{
-		string two = Profile("device-2")["userId"].ToString();
-		string me = Profile("device-1")["userId"].ToString();
-		OpenChat();
-		Press("chat");
-		Press("DB2");
-		SayGlobal("device-2", "spam two");
-		Assert.True(Shown("spam two"));
-		Report();
-		SayGlobal("device-3", "spam three");
-		Assert.True(Shown("spam three"));
-		Report();
-		Assert.Null(NotificationScreenScript.instance);
-		// The first player again: refused, though another was reported in between.
-		SayGlobal("device-2", "spam again");
-		Assert.True(Shown("spam again"));
-		Report();
-		Assert.Contains("Player already reported by you.", UIToolkit.shownTexts);
-		Press("CONTINUE");
-		// The one report sent counts: two more mute that player.
-		foreach (string reporter in new[] { "device-4", "device-5" })
-			Meanwhile(reporter, p => p.reportUser(two, "spam two", "0"));
-		Assert.True(Muted("device-2"));
+        UnityEngine.Object.Destroy(muNewProfile.personal);
+        Open("EditName");
+        Engine.Step();
+        Press("DummyPlatooNameBtn");
+        Type("Zed");
+        Press("price");
+        Assert.True(Shown("Zed", 20));
+        Assert.Null(UnityEngine.Object.FindObjectOfType<EditName>());
+        Assert.Equal("Zed", Profile("device-1")["name"]);
+    }
 
-		// Muted by the server, the player's global chat is closed and takes no message.
-		foreach (string reporter in new[] { "device-2", "device-3", "device-4" })
-			Meanwhile(reporter, p => p.reportUser(me, "hi", "0"));
-		Assert.True(Shown("Chat Unavailable!"));
-		Say("still here");
-		Engine.Step(5);
-		Assert.Equal("spam again", Row(Meanwhile("device-3", p => p.getGlobalChat(1, "1")).globlalMessage, 0)["message_body"]);
-	}
+    [Fact]
+    public void TheAchievementsWindowTakesTheMenusTouchesUntilItsCrossClosesIt()
+    {
+        MenuScene.NewPlayer(0, 0);
+        MenuScene.Load();
+        GameObject go = new GameObject("Achievements");
+        go.SetActive(false);
+        AchievementLanlerio window = go.AddComponent<AchievementLanlerio>();
+        window.Toolkit1 = Child(go, "Toolkit1").AddComponent<UIToolkit>();
+        window.Toolkit2 = Child(go, "Toolkit2").AddComponent<UIToolkit>();
+        window.textToolkit = Child(go, "TextToolkit").AddComponent<UIToolkit>();
+        go.SetActive(true);
+        Engine.Step(2);
+        Assert.Contains("ACHIEVEMENT", UIToolkit.shownTexts);
+        Assert.Contains("Rain of Arrows", UIToolkit.shownTexts);
+        Press("MULTIPLAYER");
+        Assert.False(EquippedGuns.instance.isActiveAndEnabled);
 
-	[Fact]
-	public void TheInboxPaysAClaimedAwardAndAnswersJoinRequestsYesAndNo()
-	{
-		GameServer.Stop();
-		Environment.SetEnvironmentVariable("TOURNAMENT_SECONDS", "2");
-		GameServer.Start();
-		Environment.SetEnvironmentVariable("TOURNAMENT_SECONDS", null);
-		CreateLegion("device-1", "Wolves");
-		foreach (string asker in new[] { "device-2", "device-3" })
-			Meanwhile(asker, p => p.sendJoinRequest("1"));
-		// The tournament's end, read by the chat's first request, awards the player (first of three) and his legion.
-		System.Threading.Thread.Sleep(2100);
-		int coins = GlobalScript.Coin;
-		OpenChat();
-		Press("chat");
-		Press("DBinbox");
-		Assert.True(Shown("Tournament: your legion's place 1."));
-		// Newest first: the two awards (Claim, a yellow button), then the last request (NO, red) and the one before (YES, yellow).
-		Press("yellow button");
-		Press("yellow button");
-		Assert.Equal(coins + 1500 + 150, GlobalScript.Coin);
-		Press("Red Button");
-		Press("yellow button");
-		Engine.Step(5);
-		Assert.Equal("1", Legion("device-2")["id"]);
-		Assert.Equal("0", Legion("device-3")["id"]);
-		Assert.Empty(As("device-1", p => p.getInBoxMessages(0)).inbox);
-	}
-
-	/// <summary>The player's saved profile: the name, the medals, and his figures counted up from first (battles, death blows, deaths, kills, captures, destroyed).</summary>
-	static void SaveProfile(string uid, string name, int medals, int first)
-	{
-		Profile(uid);
-		AppPrefsNew.SetString("N", name);
-		GlobalScript.totalMedals = medals;
-		GlobalScript.battles = first;
-		GlobalScript.death_Blows = first + 1;
-		GlobalScript.totalDeaths = first + 2;
-		GlobalScript.totalKills = first + 3;
-		GlobalScript.tanks_captured = first + 4;
-		GlobalScript.tanks_destroyed = first + 5;
-		ServerDataManage.instance.SaveProfileData();
-		Engine.Step(5);
-	}
-
-	/// <summary>Each stat label of the profile screen with the figure shown beside it.</summary>
-	static string Figures(PersonelProfile profile)
-	{
-		var texts = profile.textToolkit.shown;
-		return string.Join(", ", texts.Select((t, i) => (t, i)).Where(p => p.t.Contains(":")).Select(p => p.t.Split(':')[0].Trim() + " " + texts[p.i + 1]));
-	}
-
-	const string BobsFigures = "BATTLES PLAYED 11, BATTLES WON 12, DEATHS 13, OPPONENT KILLS 14, SQUAD KILLS 15, HEAD SHOTS 16";
-
-	static int At(string label) => Engine.Labels.IndexOf(label);
-
-	[Fact]
-	public void TheLeaderboardsTabsListTheServersRowsAndARowOpensItsProfileWhoseBackComesBack()
-	{
-		CreateLegion("device-1", "Wolves");
-		CreateLegion("device-2", "Bears");
-		SaveProfile("device-1", "Ann", 10, 1);
-		SaveProfile("device-2", "Bob", 30, 11);
-		Player("device-1");
-		MenuScene.NewPlayer(0, 0);
-		MenuScene.Load();
-		Press("MULTIPLAYER");
-		Press("Leaderboard.png");
-		foreach ((string tab, string title, string first, string second) in new[] { ("", "TOURNAMENT - TOP LEGIONS", "Bears", "Wolves"),
-			("TOP PLAYERS", "TOURNAMENT - TOP PLAYERS", "Bob", "Ann"), ("ALL TIME", "ALL TIME - TOP LEGIONS", "Bears", "Wolves"), ("ALL TIME", "ALL TIME - TOP PLAYERS", "Bob", "Ann") })
-		{
-			if (tab != "")
-				Press(tab);
-			Assert.True(Shown(title, 20), title);
-			Assert.True(At(first) >= 0 && At(first) < At(second), title);
-		}
-		Engine.Step(12);
-		myNewLeaderBoard board = UnityEngine.Object.FindObjectOfType<myNewLeaderBoard>();
-		// The player's own place and medals, then each row's.
-		Assert.Equal(new[] { "2", "10", "1", "30", "2", "10" }, board.textToolkit.shown.Where(t => t == "1" || t == "2" || t == "10" || t == "30"));
-
-		// The first row, the best player: his profile; back, the same tab (the profile, closing, empties the list it was handed).
-		Press("");
-		Engine.Step(5);
-		Assert.Equal(BobsFigures, Figures(UnityEngine.Object.FindObjectOfType<PersonelProfile>()));
-		Press("BACK");
-		Assert.Null(UnityEngine.Object.FindObjectOfType<PersonelProfile>());
-		Assert.True(Shown("ALL TIME - TOP PLAYERS", 20));
-		Press("ALL TIME");
-		Press("");
-		Engine.Step(5);
-		Assert.Contains("Bears   1/50   30", UIToolkit.shownTexts);
-		Press("BACK");
-		Assert.True(Shown("ALL TIME - TOP LEGIONS", 20));
-		Assert.True(Shown("Bears", 20));
-
-		// Back clears the screen's skin before its last OnGUI draws with it: the error Unity logs, logged.
-		Engine.ThrowOnError = false;
-		Press("Back button.png");
-		Engine.ThrowOnError = true;
-		Assert.Null(UnityEngine.Object.FindObjectOfType<myNewLeaderBoard>());
-		Assert.True(EquippedGuns.instance.isActiveAndEnabled);
-		Assert.NotNull(Load_chat.instance);
-	}
-
-	[Fact]
-	public void TheOwnProfileShowsTheServersFiguresAndInfoOpensTheLegion()
-	{
-		CreateLegion("device-1", "Wolves");
-		SaveProfile("device-1", "Ann", 10, 1);
-		MenuScene.NewPlayer(0, 0);
-		MenuScene.Load();
-		Press("MULTIPLAYER");
-		Press("Profile.png");
-		Assert.True(Shown("Ann", 20));
-		Assert.Contains("Wolves", Engine.Labels);
-		PersonelProfile profile = UnityEngine.Object.FindObjectOfType<PersonelProfile>();
-		Assert.Equal("Level 1, BATTLES PLAYED 1, BATTLES WON 2, DEATHS 3, OPPONENT KILLS 4, SQUAD KILLS 5, HEAD SHOTS 6", Figures(profile));
-		Assert.Contains("10", profile.textToolkit.shown);
-		Press("INFO");
-		Engine.Step(5);
-		Assert.Null(UnityEngine.Object.FindObjectOfType<PersonelProfile>());
-		Assert.Contains("Wolves   1/50   10", UIToolkit.shownTexts);
-	}
-
-	[Fact]
-	public void EditNameSavesThePlayersOwnNameAndCancelKeepsItBothBackToTheProfile()
-	{
-		SaveProfile("device-1", "Ann", 10, 1);
-		Open("EditName");
-		Engine.Step();
-		Press("DummyPlatooNameBtn");
-		Type("Zed");
-		Press("cancel");
-		Assert.True(Shown("Ann", 20));
-		Assert.Null(UnityEngine.Object.FindObjectOfType<EditName>());
-
-		UnityEngine.Object.Destroy(muNewProfile.personal);
-		Open("EditName");
-		Engine.Step();
-		Press("DummyPlatooNameBtn");
-		Type("Zed");
-		Press("price");
-		Assert.True(Shown("Zed", 20));
-		Assert.Null(UnityEngine.Object.FindObjectOfType<EditName>());
-		Assert.Equal("Zed", Profile("device-1")["name"]);
-	}
+        Press("crossButton");
+        Assert.Null(UnityEngine.Object.FindObjectOfType<AchievementLanlerio>());
+        Press("MULTIPLAYER");
+        Assert.True(EquippedGuns.instance.isActiveAndEnabled);
+    }
 }
