@@ -1,7 +1,7 @@
 // Stand-in for the game's own server (saves, profiles, legions, leaderboards, chat, inbox, push
 // tokens, account sync): a small HTTP server on 127.0.0.1 that keeps what the clients send in memory
 // and answers the game's form posts (ServerUrls / SDF) in the shapes their callers read. A week's
-// tournament (TOURNAMENT_SECONDS overrides its length) ranks players by the medals won in it and
+// tournament (the host can end it at once: EndTournament) ranks players by the medals won in it and
 // legions by their members'; at its end the top ones get awards in their inbox. A player reported
 // by three others is muted in the global chat for a day. Host side: GameServer.Start / Stop.
 using System;
@@ -38,7 +38,7 @@ namespace UnityHost
         // Each player's medals when the running tournament began, and when it ends.
         static readonly Dictionary<string, int> tournamentStart = new Dictionary<string, int>();
         static DateTime tournamentEnd;
-        static TimeSpan tournamentLength;
+        static readonly TimeSpan tournamentLength = TimeSpan.FromDays(7);
         static int serial;
         const int GlobalRoom = 1;
         static readonly int[] playerAwards = { 150, 100, 50 }, legionAwards = { 1500, 1200, 500, 250, 100 };
@@ -55,7 +55,6 @@ namespace UnityHost
                 saves.Clear(); profiles.Clear(); legions.Clear(); pushTokens.Clear(); linkedDevices.Clear();
                 legionChats.Clear(); globalChat.Clear(); inboxes.Clear(); joinRequests.Clear(); reports.Clear(); mutedUntil.Clear();
                 tournamentStart.Clear(); serial = 0; globalRoomSerial = ++serial;
-                tournamentLength = TimeSpan.FromSeconds(int.TryParse(Environment.GetEnvironmentVariable("TOURNAMENT_SECONDS"), out int t) ? t : 7 * 24 * 3600);
                 tournamentEnd = DateTime.UtcNow + tournamentLength;
             }
             var probe = new TcpListener(IPAddress.Loopback, 0);
@@ -75,6 +74,12 @@ namespace UnityHost
         public static string PushToken(string deviceId)
         {
             lock (gate) return pushTokens.TryGetValue(deviceId, out string token) ? token : null;
+        }
+
+        /// <summary>Ends the running tournament: the next request awards its winners.</summary>
+        public static void EndTournament()
+        {
+            lock (gate) tournamentEnd = DateTime.UtcNow;
         }
 
         public static void Stop()
