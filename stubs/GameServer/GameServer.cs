@@ -76,6 +76,13 @@ namespace UnityHost
             lock (gate) return pushTokens.TryGetValue(deviceId, out string token) ? token : null;
         }
 
+        /// <summary>A player with no save yet: the first episode's first mission open ("0"), its other 24 locked ("2").</summary>
+        static readonly string NewPlayer = new JsonObject
+        {
+            ["missions"] = new JsonArray(new JsonArray(new[] { "0" }.Concat(Enumerable.Repeat("2", 24)).Select(m => (JsonNode)m).ToArray())),
+            ["episodes"] = new JsonArray("0"),
+        }.ToJsonString();
+
         /// <summary>Ends the running tournament: the next request awards its winners.</summary>
         public static void EndTournament()
         {
@@ -132,7 +139,7 @@ namespace UnityHost
                     saves[id] = (form["json"] ?? "{}", DateTime.UtcNow);
                     return "true";
                 case "getUserData":
-                    return saves.TryGetValue(id, out var save) ? save.json : "{}";
+                    return saves.TryGetValue(id, out var save) ? save.json : NewPlayer;
                 case "updateUserProfile":
                     Merge(profiles, id, form["json"]);
                     return "true";

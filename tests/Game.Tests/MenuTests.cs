@@ -52,6 +52,28 @@ public class MenuTests : EngineTest, IDisposable
 	}
 
 	[Fact]
+	public void ANewPlayersGridFromTheServerOpensTheFirstMissionOnly()
+	{
+		GameServer.Start();
+		try
+		{
+			MenuScene.NewPlayer(0, 0);
+			GlobalScript.missionStatusList.Clear();
+			ServerDataManage.instance.GetUserDataForGameCenter();
+			Assert.True(Engine.StepUntil(() => GlobalScript._serverDataFetched, 20));
+			MenuScene scene = MenuScene.Load();
+			Press("SINGLE PLAYER");
+			GUIScrolling grid = scene.map.clone[0].GetComponent<GUIScrolling>();
+			Assert.Equal("Level_selection_shield_green.png", grid.corebutton[0].filename);
+			Assert.Equal("Level_selection_shield_red_lock.png", grid.corebutton[1].filename);
+		}
+		finally
+		{
+			GameServer.Stop();
+		}
+	}
+
+	[Fact]
 	public void StoreBuysWithCashAndGemsEquipsAndBuysAmmoAndSendsShortFundsToTheInAppScreen()
 	{
 		MenuScene.NewPlayer(1500, 320);
