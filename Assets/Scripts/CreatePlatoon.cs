@@ -50,6 +50,12 @@ public class CreatePlatoon : MonoBehaviour
 
 	UIButton addButton(string image, string label, float fromTop, float fromLeft)
 	{
+		return addButton(buttonToolkit, window, font, image, label, fromTop, fromLeft, buttonPressed);
+	}
+
+	/// <summary>A button placed on the form's window, labelled unless it is the name box; the legion search form's too.</summary>
+	internal static UIButton addButton(UIToolkit buttonToolkit, UISprite window, UIText font, string image, string label, float fromTop, float fromLeft, System.Action<UIButton> buttonPressed)
+	{
 		UIButton button = UIButton.create(buttonToolkit, image, image, 0, 0);
 		button.Name = label;
 		button.parentUIObject = window;

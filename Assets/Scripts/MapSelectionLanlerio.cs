@@ -127,12 +127,10 @@ public class MapSelectionLanlerio : MonoBehaviour
 		EquippedGuns.instance.buttonPressedForButton(GlobalScript.level);
 	}
 
-	/// <summary>Offers a rewarded video for cash, as the upgrade screen does.</summary>
+	/// <summary>Offers a rewarded video for cash, the same offer as the mode menu's.</summary>
 	public void showrewardvideo()
 	{
-		GameObject notification = (GameObject)Instantiate(Resources.Load("Notification"));
-		notification.GetComponent<NotificationScreenScript>().rewardingvideoPopup("DON'T MISS OUT!", "EARN THIS:", 500, 1, false);
-		GlobalScript.instance.videoRewardType = VideoRewardTypes.coins;
+		BIOMenu.instance.showrewardvideo();
 	}
 
 	void OnDestroy()

@@ -35,18 +35,7 @@ public class SearchPlatoon : MonoBehaviour
 
 	UIButton addButton(string image, string label, float fromTop, float fromLeft)
 	{
-		UIButton button = UIButton.create(buttonToolkit, image, image, 0, 0);
-		button.Name = label;
-		button.parentUIObject = window;
-		button.positionFromTopLeft(fromTop, fromLeft);
-		button.onTouchUpInside += buttonPressed;
-		if (label != "name")
-		{
-			UITextInstance text = font.addTextInstance(label, 0, 0);
-			text.parentUIObject = button;
-			text.positionCenter();
-		}
-		return button;
+		return CreatePlatoon.addButton(buttonToolkit, window, font, image, label, fromTop, fromLeft, buttonPressed);
 	}
 
 	void buttonPressed(UIButton sender)
