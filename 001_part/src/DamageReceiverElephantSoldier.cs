@@ -233,7 +233,7 @@ public class DamageReceiverElephantSoldier : MonoBehaviour
 			ScoreSinglePlayer.ExperienceCalculate(ScoreSinglePlayer.ExperienceFactor.Cavalry);
 			// When the pool is full (deathcount >= length), this destroys the stored bodies and
 			// resets to one slot, so the next index in setReference fits.
-			if (RagdoLLinstantiatorNEW.deathcount > length - 1 && !isEnemyHeli)
+			if (deathcount > length - 1 && !isEnemyHeli)
 			{
 				length = 1;
 				clean();
@@ -319,9 +319,9 @@ public class DamageReceiverElephantSoldier : MonoBehaviour
 		{
 			ragdoll = new GameObject[length];
 		}
-		// The slot is the shared deathcount, incremented after use. It must stay below
+		// The slot is the class's deathcount, incremented after use. It must stay below
 		// ragdoll.Length, which the clean() call in ApplyDamage keeps.
-		ragdoll[RagdoLLinstantiatorNEW.deathcount++] = obj;
+		ragdoll[deathcount++] = obj;
 	}
 
 	public virtual void SoundOfHit()
@@ -345,13 +345,13 @@ public class DamageReceiverElephantSoldier : MonoBehaviour
 	{
 		// The count is copied first because the loop decrements deathcount. It ends at 0, and then
 		// a fresh array of size length replaces the old one.
-		int num = RagdoLLinstantiatorNEW.deathcount;
+		int num = deathcount;
 		if (!RuntimeServices.EqualityOperator(ragdoll, null))
 		{
 			for (int i = 0; i < num; i++)
 			{
 				UnityEngine.Object.Destroy(ragdoll[i]);
-				RagdoLLinstantiatorNEW.deathcount--;
+				deathcount--;
 			}
 		}
 		initialize();

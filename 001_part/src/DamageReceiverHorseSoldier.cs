@@ -253,7 +253,7 @@ public class DamageReceiverHorseSoldier : MonoBehaviour
 			ScoreSinglePlayer.ExperienceCalculate(ScoreSinglePlayer.ExperienceFactor.Cavalry);
 			// When deathcount >= length the pool is full. It is cleared and cut back to one slot
 			// before Die adds another body.
-			if (RagdoLLinstantiatorNEW.deathcount > length - 1 && !isEnemyHeli)
+			if (deathcount > length - 1 && !isEnemyHeli)
 			{
 				length = 1;
 				clean();
@@ -339,9 +339,9 @@ public class DamageReceiverHorseSoldier : MonoBehaviour
 		{
 			ragdoll = new GameObject[length];
 		}
-		// This writes at the shared deathcount and then increments it. It overflows if deathcount
+		// This writes at the class's deathcount and then increments it. It overflows if deathcount
 		// reaches ragdoll.Length.
-		ragdoll[RagdoLLinstantiatorNEW.deathcount++] = obj;
+		ragdoll[deathcount++] = obj;
 	}
 
 	public virtual void SoundOfHit()
@@ -364,13 +364,13 @@ public class DamageReceiverHorseSoldier : MonoBehaviour
 	{
 		// The count is captured before the loop decrements deathcount to 0. initialize() then
 		// makes a fresh array of size length.
-		int num = RagdoLLinstantiatorNEW.deathcount;
+		int num = deathcount;
 		if (!RuntimeServices.EqualityOperator(ragdoll, null))
 		{
 			for (int i = 0; i < num; i++)
 			{
 				UnityEngine.Object.Destroy(ragdoll[i]);
-				RagdoLLinstantiatorNEW.deathcount--;
+				deathcount--;
 			}
 		}
 		initialize();

@@ -250,7 +250,7 @@ public class DamageReceiverSoldier : MonoBehaviour
             {
                 // This is the ragdoll cap. Once deathcount reaches length, every stored ragdoll is
                 // destroyed and the cap drops back to 1.
-                if (RagdoLLinstantiatorNEW.deathcount > length - 1 && !isEnemyHeli)
+                if (deathcount > length - 1 && !isEnemyHeli)
                 {
 
                     length = 1;
@@ -396,7 +396,7 @@ public class DamageReceiverSoldier : MonoBehaviour
         // Stores at deathcount, then increments it. The array is sized from length when it is
         // first created, so deathcount must stay below that size. The cap check in ApplyDamage
         // clears it first.
-        ragdoll[RagdoLLinstantiatorNEW.deathcount++] = obj;
+        ragdoll[deathcount++] = obj;
     }
 
     public virtual void  SoundOfHit()
@@ -415,14 +415,14 @@ public class DamageReceiverSoldier : MonoBehaviour
 
     public virtual void  clean()
     {
-        int count = RagdoLLinstantiatorNEW.deathcount;
+        int count = deathcount;
         if (ragdoll != null)
         {
             // count is read before the loop because deathcount is decremented inside it.
             for (int i = 0; i < count; i++)
             {
                 Destroy(ragdoll[i]);
-                RagdoLLinstantiatorNEW.deathcount--;
+                deathcount--;
             }
         }
         // Rebuilds the array at the current length. A length set through setlength takes effect

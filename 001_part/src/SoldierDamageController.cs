@@ -26,7 +26,7 @@ public class SoldierDamageController: MonoBehaviour {
 	public GameObject deadReplacement;
 	/// <summary>
 	/// Shared by all soldiers. It holds the ragdolls spawned so far, is indexed by
-	/// RagdoLLinstantiatorNEW.deathcount and is sized by length.
+	/// deathcount and is sized by length.
 	/// </summary>
 	public static GameObject[] ragdoll;
    	public static int length = 1;
@@ -299,7 +299,7 @@ public class SoldierDamageController: MonoBehaviour {
             arrowOnScreen.show_pointer = false;
             // When the shared ragdoll array is full, earlier ragdolls are destroyed and the array
             // is reset to one slot.
-            if (RagdoLLinstantiatorNEW.deathcount > length - 1 && !isEnemyHeli)
+            if (deathcount > length - 1 && !isEnemyHeli)
             {
                 length = 1;
                 clean();
@@ -439,7 +439,7 @@ public class SoldierDamageController: MonoBehaviour {
             ragdoll = new GameObject[length];
         // Stores the ragdoll at the current deathcount and advances it, so deathcount must stay
         // below length.
-        ragdoll[RagdoLLinstantiatorNEW.deathcount++] = obj;
+        ragdoll[deathcount++] = obj;
 
 
     }
@@ -469,11 +469,11 @@ public class SoldierDamageController: MonoBehaviour {
 	public virtual void clean() {
 		// This local length is the number of stored ragdolls. Each destroyed one lowers deathcount
 		// back toward zero.
-		int length = RagdoLLinstantiatorNEW.deathcount;
+		int length = deathcount;
 		if (!object.ReferenceEquals(ragdoll , null)){
 			for (int i = 0; i < length ; i++){
 				Destroy(ragdoll[i]);
-				RagdoLLinstantiatorNEW.deathcount--;
+				deathcount--;
 			}
 		}
 		initialize();

@@ -209,6 +209,8 @@ public partial class SpearFireScript : MonoBehaviour
 		multiplier = 1;
 		HUD.instance.UpdateMultiplierOfPlayer();
 		HUD.multiplierPlayer = multiplier;
+		HUD.globalbullets = bowsLeft + totalBows;
+		HUD.instance.UpdateArrowAvailable();
 		if (!SceneLoader.isLowerDevice)
 		{
 			IsHD = true;
@@ -835,6 +837,7 @@ public partial class SpearFireScript : MonoBehaviour
 		if (bowsLeft == 0 && totalBows == 0)
 		{
 			totalBows = 500;
+			HUD.globalbullets = totalBows;
 		}
 	}
 

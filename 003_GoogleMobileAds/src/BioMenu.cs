@@ -16,5 +16,5 @@ public enum GameType
 	STORY_MODE,
 	CAMPAIGN_MODE,
 	EnvironmentalIntegration,
-	TYPE_DefaultMode
+	TYPE_DefaultMode = SinglePlayer
 }

@@ -8,6 +8,12 @@ public partial class CameraTransitions : MonoBehaviour
 	public static bool startTheGame = false;
 	public bool isRunning;
 
+	/// <summary>Each mission's demo camera wakes with the game not yet started: the last mission's START is over.</summary>
+	void Awake()
+	{
+		startTheGame = false;
+	}
+
 	/// <summary>START's change from the briefing's demo camera to the game: a second's fade, then the
 	/// game starts and the demo camera goes out.</summary>
 	public void ChangeColor()

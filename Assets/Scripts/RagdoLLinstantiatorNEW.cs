@@ -2,12 +2,10 @@ using UnityEngine;
 
 /// <summary>
 /// Puts a falling body in place of a killed enemy and hands it to the enemy's receiver
-/// (setReference), which keeps count of the bodies lying in deathcount.
+/// (setReference), which keeps the bodies of its class and their count.
 /// </summary>
 public class RagdoLLinstantiatorNEW : MonoBehaviour
 {
-	public static int deathcount;
-
 	/// <summary>The body takes the enemy's pose and is pushed along dir, twice as hard after a head shot.</summary>
 	public void Die(Vector3 dir, int factor, bool head, bool isEnemyHeli)
 	{

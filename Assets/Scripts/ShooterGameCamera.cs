@@ -18,6 +18,6 @@ public class ShooterGameCamera : MonoBehaviour
 		_this = this;
 	}
 
-	/// <summary>Set when the dead player is brought back in a multiplayer match.</summary>
+	/// <summary>Set when the dead player is brought back; the death camera (CameraOnDie) gives the view back.</summary>
 	public static bool respawn;
 }

@@ -7,4 +7,10 @@ public class SoldierGenerator : MonoBehaviour
 	public static int xTargetGroup, totalKilledSoldiersInTheScene, soldierCount;
 	public int crossedSoldier, no_of_groups;
 	public GameObject[][] soldier;
+
+	/// <summary>Each infantry level counts its own kills.</summary>
+	void Awake()
+	{
+		totalKilledSoldiersInTheScene = 0;
+	}
 }

@@ -41,12 +41,8 @@ public abstract class BattleTest : EngineTest, IDisposable
 		FirstAnimatorScript.alive = FirstAnimatorScript.reloadcomplete = true;
 		rotatespine.died = false;
 		SpearThrowScript.machinefire = false;
-		CameraTransitions.startTheGame = FirstHUDScreen.gamestarted = false;
+		FirstHUDScreen.gamestarted = false;
 		zoooomcamera.iszoomclicked = false;
-		RagdoLLinstantiatorNEW.deathcount = 0;
-		DamageReceiverSoldier.ragdoll = null;
-		SoldierDamageController.ragdoll = null;
-		DamageReceiverHorseSoldier.ragdoll = DamageReceiverElephantSoldier.ragdoll = null;
 		Spawn<HUD>();
 		Spawn<GameOverScript>();
 	}
@@ -144,14 +140,11 @@ public abstract class BattleTest : EngineTest, IDisposable
 	protected static GameObject[] EnemiesOfEachTag()
 	{
 		Levels();
-		BIOMenu.gameType = GameType.TYPE_DefaultMode;
 		var enemies = new GameObject[8];
 		enemies[0] = Enemy("bloodenemy", At(0), null, null, typeof(DamageReceiver12));
 		enemies[1] = Enemy("blood", At(1), null, null, typeof(DamageReceiver));
-		enemies[2] = Enemy("knightsoldiers", At(2), null, null, typeof(DamageReceiverSoldier), typeof(soldier_ai_timing), typeof(KnightSoldierWalk), typeof(RagdoLLinstantiatorNEW));
-		enemies[2].GetComponent<DamageReceiverSoldier>().healthbar = enemies[2].transform;
-		enemies[3] = Enemy("p_soldier", At(3), null, null, typeof(SoldierDamageController), typeof(SoldierWalk), typeof(VSoldierAiTiming), typeof(RagdoLLinstantiatorNEW), typeof(ArrowOnScreen));
-		enemies[3].GetComponent<SoldierDamageController>().arrowOnScreen = enemies[3].GetComponent<ArrowOnScreen>();
+		enemies[2] = KnightSoldier(2);
+		enemies[3] = Infantry(3);
 		enemies[4] = Enemy("guard", At(4), null, "boat_guard", typeof(DamageReceiverBoatGuard));
 		enemies[5] = Enemy("v_horse", At(5), null, null, typeof(VDamageReceiver));
 		enemies[6] = Enemy("knighthorse", At(6), "Knight", "mountedknight", typeof(KnightDamageReceiver), typeof(HorseAnimController), typeof(Controller), typeof(ArrowOnScreen));
@@ -171,6 +164,36 @@ public abstract class BattleTest : EngineTest, IDisposable
 		foreach (GameObject e in enemies)
 			e.SetActive(true);
 		return enemies;
+	}
+
+	/// <summary>A knights' foot soldier (tag knightsoldiers) as the levels hold them.</summary>
+	protected static GameObject KnightSoldier(int slot)
+	{
+		GameObject soldier = Enemy("knightsoldiers", At(slot), null, null, typeof(DamageReceiverSoldier), typeof(soldier_ai_timing), typeof(KnightSoldierWalk), typeof(RagdoLLinstantiatorNEW));
+		soldier.GetComponent<DamageReceiverSoldier>().healthbar = soldier.transform;
+		return soldier;
+	}
+
+	/// <summary>An infantry soldier (tag p_soldier) with its target arrow, as the levels hold them.</summary>
+	protected static GameObject Infantry(int slot)
+	{
+		GameObject soldier = Enemy("p_soldier", At(slot), null, null, typeof(SoldierDamageController), typeof(SoldierWalk), typeof(VSoldierAiTiming), typeof(RagdoLLinstantiatorNEW), typeof(ArrowOnScreen));
+		soldier.GetComponent<SoldierDamageController>().arrowOnScreen = soldier.GetComponent<ArrowOnScreen>();
+		return soldier;
+	}
+
+	/// <summary>The mission's briefing over the demo camera that START hands over to.</summary>
+	protected static FirstHUDScreen Briefing()
+	{
+		new GameObject("DemoCam").AddComponent<CameraTransitions>();
+		var briefing = new GameObject("FirstHUDScreen");
+		briefing.SetActive(false);
+		FirstHUDScreen screen = briefing.AddComponent<FirstHUDScreen>();
+		screen.buttonToolkit = Spawn<UIToolkit>();
+		screen.buttonToolkit2 = Spawn<UIToolkit>();
+		screen.textToolkit = Spawn<UIToolkit>();
+		briefing.SetActive(true);
+		return screen;
 	}
 
 	protected static Vector3 At(int slot)

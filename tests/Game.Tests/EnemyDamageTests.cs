@@ -33,7 +33,7 @@ public class EnemyDamageTests : BattleTest
 	}
 
 	[Fact]
-	public void HorseAndElephantSoldiersTakeTheDamageOfTheirOwnHit()
+	public void HorseAndElephantSoldiersTakeTheDamageOfTheirOwnHitAndFallInOneScene()
 	{
 		Player();
 		Levels();
@@ -50,5 +50,9 @@ public class EnemyDamageTests : BattleTest
 		Engine.Step(3);
 		Assert.False(horse);
 		Assert.Equal(15, ScoreSinglePlayer.Experience);
+		// Each class keeps its own bodies: the elephant's rider falls after the cart's.
+		elephant.ApplyDamage(new damagePar(200, Vector3.forward, 1));
+		Engine.Step(3);
+		Assert.False(elephant);
 	}
 }

@@ -9,8 +9,8 @@ public class InGamePurchaseTests : EngineTest, IDisposable
 	/// <summary>The popup leaves the battle paused and muted for the pause menu to undo.</summary>
 	public void Dispose() => FirstAnimatorScript.Game_Pause = FirstAnimatorScript.mute_Audio = false;
 
-	/// <summary>The popup as the pause menu opens it, for an elixir pack.</summary>
-	static InGamePurchase Shop()
+	/// <summary>The popup as the pause menu opens it, for a pack (an elixir pack unless named).</summary>
+	static InGamePurchase Shop(string item = "ammo0")
 	{
 		GameObject go = new GameObject("InGamePurchase");
 		InGamePurchase shop = go.AddComponent<InGamePurchase>();
@@ -19,7 +19,7 @@ public class InGamePurchaseTests : EngineTest, IDisposable
 		shop.ButtonAtlas = Child(go, "Atlas").AddComponent<UIToolkit>();
 		shop.camera3d = Child(go, "Camera3d").AddComponent<Camera>();
 		shop.centerpoint = Child(go, "Center").transform;
-		shop.start("finalguns", "ammo0");
+		shop.start("finalguns", item);
 		Engine.Step();
 		return shop;
 	}
@@ -60,5 +60,25 @@ public class InGamePurchaseTests : EngineTest, IDisposable
 		Assert.Equal(5, GlobalScript.Coin);
 		Assert.Equal(3, GlobalScript.rockets);
 		Assert.True(shop);
+	}
+
+	[Fact]
+	public void DivineStrikesAirSupportAndMedicalPacksAreBoughtWithGemsToo()
+	{
+		GlobalScript.Coin = 30;
+		GlobalScript.grenades = GlobalScript.drones = GlobalScript.medikalkits = 1;
+		Spawn<HUD>();
+		foreach (string item in new[] { "ammo2", "drone0", "armor3" })
+		{
+			InGamePurchase shop = Shop(item);
+			Engine.Press("BUY");
+			Engine.Step(2);
+			Assert.False(shop);
+		}
+		Assert.Equal(2, GlobalScript.Coin);
+		Assert.Equal(3, GlobalScript.grenades);
+		Assert.Equal(3, GlobalScript.drones);
+		Assert.Equal(3, GlobalScript.medikalkits);
+		Assert.Contains("DIVINE STRIKE 3", UIToolkit.shownTexts);
 	}
 }

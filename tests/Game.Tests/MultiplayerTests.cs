@@ -7,8 +7,8 @@ using UnityHost;
 using Xunit;
 
 /// <summary>
-/// A one-on-one match scene as its scene file would hold it: the camera rig with its music, the HUD
-/// in multiplayer, the opponent's health bar naming the bot, the battle director, and the Photon glue
+/// A one-on-one match scene as its scene file would hold it: the camera rig with its music, the player,
+/// the HUD in multiplayer, the opponent's health bar naming the bot, the battle director, and the Photon glue
 /// the arena screen started. The match scripts keep their state in statics, so each test starts
 /// them as a new match does.
 /// </summary>
@@ -43,6 +43,10 @@ public class MultiplayerTests : EngineTest, IDisposable
 		camObj.tag = "MainCamera";
 		cam = camObj.AddComponent<Camera>();
 		Spawn<HUD>();
+		GameObject player = new GameObject("hide idle2");
+		player.AddComponent<FirstAnimatorScript>();
+		Child(player, "hitsound").AddComponent<AudioSource>();
+		player.AddComponent<DamageReciever1>();
 		bar = Spawn<HealthBarRect>("HealthBarRect");
 		bar._botName1 = "Bot Ulf";
 		director = Spawn<enemy_ji>();
@@ -147,7 +151,7 @@ public class MultiplayerTests : EngineTest, IDisposable
 		Assert.Null(InGameDeath.instance);
 		Assert.Equal(0, GlobalScript.Coin);
 		Assert.True(director.revived);
-		Assert.True(ShooterGameCamera.respawn);
+		Assert.False(cam.transform.parent.GetComponent<CameraOnDie>().enabled);
 		Assert.False(HUD.fire.hidden);
 		Assert.False(MultiplayerStart.GamePause);
 

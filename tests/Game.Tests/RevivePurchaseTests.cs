@@ -5,16 +5,17 @@ using UnityHost;
 using Xunit;
 
 /// <summary>The battle's revive offers and the in-app store they send the player to.</summary>
-public class RevivePurchaseTests : EngineTest, IDisposable
+public class RevivePurchaseTests : BattleTest, IDisposable
 {
 	enemy_ji ji;
 	InAppPurchases inApp;
 
-	/// <summary>The battle scene at the player's death: its director, its sounds and its in-app store.</summary>
+	/// <summary>The battle scene at the player's death: the player, its director, its sounds and its in-app store.</summary>
 	public RevivePurchaseTests()
 	{
 		StoreKitBinding.paid = false;
 		GlobalScript.Coin = 15;
+		Player();
 		SoundController sound = new GameObject("SoundController").AddComponent<SoundController>();
 		sound.music = sound.gameObject.AddComponent<AudioSource>();
 		sound.sounds = new[] { sound.gameObject.AddComponent<AudioSource>() };
@@ -23,7 +24,11 @@ public class RevivePurchaseTests : EngineTest, IDisposable
 		inApp = Screen<InAppPurchases>((s, go) => { s.buttonToolkit = Kit(go); s.textToolkit = Kit(go); });
 	}
 
-	public void Dispose() => StoreKitBinding.paid = false;
+	public new void Dispose()
+	{
+		StoreKitBinding.paid = false;
+		base.Dispose();
+	}
 
 	/// <summary>A screen as its scene or prefab holds it: filled while inactive, with a UI camera.</summary>
 	static T Screen<T>(Action<T, GameObject> fill) where T : Component
@@ -71,6 +76,32 @@ public class RevivePurchaseTests : EngineTest, IDisposable
 		Assert.Equal(InAppPurchaseType.COIN, InAppPurchases.inapptype);
 		Assert.Equal(5, GlobalScript.Coin);
 		Assert.True(aid);
+	}
+
+	[Fact]
+	public void APaidReviveBringsThePlayerBackWhereTheyFellToBeHitAndKilledAgain()
+	{
+		Transform rig = cam.transform.parent;
+		Vector3 view = rig.position;
+		health.ApplyDamage(500);
+		Engine.Step(60);
+		Assert.True(rotatespine.died);
+		Assert.True(rig.position.y > view.y + 1);
+		Doctor();
+		Press("MEDICAL");
+		Assert.Equal(5, GlobalScript.Coin);
+		Assert.Equal(200, health.hitPoints);
+		Assert.Contains("HEALTH 200/200", UIToolkit.shownTexts);
+		Assert.True(FirstAnimatorScript.alive);
+		Assert.False(FirstAnimatorScript.dievar || rotatespine.died);
+		Near(view, rig.position);
+		Assert.True(rig.GetComponent<ShooterGameCamera>().enabled);
+
+		health.ApplyDamage(50);
+		Assert.Equal(150, health.hitPoints);
+		health.ApplyDamage(500);
+		Assert.True(rotatespine.died && FirstAnimatorScript.dievar);
+		Assert.Equal(2, enemy_ji.deathsPlayer);
 	}
 
 	[Fact]

@@ -21,6 +21,8 @@ public class SpearTests : BattleTest
 		Assert.Equal(100, enemies[5].GetComponent<VDamageReceiver>().hitPoints);
 		Assert.Equal(100, enemies[6].GetComponent<KnightDamageReceiver>().hitPoints);
 		Assert.Equal(100, enemies[7].GetComponent<VkDamageReceiver>().hitPoints);
+		// The eighth spear emptied the quiver with no reserve: the reserve is refilled, and the HUD counts it.
+		Assert.Equal(500, HUD.globalbullets);
 	}
 
 	[Fact]
@@ -41,7 +43,7 @@ public class SpearTests : BattleTest
 	}
 
 	[Fact]
-	public void AnEmptyQuiverWithNoRefillStopsTheFire()
+	public void TheHudCountsTheSpearsCarriedUntilAnEmptyQuiverWithNoRefillStopsTheFire()
 	{
 		gunconfiguration.Damage_Sp = 1;
 		Player();
@@ -49,9 +51,11 @@ public class SpearTests : BattleTest
 		GameObject enemy = Enemy("blood", At(3), null, null, typeof(DamageReceiver));
 		enemy.SetActive(true);
 		Engine.Step();
+		Assert.Contains("10", UIToolkit.shownTexts);
 		for (int i = 0; i < 10; i++)
 			Throw(enemy.transform.position);
 		Assert.Equal(10, enemy_ai_changed.bullets_fired);
+		Assert.Contains("0", UIToolkit.shownTexts);
 		Engine.Step(200);
 		Throw(enemy.transform.position);
 		Assert.Equal(10, enemy_ai_changed.bullets_fired);

@@ -25,13 +25,15 @@ public class ZoomTests : BattleTest
 	}
 
 	[Fact]
-	public void TargetArrowFollowsItsEnemyAndHidesWhileReloading()
+	public void TargetArrowFollowsItsEnemyAndHidesWhileReloadingAsTheHudHealthUpdates()
 	{
 		Player();
 		GameObject enemy = EnemiesOfEachTag()[3];
 		Engine.Step(3);
 		RedTargetArrow arrow = enemy.GetComponent<ArrowOnScreen>()._targetArrowObj.GetComponent<RedTargetArrow>();
 		Assert.False(arrow._targetArrow.hidden);
+		health.ApplyDamage(50);
+		Assert.Contains("HEALTH 150/200", UIToolkit.shownTexts);
 		float x = arrow._targetArrow.position.x;
 		enemy.transform.position += Vector3.right * 2;
 		Engine.Step();
