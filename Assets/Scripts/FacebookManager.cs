@@ -4,7 +4,7 @@ using Facebook.Unity;
 using UnityEngine;
 
 /// <summary>
-/// The game's wrapper over the Facebook SDK: sign-in, app events, shares and the score post.
+/// The game's wrapper over the Facebook SDK: sign-in (which reads the player's friends who play), app events, shares and the score post.
 /// </summary>
 public class FacebookManager : MonoBehaviour
 {
@@ -40,7 +40,7 @@ public class FacebookManager : MonoBehaviour
 		return FB.IsLoggedIn;
 	}
 
-	/// <summary>Signs in with the permission to publish, then keeps the player's own id and name.</summary>
+	/// <summary>Signs in with the permission to publish, then keeps the player's own id and name and reads his friends.</summary>
 	public void CallFBLoginForPublish(Action onLoginComplete)
 	{
 		FB.LogInWithPublishPermissions(new List<string> { "publish_actions" }, delegate
@@ -49,6 +49,7 @@ public class FacebookManager : MonoBehaviour
 			{
 				FacebookClientData.getInstance().myFacebookID = AccessToken.CurrentAccessToken.UserId;
 				FacebookClientData.getInstance().myFacebookName = AccessToken.CurrentAccessToken.UserName;
+				FB.API("/me/friends?fields=id,name,scores", HttpMethod.GET, readFriends);
 			}
 			if (onLoginComplete != null) onLoginComplete();
 		});
@@ -68,6 +69,18 @@ public class FacebookManager : MonoBehaviour
 		if (onShared != null) onShared(true);
 	}
 
-	/// <summary>The signed-in player's friends who play; the sign-in stand-in has none.</summary>
+	/// <summary>The signed-in player's friends who play, with their scores.</summary>
 	public List<FacebookMyFriend> fb_friends = new List<FacebookMyFriend>();
+
+	void readFriends(IGraphResult result)
+	{
+		fb_friends.Clear();
+		if (!string.IsNullOrEmpty(result.Error)) return;
+		foreach (Dictionary<string, object> friend in (List<object>)result.ResultDictionary["data"])
+		{
+			Dictionary<string, object> scores = (Dictionary<string, object>)friend["scores"];
+			Dictionary<string, object> score = (Dictionary<string, object>)((List<object>)scores["data"])[0];
+			fb_friends.Add(new FacebookMyFriend { id = friend["id"].ToString(), name = friend["name"].ToString(), scores = score["score"].ToString() });
+		}
+	}
 }

@@ -89,7 +89,15 @@ public class LeaderBoardParsing : MonoBehaviour
 		WWW www = new WWW(url, form);
 		yield return www;
 		if (!string.IsNullOrEmpty(www.error))
+		{
 			Debug.Log("Server request failed: " + www.error);
+			show_loading_icon = false;
+			if (myNewLeaderBoard.instance)
+			{
+				myNewLeaderBoard.instance.enableToolkitTouches();
+				myNewLeaderBoard.instance.connectionTime_out();
+			}
+		}
 		else if (onReply != null)
 			onReply(www.text);
 	}
@@ -113,7 +121,8 @@ public class LeaderBoardParsing : MonoBehaviour
 		});
 	}
 
-	/// <summary>The leaderboard of load_detail_number, with the player's own profile when not read yet.</summary>
+	/// <summary>The leaderboard of load_detail_number, with the player's own profile when not read yet; the player's own
+	/// legion or profile becomes the board's own record ("own"), as the screen keeps it per tab.</summary>
 	public void load_data()
 	{
 		int board = load_detail_number;
@@ -134,22 +143,28 @@ public class LeaderBoardParsing : MonoBehaviour
 			hrs = (int)(left % 86400f / 3600f);
 			min = (int)(left % 3600f / 60f);
 			sec = (int)(left % 60f);
+			Hashtable own = new Hashtable();
+			own["data"] = table["own"];
 			switch (board)
 			{
 			case 0:
 				jsonTournamentPlatoon = table;
+				myPersonalPlatoon = own;
 				Raise(onDataLoaded);
 				break;
 			case 1:
 				jsonTournamentPersonal = table;
+				myPersonalProfile = own;
 				Raise(onDataLoaded2);
 				break;
 			case 2:
 				jsonAllTimePlatoon = table;
+				myPersonalPlatoon = own;
 				Raise(onDataLoaded3);
 				break;
 			default:
 				jsonAllTimePersonal = table;
+				myPersonalProfile = own;
 				Raise(onDataLoaded4);
 				break;
 			}

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -29,6 +30,8 @@ public class PlatoonProfile : MonoBehaviour
 	Hashtable legion;
 	UISprite window;
 	UIText font;
+	/// <summary>What the last draw put on the window, under BACK: taken off when the screen redraws.</summary>
+	readonly List<UIObject> drawn = new List<UIObject>();
 
 	void Awake()
 	{
@@ -42,6 +45,7 @@ public class PlatoonProfile : MonoBehaviour
 		window = buttonToolkit.createBackground("Window.png", Screen.width * 0.9f, Screen.height * 0.85f, 1);
 		window.positionCenter();
 		addButton("BACK", 0.02f, 0.02f);
+		drawn.Clear(); // BACK stays through a redraw
 	}
 
 	public void Platoon_info(Hashtable table)
@@ -68,6 +72,7 @@ public class PlatoonProfile : MonoBehaviour
 			else
 			{
 				LeaderBoardParsing.show_loading_icon = false;
+				clear();
 				addButton("CREATE", 0.4f, 0.2f);
 				addButton("SEARCH", 0.4f, 0.6f);
 			}
@@ -78,7 +83,8 @@ public class PlatoonProfile : MonoBehaviour
 	public void Platoon_members(string id)
 	{
 		personal_myInfo = false;
-		load(id);
+		parseData.onDataLoaded7 = delegate { load(id); };
+		parseData.load_myData_personal();
 	}
 
 	void load(string id)
@@ -91,14 +97,17 @@ public class PlatoonProfile : MonoBehaviour
 	void show()
 	{
 		LeaderBoardParsing.show_loading_icon = false;
+		clear();
 		legion = (Hashtable)parseData.jsonPlatoonMembers["legion"];
-		Hashtable me = parseData.myPersonalProfile == null ? null : (Hashtable)parseData.myPersonalProfile["data"];
-		string myLegion = me == null ? "0" : ((Hashtable)me["legion"])["id"].ToString();
+		Hashtable me = (Hashtable)parseData.myPersonalProfile["data"];
+		string myLegion = ((Hashtable)me["legion"])["id"].ToString();
 		any_platoon = myLegion != legion["id"].ToString();
 		UISprite symbol = platoonSymbolkit.addSprite(legion["symbol"].ToString(), 0, 0);
+		drawn.Add(symbol);
 		symbol.parentUIObject = window;
 		symbol.positionFromTopLeft(0.12f, 0.05f);
 		UITextInstance title = font.addTextInstance(legion["name"] + "   " + legion["members"] + "/50   " + legion["score"], 0, 0);
+		drawn.Add(title);
 		title.parentUIObject = window;
 		title.positionFromTopLeft(0.14f, 0.2f);
 		ArrayList members = (ArrayList)parseData.jsonPlatoonMembers["data"];
@@ -124,7 +133,16 @@ public class PlatoonProfile : MonoBehaviour
 		UITextInstance text = font.addTextInstance(label, 0, 0);
 		text.parentUIObject = button;
 		text.positionCenter();
+		drawn.Add(button);
+		drawn.Add(text);
 		return button;
+	}
+
+	void clear()
+	{
+		foreach (UIObject item in drawn)
+			item.destroy();
+		drawn.Clear();
 	}
 
 	void buttonPressed(UIButton sender)

@@ -1,6 +1,7 @@
 // Stand-in for the Facebook SDK for Unity (Facebook.Unity.FB): initialises at once, signs in one
-// local player whose id comes from the setting FACEBOOK_USER_ID, and prints each app event, share
-// and score post as one line. Canvas payments answer unpaid: every purchase comes back cancelled.
+// local player whose id comes from the setting FACEBOOK_USER_ID, whose friends who play, with their
+// scores, come from the setting FACEBOOK_FRIENDS (id:name:score,…; default none), and prints each app
+// event, share and score post as one line. Canvas payments answer unpaid: every purchase comes back cancelled.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,6 +20,28 @@ namespace Facebook.Unity
             string id = Environment.GetEnvironmentVariable("FACEBOOK_USER_ID") ?? "1000";
             AccessToken.CurrentAccessToken = new AccessToken { UserId = id, UserName = "Player " + id };
             callback?.Invoke(AccessToken.CurrentAccessToken);
+        }
+
+        /// <summary>The Graph API: the signed-in player's friends ("/me/friends"), each with its scores; other requests fail.</summary>
+        public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback = null, IDictionary<string, string> formData = null)
+        {
+            var result = new GraphResult();
+            if (!IsLoggedIn || method != HttpMethod.GET || !query.StartsWith("/me/friends"))
+                result.Error = "Unsupported request: " + query;
+            else
+            {
+                var friends = new List<object>();
+                foreach (string entry in (Environment.GetEnvironmentVariable("FACEBOOK_FRIENDS") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries))
+                {
+                    string[] f = entry.Split(':');
+                    var score = new Dictionary<string, object> { ["score"] = long.Parse(f[2]) };
+                    friends.Add(new Dictionary<string, object> { ["id"] = f[0], ["name"] = f[1],
+                        ["scores"] = new Dictionary<string, object> { ["data"] = new List<object> { score } } });
+                }
+                result.ResultDictionary = new Dictionary<string, object> { ["data"] = friends };
+                result.RawResult = System.Text.Json.JsonSerializer.Serialize(result.ResultDictionary);
+            }
+            callback?.Invoke(result);
         }
 
         public static void PostScore(int score) => Engine.Print("facebook score: " + score);
@@ -42,6 +65,8 @@ namespace Facebook.Unity
             }
         }
     }
+
+    public enum HttpMethod { GET }
 
     public class AccessToken
     {

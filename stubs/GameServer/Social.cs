@@ -142,6 +142,7 @@ namespace UnityHost
             int rank = rows.FindIndex(r => Str(ofLegions ? r["id"] : r["userId"]) == own);
             JsonObject reply = Rows(rows);
             reply["rank"] = rank < 0 ? 10000 : rank;
+            reply["own"] = ofLegions ? Legion(own, tournament) : Player(device, tournament);
             reply["time_left"] = (int)(tournamentEnd - DateTime.UtcNow).TotalSeconds;
             return reply.ToJsonString();
         }

@@ -21,6 +21,7 @@ public class ArenaTests : EngineTest, IDisposable
 	public void Dispose()
 	{
 		GameServer.Stop();
+		Environment.SetEnvironmentVariable("FACEBOOK_FRIENDS", null);
 		BIOMenu.gameType = GameType.SinglePlayer;
 		ServerClientTests.NewStart();
 	}
@@ -142,8 +143,7 @@ public class ArenaTests : EngineTest, IDisposable
 	public void FriendsLeaderboardRanksTheFriendsAndThePlayerByMedalsAndBackReturnsToTheArenas()
 	{
 		OpenArenas(700, 10, true);
-		foreach ((string id, string name, string medals) in new[] { ("2", "Ann", "0"), ("3", "Bob", "1500"), ("4", "Cid", "300") })
-			FacebookManager.instance.fb_friends.Add(new FacebookMyFriend { id = id, name = name, scores = medals });
+		Environment.SetEnvironmentVariable("FACEBOOK_FRIENDS", "2:Ann:0,3:Bob:1500,4:Cid:300");
 		Press("Friend battle", 4);
 		ChallengeFriends screen = GameObject.Find("ChallengeFriendsScreen(Clone)").GetComponent<ChallengeFriends>();
 		Assert.Equal(new[] { "FRIEND'S LEADERBOARD", "Bob", "1", "1,500", "Player 1000", "2", "700", "Cid", "3", "300", "Ann", "4", "0",

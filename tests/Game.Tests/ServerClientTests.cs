@@ -35,6 +35,7 @@ public class ServerClientTests : EngineTest, IDisposable
         LeaderBoardParsing.storageTabel5 = null;
         myNewLeaderBoard.personal_loaded = myNewLeaderBoard.Platoon_loaded = myNewLeaderBoard.load_leaderboard = 0;
         EditName.editplatoonName = null;
+        SearchPlatoon.searchplatoon = false;
         GlobalScript.level = 0; // a level of the tutorial (1, 2) keeps the chat from loading the profile at its start
     }
 
@@ -147,6 +148,35 @@ public class ServerClientTests : EngineTest, IDisposable
         Press("price");
         Assert.True(Engine.StepUntil(() => EditName.editplatoonName == null, 20));
         Assert.Equal("Bears of the North i", Legion("device-1")["name"]);
+    }
+
+    [Fact]
+    public void AfterCreateTheLegionScreenShowsTheNewLegionAloneAndASearchOffersAMemberNoJoin()
+    {
+        CreateLegion("device-2", "Bears");
+        Player("device-1");
+        // The legion form over the legion screen (as the chat's info opens it). Presses go by name to the older
+        // toolkit first, so the form is opened first for its CREATE, not the screen's, to take the press.
+        Open("CreatePlatoon");
+        Open("ShowProfile").GetComponent<muNewProfile>().selected = 1;
+        Assert.True(Engine.StepUntil(() => UIToolkit.shownTexts.Contains("SEARCH"), 20));
+        Press("name");
+        Type("Wolves");
+        Press("CREATE");
+        Assert.True(Engine.StepUntil(() => UIToolkit.shownTexts.Contains("Wolves   1/50   0"), 20));
+        Assert.DoesNotContain("CREATE", UIToolkit.shownTexts);
+        Assert.DoesNotContain("SEARCH", UIToolkit.shownTexts);
+        Press("BACK");
+
+        Open("SearchPlatoon");
+        Engine.Step();
+        Press("name");
+        Type("Bears");
+        Press("SEARCH");
+        Engine.Step(5);
+        Press("0");
+        Assert.True(Engine.StepUntil(() => UIToolkit.shownTexts.Contains("Bears   1/50   0"), 20));
+        Assert.DoesNotContain("JOIN", UIToolkit.shownTexts);
     }
 
     static void CreateLegion(string uid, string name)
@@ -395,6 +425,57 @@ public class ServerClientTests : EngineTest, IDisposable
         Assert.Null(UnityEngine.Object.FindObjectOfType<myNewLeaderBoard>());
         Assert.True(EquippedGuns.instance.isActiveAndEnabled);
         Assert.NotNull(Load_chat.instance);
+    }
+
+    [Fact]
+    public void TheOwnRowUnderTheTournamentTabsShowsTheTournamentsMedalsAndUnderAllTimeTheWholeCount()
+    {
+        CreateLegion("device-1", "Wolves");
+        SaveProfile("device-1", "Ann", 30, 1);
+        GameServer.EndTournament();
+        SaveProfile("device-1", "Ann", 35, 1);
+        MenuScene.NewPlayer(0, 0);
+        MenuScene.Load();
+        Press("MULTIPLAYER");
+        Press("Leaderboard.png");
+        myNewLeaderBoard board = UnityEngine.Object.FindObjectOfType<myNewLeaderBoard>();
+        foreach ((string tab, string title, string medals, string other) in new[] { ("", "TOURNAMENT - TOP LEGIONS", "5", "35"),
+            ("TOP PLAYERS", "TOURNAMENT - TOP PLAYERS", "5", "35"), ("ALL TIME", "ALL TIME - TOP LEGIONS", "35", "5"),
+            ("ALL TIME", "ALL TIME - TOP PLAYERS", "35", "5"), ("TOP PLAYERS", "TOURNAMENT - TOP PLAYERS", "5", "35") })
+        {
+            if (tab != "")
+                Press(tab);
+            Assert.True(Shown(title, 20), title);
+            Engine.Step(12);
+            // The own row and the player's (or his legion's) row on the board.
+            Assert.Equal(new[] { medals, medals }, board.textToolkit.shown.Where(t => t == medals || t == other));
+        }
+    }
+
+    [Fact]
+    public void TheLeaderboardOfflineShowsTheConnectionErrorWhoseOkQuitsAndBackLeaves()
+    {
+        // The server's address on this machine, with nothing listening there any more.
+        string url = GameServer.Url;
+        GameServer.Stop();
+        Environment.SetEnvironmentVariable("GAME_SERVER_URL", url);
+        MenuScene.NewPlayer(0, 0);
+        MenuScene.Load();
+        Press("MULTIPLAYER");
+        Press("Leaderboard.png");
+        Assert.True(Engine.StepUntil(() => UIToolkit.shownTexts.Contains("CONNECTION  ERROR!"), 50));
+        Engine.Step(2);
+        Assert.True(LoaderIndicator.instance == null);
+        Press("ok");
+        Assert.Contains("Quit", Engine.Log);
+
+        // Back clears the skin before the last OnGUI, as in the tabs test.
+        Engine.ThrowOnError = false;
+        Press("Back button.png");
+        Engine.ThrowOnError = true;
+        Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<myNewLeaderBoard>());
+        Assert.True(EquippedGuns.instance.isActiveAndEnabled);
     }
 
     [Fact]
