@@ -1,7 +1,7 @@
 // The start: a new scene with one GameObject per named MonoBehaviour (default loadFirst, the boot
 // scene's script; A+B is one object carrying both), then the player's input in the order given, the log
-// printed as it goes. --press, --key and --type act on the next frame; --frames N runs N frames; 60 frames
-// run at the end unless the last option is --frames.
+// printed as it goes. --press and --key act on the next frame, --type on the next text field drawn; --frames N
+// runs N frames; 60 frames run at the end unless the last option is --frames. The run ends as Unity quits.
 // Usage: dotnet run --project example -- [Script[+Script...] ...] [--press LABEL | --key KEY | --type TEXT | --frames N]... [--server]
 using System;
 using System.Collections.Generic;
@@ -33,3 +33,4 @@ foreach (string[] o in input)
     else throw new ArgumentException("unknown option " + o[0]);
 }
 if (input.Count == 0 || input[^1][0] != "--frames") Engine.Step(60);
+Engine.Quit();

@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using UnityHost;
 using Xunit;
@@ -75,6 +77,24 @@ public class GameCoreTests : EngineTest
         Restart();
         new GameObject("Device").AddComponent<RuntimePlayerSettings>().gameObject.AddComponent<DeviceUUID>();
         Assert.Equal(first, DeviceUUID.deviceID);
+    }
+
+    [Fact]
+    public void TheStartKeepsTheDeviceIdForTheNextStart()
+    {
+        Environment.SetEnvironmentVariable("GAME_DATA_PATH", DataPath);
+        try
+        {
+            var start = Assembly.Load("example").EntryPoint;
+            start.Invoke(null, new object[] { new[] { "DeviceUUID+RuntimePlayerSettings" } });
+            string first = DeviceUUID.deviceID;
+            start.Invoke(null, new object[] { new[] { "DeviceUUID+RuntimePlayerSettings" } });
+            Assert.Equal(first, DeviceUUID.deviceID);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("GAME_DATA_PATH", null);
+        }
     }
 
     [Fact]
