@@ -1,5 +1,5 @@
 // Host side of the Unity engine stand-in: the scene, the frame loop (Awake, OnEnable, Start,
-// FixedUpdate, Update, coroutines, Invoke, LateUpdate, OnGUI, end of frame, Destroy, scene loads)
+// FixedUpdate, Update, coroutines, Invoke, LateUpdate, OnRenderImage, OnGUI, end of frame, Destroy, scene loads)
 // and what the host sets: keys, axes, touches, pressed controls, screen, device and network.
 // The example and the tests drive the game through this class.
 using System;
@@ -136,6 +136,7 @@ namespace UnityHost
             RunCoroutines(false);
             RunInvokes();
             foreach (MonoBehaviour mb in Running()) Call(mb, "LateUpdate");
+            RenderCameras();
             inGUI = true;
             Labels.Clear();
             foreach (MonoBehaviour mb in Running()) Call(mb, "OnGUI");
@@ -159,23 +160,35 @@ namespace UnityHost
             if (Live(mb) && mb.started) CallMethod(mb, name, null, out _);
         }
 
-        internal static MethodInfo FindMethod(Type type, string name, bool withArg)
+        /// <summary>As after each enabled camera renders: OnRenderImage(source, destination) to the live scripts on its object. Nothing is drawn; the source is blank, the destination the camera's target (null: the screen).</summary>
+        static void RenderCameras()
         {
-            var key = (type, name + (withArg ? "/1" : "/0"));
+            foreach (Camera cam in FindObjects(typeof(Camera)).Cast<Camera>().Where(c => c.enabled).OrderBy(c => c.depth).ToList())
+                foreach (MonoBehaviour mb in cam.gameObject.components.OfType<MonoBehaviour>().Where(mb => Live(mb) && mb.started).ToList())
+                {
+                    MethodInfo m = FindMethod(mb.GetType(), "OnRenderImage", 2);
+                    try { m?.Invoke(mb, new object[] { new RenderTexture(Screen.width, Screen.height, 24), cam.targetTexture }); }
+                    catch (TargetInvocationException ex) { Report(mb, "OnRenderImage", ex.InnerException); }
+                }
+        }
+
+        internal static MethodInfo FindMethod(Type type, string name, int args)
+        {
+            var key = (type, name + "/" + args);
             if (methodCache.TryGetValue(key, out MethodInfo m)) return m;
             for (Type t = type; t != null && m == null; t = t.BaseType)
                 m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                    .FirstOrDefault(x => x.Name == name && x.GetParameters().Length == (withArg ? 1 : 0));
+                    .FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args);
             return methodCache[key] = m;
         }
 
         /// <summary>Calls a message method by name, with one argument where it takes one.</summary>
         internal static object CallMethod(MonoBehaviour mb, string name, object arg, out bool found)
         {
-            MethodInfo m = FindMethod(mb.GetType(), name, true);
+            MethodInfo m = FindMethod(mb.GetType(), name, 1);
             object[] args = null;
             if (m != null) args = new[] { arg };
-            else m = FindMethod(mb.GetType(), name, false);
+            else m = FindMethod(mb.GetType(), name, 0);
             found = m != null;
             if (m == null) return null;
             try { return m.Invoke(mb, args); }

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityHost;
 using UnityStandardAssets.Water;
@@ -137,6 +138,23 @@ public class EffectScriptTests : EngineTest
         Assert.False(Shader.IsKeywordEnabled("WATER_VERTEX_DISPLACEMENT_ON"));
         displace.enabled = true;
         Assert.True(Shader.IsKeywordEnabled("WATER_VERTEX_DISPLACEMENT_ON"));
+    }
+
+    [Fact]
+    public void VortexHandsItsValuesToItsMaterialEachFrameItsCameraRenders()
+    {
+        var eye = new GameObject("eye");
+        Camera cam = eye.AddComponent<Camera>();
+        VortexEffect vortex = eye.AddComponent<VortexEffect>();
+        vortex.angle = 90;
+        Engine.Step();
+        var material = (Material)typeof(ImageEffectBase).GetProperty("material", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(vortex);
+        Assert.Equal(90, material.GetFloat("_Angle"));
+        Assert.Equal(new Vector4(0.5f, 0.5f, 0.4f, 0.4f), material.GetVector("_CenterRadius"));
+        cam.enabled = false;
+        vortex.angle = 10;
+        Engine.Step();
+        Assert.Equal(90, material.GetFloat("_Angle"));
     }
 
     [Fact]
