@@ -325,6 +325,7 @@ namespace UnityHost
             if (src == null)
             {
                 Object copy = (Object)CloneObject(original);
+                CopyFields(original, copy, new Dictionary<Object, Object>());
                 copy.name = original.name + "(Clone)";
                 return copy;
             }
@@ -332,7 +333,7 @@ namespace UnityHost
             GameObject clone = CloneTree(src, map);
             clone.name = src.name + "(Clone)";
             foreach (var pair in map.ToList())
-                if (pair.Value is Component comp && !(comp is Transform)) RemapFields(comp, map);
+                if (pair.Value is Component comp && !(comp is Transform)) CopyFields(pair.Key, comp, map);
             if (parent != null) clone.transform.SetParent(parent, false);
             if (position.HasValue) clone.transform.position = position.Value;
             if (rotation.HasValue) clone.transform.rotation = rotation.Value;
@@ -366,37 +367,59 @@ namespace UnityHost
             return go;
         }
 
+        /// <summary>A copy: the engine's own state as it is; a script made by its class, its serialized fields taken after.</summary>
         static object CloneObject(object src)
         {
-            object copy = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(src.GetType());
-            for (Type t = src.GetType(); t != null && t != typeof(object); t = t.BaseType)
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    f.SetValue(copy, f.GetValue(src));
+            Type type = src.GetType();
+            object copy = type.Namespace == "UnityEngine" ? System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type) : Activator.CreateInstance(type, true);
+            for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
+                if (t.Namespace == "UnityEngine")
+                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        f.SetValue(copy, f.GetValue(src));
             if (copy is Object o) o.id = Object.NewId();
             return copy;
         }
 
-        static void RemapFields(Component comp, Dictionary<Object, Object> map)
+        /// <summary>Sets a copy's fields from the original's, references into the copied tree remapped: the engine's own fields, and a script's fields that Unity serializes.</summary>
+        static void CopyFields(object src, object copy, Dictionary<Object, Object> map)
         {
-            for (Type t = comp.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
+            for (Type t = src.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    object v = f.GetValue(comp);
-                    if (v is Object o && map.TryGetValue(o, out Object m)) f.SetValue(comp, m);
-                    else if (v is Array a)
-                    {
-                        Array na = (Array)a.Clone();
-                        for (int i = 0; i < na.Length; i++)
-                            if (na.GetValue(i) is Object e && map.TryGetValue(e, out Object me)) na.SetValue(me, i);
-                        f.SetValue(comp, na);
-                    }
-                    else if (v is IList list && v.GetType().IsGenericType)
-                    {
-                        var nl = (IList)Activator.CreateInstance(v.GetType());
-                        foreach (object e in list) nl.Add(e is Object eo && map.TryGetValue(eo, out Object me) ? me : e);
-                        f.SetValue(comp, nl);
-                    }
-                }
+                    if (t.Namespace == "UnityEngine" || (f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsInitOnly && !f.IsNotSerialized && Serializable(f.FieldType, false))
+                        f.SetValue(copy, Copy(f.GetValue(src), map));
+        }
+
+        static readonly Type[] engineValues = { typeof(Vector2), typeof(Vector3), typeof(Vector4), typeof(Quaternion), typeof(Color), typeof(Color32), typeof(Rect), typeof(Bounds), typeof(Matrix4x4), typeof(LayerMask) };
+
+        /// <summary>Unity's serializable field types: plain values, the engine's value types, engine objects, [Serializable] classes, and arrays and lists of these.</summary>
+        static bool Serializable(Type t, bool element) =>
+            t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || engineValues.Contains(t) || Custom(t)
+            || !element && t.IsArray && t.GetArrayRank() == 1 && Serializable(t.GetElementType(), true)
+            || !element && t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) && Serializable(t.GetGenericArguments()[0], true);
+
+        /// <summary>A [Serializable] class or struct of the game's own.</summary>
+        static bool Custom(Type t) =>
+            t.IsSerializable && !t.IsEnum && !t.IsGenericType && !typeof(Delegate).IsAssignableFrom(t) && t.Namespace != "UnityEngine" && !(t.Namespace ?? "").StartsWith("System");
+
+        /// <summary>A value as a copy takes it: an object of the copied tree as its copy, arrays, lists and [Serializable] classes anew.</summary>
+        static object Copy(object v, Dictionary<Object, Object> map)
+        {
+            switch (v)
+            {
+                case Object o: return map.TryGetValue(o, out Object m) ? m : o;
+                case Array a:
+                    Array na = (Array)a.Clone();
+                    for (int i = 0; i < na.Length; i++) na.SetValue(Copy(a.GetValue(i), map), i);
+                    return na;
+                case IList list when v.GetType().IsGenericType:
+                    var nl = (IList)Activator.CreateInstance(v.GetType());
+                    foreach (object e in list) nl.Add(Copy(e, map));
+                    return nl;
+            }
+            if (v == null || !Custom(v.GetType())) return v;
+            object copy = Activator.CreateInstance(v.GetType(), true);
+            CopyFields(v, copy, map);
+            return copy;
         }
 
         internal static void ScheduleDestroy(Object obj, float delay) => pendingDestroy.Add((obj, Time.time + delay));

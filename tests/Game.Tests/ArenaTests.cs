@@ -88,6 +88,25 @@ public class ArenaTests : EngineTest, IDisposable
 	}
 
 	[Fact]
+	public void EachBattleHasItsOwnMatchClientAndEvents()
+	{
+		OpenArenas(0, 10);
+		Press("START BATTLE");
+		Assert.True(Engine.StepUntil(() => Engine.LoadedScenes.Contains("Combined_Multiplayer_L1"), 600));
+		GameClient first = usePhoton.instance.GameInstance;
+		usePhoton.instance.DownLifeGranade(2);
+
+		Application.LoadLevel("Menu");
+		Engine.Step();
+		OpenArenas(0, 10);
+		Press("START BATTLE");
+		Assert.True(Engine.StepUntil(() => Engine.LoadedScenes.FindAll(s => s == "Combined_Multiplayer_L1").Count == 2, 600));
+		Assert.False(first.IsConnected);
+		Assert.NotSame(first, usePhoton.instance.GameInstance);
+		Assert.Empty(usePhoton.instance.GameInstance.loadBalancingPeer.SentEvents);
+	}
+
+	[Fact]
 	public void StartBattleWithTooLittleEnergyOpensTheEnergyScreenAndAnUnreachableServerRestarts()
 	{
 		OpenArenas(0, 2);
