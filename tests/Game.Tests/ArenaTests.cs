@@ -80,7 +80,7 @@ public class ArenaTests : EngineTest, IDisposable
 		Assert.Equal(MultiPlayLevel.LevelThree, PlayGameType.multiPlayLevel);
 		Assert.Equal(MultiPlayType.OneOnOne, PlayGameType.multiPlayType);
 		Room room = usePhoton.instance.GameInstance.CurrentRoom;
-		Assert.NotNull(room);
+		Assert.Equal(2, room.MaxPlayers);
 		Assert.Equal(NotificationScreenScript.playername, usePhoton.instance.namePlayer);
 		// The Photon glue outlives the menu's scene.
 		Engine.Step(2);

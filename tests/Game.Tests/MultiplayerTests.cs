@@ -28,7 +28,7 @@ public class MultiplayerTests : EngineTest, IDisposable
 		GlobalScript.Coin = 0;
 		ScoreSinglePlayer.Medals = 0;
 		MultiplayerStart.GamePause = MultiplayerStart.GameOver = false;
-		MultiplayerStart.maxPlayers = 6;
+		PlayGameType.multiPlayType = MultiPlayType.OneOnOne; // as the arena sets it
 		WonMultiPlayer.gameOverMulti = WonMultiPlayer.playerLeft = false;
 		ShooterGameCamera.respawn = false;
 		rotatespine.died = false;
