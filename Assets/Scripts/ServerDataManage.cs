@@ -6,8 +6,8 @@ using UnityEngine;
 /// <summary>
 /// Keeps the player's progress on the game server, keyed by GlobalScript.playerId (or the device id
 /// when there is none): SaveDataOnServer sends it up, GetUserDataForGameCenter brings it back into
-/// GlobalScript and the prefs (after a profile switch or a restart). SaveProfileData sends what the
-/// profile and leaderboard screens show.
+/// GlobalScript and the prefs (after a profile switch or a restart), with the server's settings for the
+/// client (ServerDataParser). SaveProfileData sends what the profile and leaderboard screens show.
 /// </summary>
 public class ServerDataManage : MonoBehaviour
 {
@@ -84,6 +84,17 @@ public class ServerDataManage : MonoBehaviour
 	public void GetUserDataForGameCenter()
 	{
 		StartCoroutine(GetUserData());
+		StartCoroutine(GetServerData());
+	}
+
+	/// <summary>The server's settings for the client, into ServerDataParser.</summary>
+	IEnumerator GetServerData()
+	{
+		WWW www = new WWW(ServerUrls.url_GetServerData, Form(null));
+		yield return www;
+		Hashtable data = MiniJSON.jsonDecode(www.text) as Hashtable;
+		if (string.IsNullOrEmpty(www.error) && data != null)
+			ServerDataParser.showvideo = data["showvideo"] as string;
 	}
 
 	IEnumerator GetUserData()

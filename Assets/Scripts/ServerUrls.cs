@@ -13,6 +13,7 @@ public static class ServerUrls
 
 	public static string url_SaveUserData { get { return Base + "saveUserData"; } }
 	public static string url_GetUserData { get { return Base + "getUserData"; } }
+	public static string url_GetServerData { get { return Base + "getServerData"; } }
 	public static string url_UpdateUserProfile { get { return Base + "updateUserProfile"; } }
 	public static string url_CreateLegion { get { return Base + "createLegion"; } }
 	public static string url_enableNotification { get { return Base + "enableNotification"; } }

@@ -3,7 +3,8 @@
 // and answers the game's form posts (ServerUrls / SDF) in the shapes their callers read. A week's
 // tournament (the host can end it at once: EndTournament) ranks players by the medals won in it and
 // legions by their members'; at its end the top ones get awards in their inbox. A player reported
-// by three others is muted in the global chat for a day. Host side: GameServer.Start / Stop.
+// by three others is muted in the global chat for a day. Its setting for the client, showvideo, is "yes" unless
+// the setting GAME_SERVER_SHOWVIDEO says otherwise. Host side: GameServer.Start / Stop.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -40,13 +41,14 @@ namespace UnityHost
         static DateTime tournamentEnd;
         static readonly TimeSpan tournamentLength = TimeSpan.FromDays(7);
         static int serial;
+        static string showVideo;
         const int GlobalRoom = 1;
         static readonly int[] playerAwards = { 150, 100, 50 }, legionAwards = { 1500, 1200, 500, 250, 100 };
 
         /// <summary>The running server's base address, or null.</summary>
         public static string Url { get; private set; }
 
-        /// <summary>Starts the server on a free loopback port (emptied), points GAME_SERVER_URL at it and returns its base address.</summary>
+        /// <summary>Starts the server on a free loopback port (emptied, its settings read), points GAME_SERVER_URL at it and returns its base address.</summary>
         public static string Start()
         {
             Stop();
@@ -56,6 +58,7 @@ namespace UnityHost
                 legionChats.Clear(); globalChat.Clear(); inboxes.Clear(); joinRequests.Clear(); reports.Clear(); mutedUntil.Clear();
                 tournamentStart.Clear(); serial = 0; globalRoomSerial = ++serial;
                 tournamentEnd = DateTime.UtcNow + tournamentLength;
+                showVideo = Environment.GetEnvironmentVariable("GAME_SERVER_SHOWVIDEO") ?? "yes";
             }
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -140,6 +143,8 @@ namespace UnityHost
                     return "true";
                 case "getUserData":
                     return saves.TryGetValue(id, out var save) ? save.json : NewPlayer;
+                case "getServerData":
+                    return new JsonObject { ["showvideo"] = showVideo }.ToJsonString();
                 case "updateUserProfile":
                     Merge(profiles, id, form["json"]);
                     return "true";

@@ -12,7 +12,11 @@ public class AdsTests : EngineTest, IDisposable
 		EvnoRenAds.rewardBasedEventHandlersSet = false;
 	}
 
-	public void Dispose() => ServerDataParser.showvideo = string.Empty;
+	public void Dispose()
+	{
+		GameServer.Stop();
+		Environment.SetEnvironmentVariable("GAME_SERVER_SHOWVIDEO", null);
+	}
 
 	static void Press(string control, int frames = 2) => MenuScene.Press(control, frames);
 
@@ -61,19 +65,28 @@ public class AdsTests : EngineTest, IDisposable
 		Assert.False(GlobalScript.multiad);
 	}
 
+	/// <summary>The game restarts against the server, fetching the player's data and the server's settings for the client; then a player 50 cash short of Hunter Bow's first upgrade (150) presses UPGRADE.</summary>
+	static void UpgradeShortOfCash()
+	{
+		GameServer.Start();
+		Spawn<GlobalScript>();
+		Engine.Step();
+		GlobalScript.instance.RestartGame();
+		Assert.True(Engine.StepUntil(() => GlobalScript._serverDataFetched && ServerDataParser.showvideo != string.Empty, 20));
+		MenuScene.NewPlayer(100, 0);
+		MenuScene.SaveMissions(2);
+		// As the result screen's CONTINUE leaves them after a battle.
+		GlobalScript.rewarddestroy = GlobalScript.onceall = false;
+		Load(out _);
+		Press("SINGLE PLAYER");
+		Press("NEXT");
+		Press("UPGRADE");
+	}
+
 	[Fact]
 	public void UpgradeOffersAVideoOnceWhenCashIsShortAndItsRewardPaysTheCash()
 	{
-		MenuScene.NewPlayer(100, 0);
-		MenuScene.SaveMissions(2);
-		ServerDataParser.showvideo = "yes";
-		// As the result screen's CONTINUE leaves them after a battle.
-		GlobalScript.rewarddestroy = GlobalScript.onceall = false;
-		Load(out MenuScene scene);
-		Press("SINGLE PLAYER");
-		Press("NEXT");
-		// Hunter Bow's first upgrade costs 150 cash: 50 short.
-		Press("UPGRADE");
+		UpgradeShortOfCash();
 		Assert.True(Engine.StepUntil(() => NotificationScreenScript.instance, 80));
 		Assert.Equal(VideoRewardTypes.coins, GlobalScript.instance.videoRewardType);
 
@@ -88,6 +101,15 @@ public class AdsTests : EngineTest, IDisposable
 		GlobalScript.Cash = 100;
 		Press("back");
 		Press("UPGRADE", 80);
+		Assert.False(NotificationScreenScript.instance);
+	}
+
+	[Fact]
+	public void UpgradeOffersNoVideoWhenTheServerTurnsItOff()
+	{
+		Environment.SetEnvironmentVariable("GAME_SERVER_SHOWVIDEO", "no");
+		UpgradeShortOfCash();
+		Engine.Step(80);
 		Assert.False(NotificationScreenScript.instance);
 	}
 

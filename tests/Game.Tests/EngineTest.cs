@@ -19,6 +19,8 @@ public abstract class EngineTest
         GlobalScript.playerId = string.Empty;
         // No battle result has asked for an interstitial yet.
         GlobalScript.onceintad = GlobalScript.multiad = false;
+        // Nor has the server's setting for the client been read.
+        ServerDataParser.showvideo = string.Empty;
     }
 
     protected static T Spawn<T>(string name = null) where T : Component => new GameObject(name ?? typeof(T).Name).AddComponent<T>();
