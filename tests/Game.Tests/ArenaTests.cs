@@ -81,11 +81,30 @@ public class ArenaTests : EngineTest, IDisposable
 		Assert.Equal(MultiPlayLevel.LevelThree, PlayGameType.multiPlayLevel);
 		Assert.Equal(MultiPlayType.OneOnOne, PlayGameType.multiPlayType);
 		Room room = usePhoton.instance.GameInstance.CurrentRoom;
-		Assert.NotNull(room);
+		Assert.Equal(2, room.MaxPlayers);
 		Assert.Equal(NotificationScreenScript.playername, usePhoton.instance.namePlayer);
 		// The Photon glue outlives the menu's scene.
 		Engine.Step(2);
 		Assert.True(usePhoton.instance != null);
+	}
+
+	[Fact]
+	public void EachBattleHasItsOwnMatchClientAndEvents()
+	{
+		OpenArenas(0, 10);
+		Press("START BATTLE");
+		Assert.True(Engine.StepUntil(() => Engine.LoadedScenes.Contains("Combined_Multiplayer_L1"), 600));
+		GameClient first = usePhoton.instance.GameInstance;
+		usePhoton.instance.DownLifeGranade(2);
+
+		Application.LoadLevel("Menu");
+		Engine.Step();
+		OpenArenas(0, 10);
+		Press("START BATTLE");
+		Assert.True(Engine.StepUntil(() => Engine.LoadedScenes.FindAll(s => s == "Combined_Multiplayer_L1").Count == 2, 600));
+		Assert.False(first.IsConnected);
+		Assert.NotSame(first, usePhoton.instance.GameInstance);
+		Assert.Empty(usePhoton.instance.GameInstance.loadBalancingPeer.SentEvents);
 	}
 
 	[Fact]
