@@ -4,7 +4,8 @@ using UnityEngine;
 /// The main menu's mode menu: SINGLE PLAYER opens the map of missions, MULTIPLAYER the equipped-items
 /// hub (then the squad and arena screens); the Facebook button (here, in the header and on the hub)
 /// signs in. It keeps whether the player is signed in and shows the menu's items on the turntable
-/// (ToggleBowVisibility). Back from a battle whose result asked for it, it shows an interstitial ad.
+/// (ToggleBowVisibility). On entry it creates the chat if missing and, for a player still in the starting
+/// tutorial, starts the menu walkthrough; back from a battle whose result asked for it, it shows an interstitial ad.
 /// The mode picked is in BIOMenu.cs.
 /// </summary>
 public partial class BIOMenu
@@ -35,6 +36,10 @@ public partial class BIOMenu
 			text.positionCenter();
 		}
 		hideGameObject(false);
+		if (GameObject.Find("ShowChat(Clone)") == null)
+			Instantiate(Resources.Load("ShowChat"));
+		if (AppPrefsNew.GetBool("IsStartingTut", true))
+			MenuTutorial.ShowTutorial();
 		if (GlobalScript.onceintad || GlobalScript.multiad)
 			EvnoRenAds.Instance.ShowInterstitial();
 	}

@@ -20,6 +20,7 @@ public class InAppPurchases : MonoBehaviour
 	public bool inappCalled, inappFalse;
 
 	UIButton[] packButtons = new UIButton[productIds.Length];
+	UITextInstance[] packLabels = new UITextInstance[productIds.Length], packPrices = new UITextInstance[productIds.Length];
 	UITextInstance title;
 
 	void Awake()
@@ -52,6 +53,8 @@ public class InAppPurchases : MonoBehaviour
 			price.parentUIObject = pack;
 			price.positionFromBottom(0.1f);
 			packButtons[i] = pack;
+			packLabels[i] = label;
+			packPrices[i] = price;
 		}
 		UIButton close = UIButton.create(buttonToolkit, "Swap button.png", "Swap button.png");
 		close.parentUIObject = window;
@@ -77,7 +80,7 @@ public class InAppPurchases : MonoBehaviour
 	{
 		title.text = inapptype == InAppPurchaseType.CASH ? "BUY CASH" : "BUY GEMS";
 		for (int i = 0; i < packButtons.Length; i++)
-			packButtons[i].hidden = (i < 3) != (inapptype == InAppPurchaseType.CASH);
+			packButtons[i].hidden = packLabels[i].hidden = packPrices[i].hidden = (i < 3) != (inapptype == InAppPurchaseType.CASH);
 	}
 
 	void packPressed(UIButton sender)

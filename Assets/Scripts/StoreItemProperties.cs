@@ -367,28 +367,29 @@ public class StoreItemProperties : MonoBehaviour
 		AppPrefsNew.Flush();
 	}
 
-	/// <summary>
-	/// Once the stat's upgrade timer to the next level has run out, that level is bought: it is kept
-	/// (key + "L"), the timer's key is cleared and the upgrade-complete popup shows. Its CONTINUE
-	/// takes the timer out of TimerManager and gives back the header's buttons, which a paid
-	/// speed-up shut until then.
-	/// </summary>
+	/// <summary>The stat's upgrade timer is TimerManager's; once it has run out, the shown upgrade screen completes it (upgradeComplete).</summary>
 	protected void loadGunUgradeInfo(int category, int stat)
 	{
-		int next = itemUpgradeLevels[stat] + 1;
-		if (next > MAX_LEVEL)
-			return;
-		int id = getUpgradeId(category, stat, next);
+	}
+
+	/// <summary>
+	/// An upgrade timer has run out: its level is bought (key + "L") and put in use, the timer's key
+	/// is cleared and the upgrade-complete popup shows. Its CONTINUE takes the timer out of
+	/// TimerManager and gives back the header's buttons, which a paid speed-up shut until then.
+	/// </summary>
+	public static void upgradeComplete(int id)
+	{
 		TimerInfo timer = TimerManager.instance.getTimer(id);
-		if (timer == null || timer.counter > 0)
-			return;
-		string key = GlobalScript.playerId + getPropertyString(category, stat);
-		AppPrefsNew.SetInt(key + "L", next);
-		AppPrefsNew.SetInt(key + "U" + next, -1);
-		itemUpgradeLevels[stat] = next;
+		int category = timer.currentItem, stat = timer.currentSelection;
+		string key = GlobalScript.playerId + timer.datastring;
+		AppPrefsNew.SetInt(key + "L", timer.value);
+		AppPrefsNew.SetInt(key + timer.upgradingstring, -1);
+		int item = int.Parse(timer.datastring.Substring(upgradeKeys[category].Length, timer.datastring.Length - upgradeKeys[category].Length - statsS[stat].Length));
+		selectLevel(category, item, stat, timer.value);
+		Hashtable info = getItemInfoFromDataString(timer.datastring, timer.value);
 		NotificationScreenScript popup = ((GameObject)Instantiate(Resources.Load("Notification"))).GetComponent<NotificationScreenScript>();
 		popup.notificationType = NotificationScreenTypes.UpgradeCompleteScreen;
-		popup.infoPopup("UPGRADE COMPLETE", itemname + "\n" + getItemName(stat) + " UPGRADED", delegate
+		popup.infoPopup("UPGRADE COMPLETE", info["name"] + "\n" + info["upgradetext"] + " UPGRADED", delegate
 		{
 			TimerManager.instance.removeTimer(id);
 			UpperHeader.instance.buttonToolkit.useOutsideTouchControl = false;
@@ -401,8 +402,11 @@ public class StoreItemProperties : MonoBehaviour
 	/// </summary>
 	protected void saveGunUpgradeSelectedInfo(int category, int stat)
 	{
-		int item = StoreItemsReferences.instance.itemShowCases[category].currentItem;
-		int level = itemUpgradeLevelsSelected[stat];
+		selectLevel(category, StoreItemsReferences.instance.itemShowCases[category].currentItem, stat, itemUpgradeLevelsSelected[stat]);
+	}
+
+	static void selectLevel(int category, int item, int stat, int level)
+	{
 		int[][] perItem;
 		int equipped;
 		itemTables(category, out perItem, out equipped);

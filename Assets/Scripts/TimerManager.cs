@@ -97,8 +97,8 @@ public class TimerManager : MonoBehaviour
 
 	/// <summary>
 	/// Counts every timer down. A finished energy timer ("E") ends, and its value becomes the new
-	/// energy, which starts the next refill while energy is short; other finished timers stay at 0
-	/// for the screen that started them, which removes them (removeTimer).
+	/// energy, which starts the next refill while energy is short; a finished upgrade timer whose key
+	/// still names it stays at 0 until the upgrade screen shows, which completes it and refreshes.
 	/// </summary>
 	void Update()
 	{
@@ -114,6 +114,11 @@ public class TimerManager : MonoBehaviour
 				Save(true);
 				GlobalScript.energy = timer.value;
 				GlobalScript.saveenergy();
+			}
+			else if (timer.counter == 0 && UpgradeItems.instance && UpgradeItems.instance.isActiveAndEnabled && AppPrefsNew.GetInt(GlobalScript.playerId + timer.datastring + timer.upgradingstring, -1) == pair.Key)
+			{
+				StoreItemProperties.upgradeComplete(pair.Key);
+				UpgradeItems.instance.refreshAfterTimerComplete();
 			}
 		}
 	}

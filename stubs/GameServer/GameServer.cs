@@ -76,11 +76,11 @@ namespace UnityHost
             lock (gate) return pushTokens.TryGetValue(deviceId, out string token) ? token : null;
         }
 
-        /// <summary>A player with no save yet: the first episode's first mission open ("0"), its other 24 locked ("2").</summary>
+        /// <summary>A player with no save yet: the map's ten episodes of 25 missions, the first episode and its first mission open ("0"), the rest locked ("2").</summary>
         static readonly string NewPlayer = new JsonObject
         {
-            ["missions"] = new JsonArray(new JsonArray(new[] { "0" }.Concat(Enumerable.Repeat("2", 24)).Select(m => (JsonNode)m).ToArray())),
-            ["episodes"] = new JsonArray("0"),
+            ["missions"] = new JsonArray(Enumerable.Range(0, 10).Select(e => (JsonNode)new JsonArray(Enumerable.Range(0, 25).Select(m => (JsonNode)(e + m == 0 ? "0" : "2")).ToArray())).ToArray()),
+            ["episodes"] = new JsonArray(Enumerable.Range(0, 10).Select(e => (JsonNode)(e == 0 ? "0" : "2")).ToArray()),
         }.ToJsonString();
 
         /// <summary>Ends the running tournament: the next request awards its winners.</summary>

@@ -27,14 +27,12 @@ public class ArenaTests : EngineTest, IDisposable
 
 	static void Press(string control, int frames = 2) => MenuScene.Press(control, frames);
 
-	/// <summary>The menu scene with its arena screen (and the chat, if asked), a player with the medals and energy given, up to the arena screen.</summary>
-	void OpenArenas(int medals, int energy, bool chat = false)
+	/// <summary>The menu scene with its arena screen, a player with the medals and energy given, up to the arena screen.</summary>
+	void OpenArenas(int medals, int energy)
 	{
 		MenuScene.NewPlayer(0, 0, energy);
 		GlobalScript.totalMedals = medals;
 		MenuScene.Load();
-		if (chat)
-			UnityEngine.Object.Instantiate(Resources.Load("ShowChat"));
 		GameObject go = new GameObject("MultiArenaSelection");
 		go.SetActive(false);
 		arena = go.AddComponent<MultiArenaSelectionScript>();
@@ -110,7 +108,7 @@ public class ArenaTests : EngineTest, IDisposable
 	[Fact]
 	public void FriendBattleSignsInPaysTheRewardOnceAndOpensTheFriendsScreen()
 	{
-		OpenArenas(0, 10, true);
+		OpenArenas(0, 10);
 		Engine.Press("Friend battle");
 		Engine.Step();
 		Assert.NotNull(GameObject.Find("FacebookUI(Clone)"));
@@ -139,9 +137,22 @@ public class ArenaTests : EngineTest, IDisposable
 	}
 
 	[Fact]
+	public void TheMenuCreatesItsChatSoTheFriendBattleListsThePlayerAndGoesBack()
+	{
+		OpenArenas(300, 10);
+		Assert.Single(UnityEngine.Object.FindObjectsOfType<Load_chat>());
+		Press("Friend battle", 4);
+		Assert.Contains("FRIEND'S LEADERBOARD", UIToolkit.shownTexts);
+		Assert.Contains("Player 1000", UIToolkit.shownTexts);
+		Press("Back button.png");
+		Assert.True(arena.isActiveAndEnabled);
+		Assert.NotNull(GameObject.Find("ShowChat(Clone)"));
+	}
+
+	[Fact]
 	public void FriendsLeaderboardRanksTheFriendsAndThePlayerByMedalsAndBackReturnsToTheArenas()
 	{
-		OpenArenas(700, 10, true);
+		OpenArenas(700, 10);
 		foreach ((string id, string name, string medals) in new[] { ("2", "Ann", "0"), ("3", "Bob", "1500"), ("4", "Cid", "300") })
 			FacebookManager.instance.fb_friends.Add(new FacebookMyFriend { id = id, name = name, scores = medals });
 		Press("Friend battle", 4);

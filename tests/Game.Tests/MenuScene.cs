@@ -57,8 +57,11 @@ public class MenuScene
 		GlobalScript.playedTillEpisode = 1;
 	}
 
-	public static MenuScene Load()
+	/// <summary>The menu scene, for a player past the starting tutorial unless asked.</summary>
+	public static MenuScene Load(bool startingTutorial = false)
 	{
+		if (!startingTutorial)
+			AppPrefsNew.SetBool("IsStartingTut", false);
 		var scene = new MenuScene();
 		new GameObject("GlobalScript").AddComponent<GlobalScript>();
 		GameObject sound = new GameObject("SoundAnima");

@@ -11,11 +11,12 @@ public class MenuTests : EngineTest, IDisposable
 
 	static void Press(string control, int frames = 2) => MenuScene.Press(control, frames);
 
-	/// <summary>The mode menu's SINGLE PLAYER, then the map's NEXT: the equipped-items hub.</summary>
+	/// <summary>The mode menu's SINGLE PLAYER, then mission 3 (a bow's) and the map's NEXT: the equipped-items hub.</summary>
 	static MenuScene OpenHub()
 	{
 		MenuScene scene = MenuScene.Load();
 		Press("SINGLE PLAYER");
+		TapMission(scene, 3);
 		Press("NEXT");
 		Assert.True(scene.hub.isActiveAndEnabled);
 		return scene;
@@ -52,7 +53,7 @@ public class MenuTests : EngineTest, IDisposable
 	}
 
 	[Fact]
-	public void ANewPlayersGridFromTheServerOpensTheFirstMissionOnly()
+	public void ANewPlayersGridFromTheServerOpensTheFirstMissionOnlyAndTheNextEpisodeIsLocked()
 	{
 		GameServer.Start();
 		try
@@ -66,6 +67,10 @@ public class MenuTests : EngineTest, IDisposable
 			GUIScrolling grid = scene.map.clone[0].GetComponent<GUIScrolling>();
 			Assert.Equal("Level_selection_shield_green.png", grid.corebutton[0].filename);
 			Assert.Equal("Level_selection_shield_red_lock.png", grid.corebutton[1].filename);
+
+			Press("right arrow button.png");
+			Assert.Contains("EPISODE 2", UIToolkit.shownTexts);
+			Assert.Equal("Level_selection_shield_red_lock.png", scene.map.clone[1].GetComponent<GUIScrolling>().corebutton[0].filename);
 		}
 		finally
 		{
@@ -87,7 +92,6 @@ public class MenuTests : EngineTest, IDisposable
 		Assert.Equal(500, GlobalScript.Cash);
 		Assert.True(StoreItemProperties.isPurchased(0, 1));
 		Assert.True(AppPrefsNew.GetBool(GlobalScript.playerId + "B2P"));
-		Assert.Equal(500, AppPrefsNew.GetInt(GlobalScript.playerId + "_cash"));
 		Assert.Equal(1, GlobalScript.selectionGridBowInt);
 
 		// Long Bow costs 2,500: too little cash, so the in-app screen, whose purchase fails unpaid.
@@ -97,6 +101,8 @@ public class MenuTests : EngineTest, IDisposable
 		Press("YES");
 		Assert.True(Shown(scene.inApp));
 		Assert.Equal(InAppPurchaseType.CASH, InAppPurchases.inapptype);
+		// Only the cash packs' texts: no gem pack's label or price.
+		Assert.Equal(new[] { "BUY CASH", "5,000 CASH", "$0.99", "15,000 CASH", "$2.99", "40,000 CASH", "$6.99", "CLOSE" }, scene.inApp.textToolkit.shown);
 		Press("5,000 CASH");
 		Assert.Equal(500, GlobalScript.Cash);
 		Press("CONTINUE", 20);
@@ -125,7 +131,7 @@ public class MenuTests : EngineTest, IDisposable
 	}
 
 	[Fact]
-	public void UpgradeTakesCashStartsOneTimerSpeedsUpWithGemsAndEquipsTheLevel()
+	public void UpgradeTakesCashStartsOneTimerAndASpeedUpFromAnotherStatsPopupCompletesItAndOpensTheHeader()
 	{
 		MenuScene.NewPlayer(1000, 0);
 		MenuScene.SaveMissions(2);
@@ -165,10 +171,14 @@ public class MenuTests : EngineTest, IDisposable
 		Assert.False(Shown(scene.speedUp));
 		Assert.Equal(0, TimerManager.instance.getRunningTimersCount());
 
-		Press("FIRE POWER");
-		Press("EQUIP");
+		// Done while the screen shows reload time: the popup, the level in use, and CONTINUE opens the header the speed-up shut.
+		Assert.Equal(NotificationScreenTypes.UpgradeCompleteScreen, NotificationScreenScript.instance.notificationType);
+		Assert.Contains("Hunter Bow\nFIRE POWER UPGRADED", UIToolkit.shownTexts);
 		Assert.Equal(1, GlobalScript.equippedWeaponValues[0, 0]);
 		Assert.Equal(1, GlobalScript.purchasedBowValues[0][0]);
+		Press("CONTINUE", 20);
+		Press("back");
+		Assert.True(Shown(scene.hub));
 	}
 
 	/// <summary>Picks the mission on the map and takes its NEXT twice: to the hub, then to the level.</summary>

@@ -10,14 +10,13 @@ public class MenuTutorialTests : EngineTest
 	static bool Says(string text) => UIToolkit.shownTexts.Contains(text);
 
 	[Fact]
-	public void WalkthroughLeadsFromTheMapThroughAnUpgradeAndBackToTheHubsNext()
+	public void TheMenuStartsTheWalkthroughFromTheMapThroughAnUpgradeToTheHubsNextWhichStartsTheMission()
 	{
 		MenuScene.NewPlayer(1000, 30);
 		MenuScene.SaveMissions(1);
-		MenuScene scene = MenuScene.Load();
 		// During the tutorial the scene holds its steps object, which the hub checks for.
 		new GameObject("TutorialSteps").AddComponent<TutorialSteps>();
-		MenuTutorial.ShowTutorial();
+		MenuScene scene = MenuScene.Load(true);
 		Press("SINGLE PLAYER", 150);
 		Assert.True(Says("Wow! That was a great battle.\nLet's continue our winning streak."));
 		Assert.Equal(1, AppPrefsNew.GetInt("TutorialStep"));
@@ -56,16 +55,17 @@ public class MenuTutorialTests : EngineTest
 		Assert.True(scene.hub.isActiveAndEnabled);
 		Assert.True(Says("You are ready for action. Click \n next."));
 		Assert.Equal(3, AppPrefsNew.GetInt("TutStep"));
+		// The mission it leads into is the catapult's: NEXT starts it.
 		Press("NEXT");
 		Assert.Null(MenuTutorial.instance);
+		Assert.True(Engine.StepUntil(() => Engine.LoadedScenes.Contains("12"), 300));
 	}
 
 	[Fact]
-	public void APlayerPastTheTutorialDoesNotGetIt()
+	public void TheMenuOfAPlayerPastTheStartingTutorialDoesNotStartIt()
 	{
-		AppPrefsNew.SetBool("IsStartingTut", false);
-		MenuTutorial.ShowTutorial();
-		Engine.Step(2);
+		MenuScene.NewPlayer(1000, 30);
+		MenuScene.Load();
 		Assert.Null(Object.FindObjectOfType<MenuTutorial>());
 	}
 }
