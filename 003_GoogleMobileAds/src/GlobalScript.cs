@@ -296,6 +296,7 @@ public class GlobalScript : MonoBehaviour {
         if (instance == null) { instance = this; }
         else { return; }
         Constant.PopulateTextAssets();
+        ServerDataManage.instance.GetServerData();
         once = true;
         popUPOnlyOnce = true;
 

@@ -6,8 +6,8 @@ using UnityEngine;
 /// <summary>
 /// Keeps the player's progress on the game server, keyed by GlobalScript.playerId (or the device id
 /// when there is none): SaveDataOnServer sends it up, GetUserDataForGameCenter brings it back into
-/// GlobalScript and the prefs (after a profile switch or a restart), with the server's settings for the
-/// client (ServerDataParser). SaveProfileData sends what the profile and leaderboard screens show.
+/// GlobalScript and the prefs (after a profile switch or a restart); GetServerData reads the server's settings
+/// for the client (ServerDataParser) as the game starts. SaveProfileData sends what the profile and leaderboard screens show.
 /// </summary>
 public class ServerDataManage : MonoBehaviour
 {
@@ -84,11 +84,15 @@ public class ServerDataManage : MonoBehaviour
 	public void GetUserDataForGameCenter()
 	{
 		StartCoroutine(GetUserData());
-		StartCoroutine(GetServerData());
 	}
 
-	/// <summary>The server's settings for the client, into ServerDataParser.</summary>
-	IEnumerator GetServerData()
+	/// <summary>The server's settings for the client, into ServerDataParser, as the game starts.</summary>
+	public void GetServerData()
+	{
+		StartCoroutine(ReadServerData());
+	}
+
+	IEnumerator ReadServerData()
 	{
 		WWW www = new WWW(ServerUrls.url_GetServerData, Form(null));
 		yield return www;

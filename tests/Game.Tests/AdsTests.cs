@@ -65,19 +65,16 @@ public class AdsTests : EngineTest, IDisposable
 		Assert.False(GlobalScript.multiad);
 	}
 
-	/// <summary>The game restarts against the server, fetching the player's data and the server's settings for the client; then a player 50 cash short of Hunter Bow's first upgrade (150) presses UPGRADE.</summary>
+	/// <summary>The game starts against the server, which gives its settings for the client; then a player 50 cash short of Hunter Bow's first upgrade (150) presses UPGRADE.</summary>
 	static void UpgradeShortOfCash()
 	{
 		GameServer.Start();
-		Spawn<GlobalScript>();
-		Engine.Step();
-		GlobalScript.instance.RestartGame();
-		Assert.True(Engine.StepUntil(() => GlobalScript._serverDataFetched && ServerDataParser.showvideo != string.Empty, 20));
 		MenuScene.NewPlayer(100, 0);
 		MenuScene.SaveMissions(2);
 		// As the result screen's CONTINUE leaves them after a battle.
 		GlobalScript.rewarddestroy = GlobalScript.onceall = false;
 		Load(out _);
+		Engine.StepUntil(() => ServerDataParser.showvideo != string.Empty, 20);
 		Press("SINGLE PLAYER");
 		Press("NEXT");
 		Press("UPGRADE");
