@@ -147,7 +147,7 @@ public class DamageReceiverSoldier : MonoBehaviour
             float explosionFactor = 2.2f;// for headshoot 
             // explosionFactor of 2.2 becomes 2 after the cast to int.
             ApplyDamage(damage, explosionDir, (int)explosionFactor);
-            doDamage = false;
+            StartCoroutine(clearDoDamage());
         }
         else if (directHit == false && doDamage == true)
         {
@@ -178,8 +178,13 @@ public class DamageReceiverSoldier : MonoBehaviour
             {
                 ApplyDamage(damage, explosionDir, (int)explosionFactor);
             }
-            doDamage = false;
+            StartCoroutine(clearDoDamage());
         }
+    }
+    private IEnumerator clearDoDamage()
+    {
+        yield return new WaitForEndOfFrame();
+        doDamage = false;
     }
     public virtual IEnumerator   wait()
     {
@@ -230,7 +235,7 @@ public class DamageReceiverSoldier : MonoBehaviour
             {
                 // onlyForOnce is set on every hit that lands while hit points remain, so coins are
                 // awarded at most once, and only if that first hit is lethal.
-                if (hitPoints < damage && !onlyForOnce)
+                if (hitPoints <= damage && !onlyForOnce)
                 {
                     // score update needed code
                     ScoreSinglePlayer.CoinCalculate(ScoreSinglePlayer.CoinFactor.ENEMY, GlobalScript.episode, GlobalScript.level, 0);

@@ -577,6 +577,7 @@ namespace UnityHost
                 case CustomYieldInstruction c: return !c.keepWaiting;
                 case WWW www: return Time.frameCount > co.WaitFrame && www.isDone;
                 case AsyncOperation op: return op.isDone;
+                case WaitForEndOfFrame: return true;
                 default: return Time.frameCount > co.WaitFrame;
             }
         }
