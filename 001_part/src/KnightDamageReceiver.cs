@@ -136,7 +136,7 @@ public class KnightDamageReceiver : MonoBehaviour{
 			float factor = 2.2f;
 			 // The factor 2.2 is cast to int, so ApplyDamage receives 2.
 			 StartCoroutine (ApplyDamage(damageX, direction, (int)factor));
-			 doDamage = false;
+			 StartCoroutine (clearDoDamage());
 			}
 		else if(!directHit && doDamage)
 		{  
@@ -151,7 +151,7 @@ public class KnightDamageReceiver : MonoBehaviour{
 			
 			if(damageX<0)
 				damageX=0;  
-			doDamage = false;		
+			StartCoroutine (clearDoDamage());
 			Vector3 direction = (knight.position - global::explosion.pos).normalized;
 			float factor = 2.2f;
 			if(damageX>0)
@@ -165,6 +165,10 @@ public class KnightDamageReceiver : MonoBehaviour{
 				waiting ();
 		}
  	}
+	private IEnumerator clearDoDamage (){
+		yield return new WaitForEndOfFrame();
+		doDamage = false;
+	}
 	public void waiting (){
 			ArrowScript.machineFire = false;
 	}
@@ -218,9 +222,10 @@ public class KnightDamageReceiver : MonoBehaviour{
 			onlyForOnce = true;
 		}
 		
- 		// alive is cleared only at the end of this block, after any result-screen wait, so it is
+ 		// alive is cleared at the start of this block, before any result-screen wait, so it is
  		// what keeps the death bookkeeping to one run per knight.
  		if (hitPoints <= 0 && alive == true) {
+ 			alive = false;
 			if(KHGenerator!=null)
 			{
 				// Assumes controller.soldier holds at least no_of_enemies entries.

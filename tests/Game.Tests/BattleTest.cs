@@ -147,14 +147,7 @@ public abstract class BattleTest : EngineTest, IDisposable
 		enemies[3] = Infantry(3);
 		enemies[4] = Enemy("guard", At(4), null, "boat_guard", typeof(DamageReceiverBoatGuard));
 		enemies[5] = Enemy("v_horse", At(5), null, null, typeof(VDamageReceiver));
-		enemies[6] = Enemy("knighthorse", At(6), "Knight", "mountedknight", typeof(KnightDamageReceiver), typeof(HorseAnimController), typeof(Controller), typeof(ArrowOnScreen));
-		Part(enemies[6], "Rider", typeof(KnightAnimController));
-		var knight = enemies[6].GetComponent<KnightDamageReceiver>();
-		knight.knight = knight.healthbar = enemies[6].transform;
-		knight.hitsource = enemies[6].AddComponent<AudioSource>();
-		knight.hitsounds = clips;
-		enemies[6].GetComponent<HorseAnimController>().arrowOnScreen = enemies[6].GetComponent<ArrowOnScreen>();
-		enemies[6].GetComponent<Controller>().soldier = new GameObject[0];
+		enemies[6] = Knight(6);
 		enemies[7] = Enemy("horseWithSoldier", At(7), "Knight", "mountedknight", typeof(VkDamageReceiver), typeof(VkHorseController), typeof(VkHorseAnimController));
 		Part(enemies[7], "Rider", typeof(VkSoldierAnimController));
 		var vk = enemies[7].GetComponent<VkDamageReceiver>();
@@ -164,6 +157,20 @@ public abstract class BattleTest : EngineTest, IDisposable
 		foreach (GameObject e in enemies)
 			e.SetActive(true);
 		return enemies;
+	}
+
+	/// <summary>A mounted knight (tag knighthorse) with its rider, as the levels hold them.</summary>
+	protected static GameObject Knight(int slot)
+	{
+		GameObject horse = Enemy("knighthorse", At(slot), "Knight", "mountedknight", typeof(KnightDamageReceiver), typeof(HorseAnimController), typeof(Controller), typeof(ArrowOnScreen));
+		Part(horse, "Rider", typeof(KnightAnimController));
+		var knight = horse.GetComponent<KnightDamageReceiver>();
+		knight.knight = knight.healthbar = horse.transform;
+		knight.hitsource = horse.AddComponent<AudioSource>();
+		knight.hitsounds = clips;
+		horse.GetComponent<HorseAnimController>().arrowOnScreen = horse.GetComponent<ArrowOnScreen>();
+		horse.GetComponent<Controller>().soldier = new GameObject[0];
+		return horse;
 	}
 
 	/// <summary>A knights' foot soldier (tag knightsoldiers) as the levels hold them.</summary>

@@ -85,16 +85,19 @@ public class CatapultTests : BattleTest
 		Assert.Equal(60, struckBoat.hitPoints);
 		Assert.Equal(110, nearBoat.hitPoints);
 
-		// The battering ram's spear launcher: a struck knight, a soldier 1.5 units off on each side, each
-		// taking its share.
+		// The battering ram's spear launcher: a struck knight, a soldier 1.5 units off on each side and
+		// a knight 1.5 behind: every one in range takes its share.
 		Level(SinglePlayGameType.BATTERING_RAM, SinglePlayWeapon.Spear);
 		enemies[2].transform.position = At(6) + new Vector3(1.5f, 0, 0);
-		GameObject otherSoldier = KnightSoldier(6);
+		GameObject otherSoldier = KnightSoldier(6), otherKnight = Knight(6);
 		otherSoldier.transform.position = At(6) - new Vector3(1.5f, 0, 0);
+		otherKnight.transform.position = At(6) + new Vector3(0, 0, 1.5f);
 		otherSoldier.SetActive(true);
+		otherKnight.SetActive(true);
 		Land(At(6));
 		Assert.Equal(60, enemies[6].GetComponent<KnightDamageReceiver>().hitPoints);
 		Assert.Equal(110, enemies[2].GetComponent<DamageReceiverSoldier>().hitPoints);
 		Assert.Equal(110, otherSoldier.GetComponent<DamageReceiverSoldier>().hitPoints);
+		Assert.Equal(135, otherKnight.GetComponent<KnightDamageReceiver>().hitPoints);
 	}
 }
