@@ -67,6 +67,8 @@ public partial class SpearFireScript : MonoBehaviour
 
 	private float time1;
 
+	private bool comboAwarded;
+
 	private bool done;
 
 	private float alpha;
@@ -300,14 +302,22 @@ public partial class SpearFireScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// The multiplier is capped at 10. Since 10 still passes the check, this block awards combo
-		// experience every frame until a miss or death resets the multiplier.
+		// The multiplier is capped at 10. Combo experience is awarded once per combo, until a miss
+		// or death resets the multiplier.
 		if (multiplier > 9)
 		{
 			multiplier = 10;
-			ScoreMultiplayer.ExperienceCalculate(ScoreMultiplayer.ExperienceFactor.THREE_COMBO);
+			if (!comboAwarded)
+			{
+				comboAwarded = true;
+				ScoreMultiplayer.ExperienceCalculate(ScoreMultiplayer.ExperienceFactor.THREE_COMBO);
+			}
 			HUD.multiplierPlayer = multiplier;
 			HUD.instance.UpdateMultiplierOfPlayer();
+		}
+		else
+		{
+			comboAwarded = false;
 		}
 		if (((DamageReciever1)transform.root.GetComponent(typeof(DamageReciever1))).hitPoints <= 0)
 		{
@@ -512,7 +522,7 @@ public partial class SpearFireScript : MonoBehaviour
 				// to the head and 10 to 15 to the body, with both float ends inclusive.
 				if (IsHD)
 				{
-					if (hit.collider.name == "Bip01 Head")
+					if (hit.collider.name == "Bip01 Head" || hit.collider.name == "mixamorig:Head")
 					{
 						float headDamage = damage;
 						if (isHeli)
