@@ -159,7 +159,7 @@ public class explosion : MonoBehaviour
 
         if (KnightHorseGenerator.L <= 4) maxEnemySoldier = 2;
         else if (KnightHorseGenerator.L <= 8) maxEnemySoldier = 4;
-        if(  KnightHorseGenerator.L <= 10 )   maxEnemySoldier=6;
+        else if(  KnightHorseGenerator.L <= 10 )   maxEnemySoldier=6;
     }
     
     if( PlayGameType.singlePlayWeapon == SinglePlayWeapon.CATAPULT_WEAPON)
@@ -519,12 +519,18 @@ public class explosion : MonoBehaviour
 									if(PlayGameType.singlePlayWeapon==SinglePlayWeapon.CATAPULT_WEAPON)
 									{
 										
-										((DamageReceiverHorseCart) CatapultTriggerEnter.hit.transform.root.transform.GetChild(1).GetComponent(typeof(DamageReceiverHorseCart))).directHit=true;
+										Transform cartRoot1=CatapultTriggerEnter.hit.transform.root.transform;
+										DamageReceiverHorseCart cartDR1=cartRoot1.childCount>1 ? (DamageReceiverHorseCart) cartRoot1.GetChild(1).GetComponent(typeof(DamageReceiverHorseCart)) : null;
+										if(cartDR1!=null)
+											cartDR1.directHit=true;
 											
 									}
 									else if(PlayGameType.singlePlayWeapon==SinglePlayWeapon.SPEAR_WEAPON)
 									{
-										((DamageReceiverHorseCart) CatapultTriggerEnter.hit.transform.root.transform.GetChild(0).GetComponent(typeof(DamageReceiverHorseCart))).directHit=true;
+										Transform cartRoot0=CatapultTriggerEnter.hit.transform.root.transform;
+										DamageReceiverHorseCart cartDR0=cartRoot0.childCount>0 ? (DamageReceiverHorseCart) cartRoot0.GetChild(0).GetComponent(typeof(DamageReceiverHorseCart)) : null;
+										if(cartDR0!=null)
+											cartDR0.directHit=true;
 									}
 								}
 								i++;
@@ -559,11 +565,12 @@ public class explosion : MonoBehaviour
 		   				{
 		   					temp=CatapultTriggerEnter.hit.transform;
 		   					
-		   					// Walks up to the first ancestor tagged "blood". The struck object
-		   					// must sit at or below such an object, or the walk runs past the root.
-		   					while(temp.gameObject.tag !="blood")
+		   					// Walks up to the first ancestor tagged "blood". If there is no such
+		   					// object, no guard is flagged.
+		   					while(temp!=null && temp.gameObject.tag !="blood")
 		   						temp=temp.parent;
 		   					
+		   					if(temp!=null)
 		   					((DamageReceiverBoatGuard) temp.gameObject.GetComponent(typeof(DamageReceiverBoatGuard))).directHit=true;
 		   				}
 		   		

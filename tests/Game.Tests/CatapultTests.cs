@@ -85,6 +85,20 @@ public class CatapultTests : BattleTest
 		Assert.Equal(60, struckBoat.hitPoints);
 		Assert.Equal(110, nearBoat.hitPoints);
 
+		// The boats: a stone on a hull splashes its guard 1.5 units off.
+		Level(SinglePlayGameType.CATAPULT_BOAT, SinglePlayWeapon.Catapult);
+		GameObject hull = new GameObject("Boat") { tag = "Boat" };
+		hull.transform.position = new Vector3(40, 1, 40);
+		hull.AddComponent<BoxCollider>();
+		GameObject guard = Part(hull, "guard", typeof(DamageReceiverBoatGuard));
+		guard.tag = "blood";
+		guard.transform.position = new Vector3(41.5f, 1, 40);
+		BotsGenerator boats = new GameObject("EnemyBoatsGenerator").AddComponent<BotsGenerator>();
+		boats.boatCount = 1;
+		boats.boat = new[] { hull };
+		Land(new Vector3(40, 1, 40));
+		Assert.Equal(85, guard.GetComponent<DamageReceiverBoatGuard>().hitPoints);
+
 		// The battering ram's spear launcher: a struck knight, a soldier 1.5 units off on each side and
 		// a knight 1.5 behind: every one in range takes its share.
 		Level(SinglePlayGameType.BATTERING_RAM, SinglePlayWeapon.Spear);
