@@ -270,6 +270,7 @@ public class ChallengeFriends : MonoBehaviour
 		// image arrives.
 		if(url.texture.width==8&&url.texture.height==8)
 		{
+			url.Dispose();
 			StartCoroutine(getMyFbPic());
 			
 			yield break;
@@ -278,6 +279,7 @@ public class ChallengeFriends : MonoBehaviour
 		textureFbOwn=new Texture2D(url.texture.width,url.texture.height,TextureFormat.ARGB32,false);
 		
 		url.LoadImageIntoTexture(textureFbOwn);
+		url.Dispose();
 		// Dictionary.Add throws if this ID is already stored, for example when the download runs a
 		// second time.
 		myprofilePicture.Add(myFbId,textureFbOwn);
@@ -330,7 +332,7 @@ public class ChallengeFriends : MonoBehaviour
 		number=num;
 	}
 	/// <summary>
-	/// Shows a three-button popup next to the sender and hides the one shown before it.
+	/// Shows a three-button popup next to the sender and removes the one shown before it.
 	/// </summary>
 	public void buttonAction(UIButton sender)
 	{
@@ -343,6 +345,7 @@ public class ChallengeFriends : MonoBehaviour
 		
 		buttonbg=commonToolkit.addSprite("shop_icon_bg.jpg",0,0,-7);
 		buttonbg.setSize(base1.width*0.63f,base1.height*1.89f);
+		base1.destroy();
 		buttonbg.parentUIObject=arrow;
 		buttonbg.positionFromTopLeft(0,1.1f);
 		
@@ -384,23 +387,28 @@ public class ChallengeFriends : MonoBehaviour
 		battle.parentUIObject=yellowButton3;
 		battle.positionFromTop((yellowButton3.height-battle.height)/2/yellowButton3.height+0.1f);
 
-		// Hides the previous popup so that only the newest one stays visible.
-		if(arrow1 != null)
-			arrow1.hidden=true;
-		if(buttonbg1 != null)
-			buttonbg1.hidden=true;
-		if(yellowButton11 != null)	
-			yellowButton11.hidden=true;
-		if(yellowButton22 != null)
-			yellowButton22.hidden=true;
-		if(yellowButton33 != null)
-			yellowButton33.hidden=true;
+		// Removes the previous popup so that only the newest one stays visible.
 		if(upgrade1 != null)
-			upgrade1.hidden=true;
+			upgrade1.clear();
 		if(downgrade1 != null)
-			downgrade1.hidden=true;
+			downgrade1.clear();
 		if(battle1 != null)
-			battle1.hidden=true;
+			battle1.clear();
+		if(yellowButton11 != null)	
+			yellowButton11.destroy();
+		if(yellowButton22 != null)
+			yellowButton22.destroy();
+		if(yellowButton33 != null)
+			yellowButton33.destroy();
+		if(arrow1 != null)
+			arrow1.destroy();
+		if(buttonbg1 != null)
+		{
+			UISprite previousArrow=buttonbg1.parentUIObject as UISprite;
+			buttonbg1.destroy();
+			if(previousArrow != null)
+				previousArrow.destroy();
+		}
 
 		arrow1 = arrow2;
 		buttonbg1 = buttonbg;
@@ -546,6 +554,7 @@ public class ChallengeFriends : MonoBehaviour
 		yield return url;
 		if(url.texture.width==8&&url.texture.height==8)
 		{
+			url.Dispose();
 			StartCoroutine(getProfilePicture(friendUserIDs,count));
 			
 			yield break;
@@ -553,6 +562,7 @@ public class ChallengeFriends : MonoBehaviour
 
 		Texture2D textFb3=new Texture2D(url.texture.width,url.texture.height,TextureFormat.ARGB32,false);
 		url.LoadImageIntoTexture(textFb3);
+		url.Dispose();
 		// Add throws if the same ID is downloaded twice.
 		profilePicture.Add(friendUserIDs,textFb3);
 		Debug.Log("Profile pictiure obtained!!!");
