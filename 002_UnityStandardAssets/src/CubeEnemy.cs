@@ -14,10 +14,10 @@ public class CubeEnemy : MonoBehaviour {
 		// follows the frame rate.
 		if (Time.frameCount %1000<500)
 		{
-			transform.Translate(transform.forward * 0.2f);
+			transform.Translate(transform.forward * 0.2f, Space.World);
 		}
 		else{
-			transform.Translate(transform.forward * -0.2f);
+			transform.Translate(transform.forward * -0.2f, Space.World);
 		}
 	}
 }

@@ -41,17 +41,16 @@ public class MotionScriptTests : EngineTest
     }
 
     [Fact]
-    public void CubeMovesOnItsTurnedForwardThenBackAtFrame500()
+    public void CubeMovesOnItsForwardThenBackAtFrame500()
     {
         CubeEnemy cube = Spawn<CubeEnemy>();
-        // Facing +x; Translate works in local space, so the forward vector is turned once more, to -z.
         cube.transform.rotation = Quaternion.Euler(0, 90, 0);
         Engine.Step(3);
-        Near(new Vector3(0, 0, -0.6f), cube.transform.position);
+        Near(new Vector3(0.6f, 0, 0), cube.transform.position);
         Engine.Step(496);
         Vector3 turn = cube.transform.position;
         Engine.Step(2);
-        Near(turn + new Vector3(0, 0, 0.4f), cube.transform.position);
+        Near(turn + new Vector3(-0.4f, 0, 0), cube.transform.position);
     }
 
     [Fact]
