@@ -56,23 +56,23 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 index = index + 2;
 
                 //local scale of camera
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos of camera
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 //local Rot of camera
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -88,23 +88,23 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 #region CameraL1
                 index++;
                 //local scale of camera
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos of camera
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 //local Rot of camera
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -122,24 +122,24 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 UnityEngine.Debug.Log("index" + index);
 
                 //local scale of camera
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos of camera
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 UnityEngine.Debug.Log("vec" + pos);
                 //local Rot of camera
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -147,7 +147,7 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 g = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("1env/Common_Prefabs/DemoCam"), pos, rot) as UnityEngine.GameObject;
                 g.name = "DemoCam";
 
-                g.GetComponent<UnityEngine.Camera>().fieldOfView = float.Parse(csvFile[index][0][(int)co.child]);
+                g.GetComponent<UnityEngine.Camera>().fieldOfView = float.Parse(csvFile[index][0][(int)co.child], System.Globalization.CultureInfo.InvariantCulture);
 
                 g.transform.localScale = v;
                 #endregion DemoCameraL1
@@ -156,24 +156,24 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 index++;
                 UnityEngine.Debug.Log("index" + index);
                 //local scale
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 UnityEngine.Debug.Log("vec" + pos);
                 //local Rot
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
                 if(PlayGameType.singlePlayGameTypeLevel == 2)
@@ -204,24 +204,24 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 index++;
                 UnityEngine.Debug.Log("index" + index);
                 //local scale of child1
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 UnityEngine.Debug.Log("vec" + pos);
                 //local Rot
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -236,24 +236,24 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 index++;
                 UnityEngine.Debug.Log("index" + index);
                 //local scale
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 UnityEngine.Debug.Log("vec" + pos);
                 //local Rot
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -312,23 +312,23 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 index = index + 2;
 
                 //local scale of camera
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos of camera
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 //local Rot of camera
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -344,23 +344,23 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 #region CameraL4
                 index++;
                 //local scale of camera
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos of camera
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 //local Rot of camera
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -378,24 +378,24 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 UnityEngine.Debug.Log("index" + index);
 
                 //local scale of camera
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos of camera
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 UnityEngine.Debug.Log("vec" + pos);
                 //local Rot of camera
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -403,7 +403,7 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 g = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("1env/Common_Prefabs/DemoCam"), pos, rot) as UnityEngine.GameObject;
                 g.name = "DemoCam";
 
-                g.GetComponent<UnityEngine.Camera>().fieldOfView = float.Parse(csvFile[index][0][(int)co.child]);
+                g.GetComponent<UnityEngine.Camera>().fieldOfView = float.Parse(csvFile[index][0][(int)co.child], System.Globalization.CultureInfo.InvariantCulture);
 
                 g.transform.localScale = v;
                 #endregion DemoCameraL4
@@ -412,24 +412,24 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 index++;
                 UnityEngine.Debug.Log("index" + index);
                 //local scale
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 UnityEngine.Debug.Log("vec" + pos);
                 //local Rot
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -444,24 +444,24 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 index++;
                 UnityEngine.Debug.Log("index" + index);
                 //local scale of child1
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 UnityEngine.Debug.Log("vec" + pos);
                 //local Rot
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -517,23 +517,23 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 index = index + 2;
 
                 //local scale of camera
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos of camera
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 //local Rot of camera
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -549,23 +549,23 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 #region CameraL2
                 index++;
                 //local scale of camera
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos of camera
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 //local Rot of camera
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -583,24 +583,24 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 UnityEngine.Debug.Log("index" + index);
 
                 //local scale of camera
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos of camera
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 UnityEngine.Debug.Log("vec" + pos);
                 //local Rot of camera
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -608,7 +608,7 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 g = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("1env/Common_Prefabs/DemoCam"), pos, rot) as UnityEngine.GameObject;
                 g.name = "DemoCam";
 
-                g.GetComponent<UnityEngine.Camera>().fieldOfView = float.Parse(csvFile[index][0][(int)co.child]);
+                g.GetComponent<UnityEngine.Camera>().fieldOfView = float.Parse(csvFile[index][0][(int)co.child], System.Globalization.CultureInfo.InvariantCulture);
 
                 g.transform.localScale = v;
                 #endregion DemoCameraL2
@@ -617,24 +617,24 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 index++;
                 UnityEngine.Debug.Log("index" + index);
                 //local scale
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 UnityEngine.Debug.Log("vec" + pos);
                 //local Rot
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
                 if (PlayGameType.singlePlayGameTypeLevel == 6)
@@ -664,24 +664,24 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 index++;
                 UnityEngine.Debug.Log("index" + index);
                 //local scale of child1
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
                 
                 //local pos
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 UnityEngine.Debug.Log("vec" + pos);
                 //local Rot
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -695,24 +695,24 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 index++;
                 UnityEngine.Debug.Log("index" + index);
                 //local scale of child2
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
                 
                 //local pos
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 UnityEngine.Debug.Log("vec" + pos);
                 //local Rot
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -728,24 +728,24 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 UnityEngine.Debug.Log("index" + index);
 
                 //local scale
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 UnityEngine.Debug.Log("vec" + pos);
                 //local Rot
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -762,24 +762,24 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 index++;
                 UnityEngine.Debug.Log("index" + index);
                 //local scale of child1
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 UnityEngine.Debug.Log("vec" + pos);
                 //local Rot
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -793,24 +793,24 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 index++;
                 UnityEngine.Debug.Log("index" + index);
                 //local scale of child2
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 UnityEngine.Debug.Log("vec" + pos);
                 //local Rot
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -823,24 +823,24 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 index++;
                 UnityEngine.Debug.Log("index" + index);
                 //local scale
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 UnityEngine.Debug.Log("vec" + pos);
                 //local Rot
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -895,23 +895,23 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 index = index + 2;
 
                 //local scale of camera
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos of camera
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 //local Rot of camera
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -927,23 +927,23 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 #region CameraL3
                 index++;
                 //local scale of camera
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos of camera
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 //local Rot of camera
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -961,24 +961,24 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 UnityEngine.Debug.Log("index" + index);
 
                 //local scale of camera
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos of camera
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 UnityEngine.Debug.Log("vec" + pos);
                 //local Rot of camera
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -986,7 +986,7 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 g = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("1env/Common_Prefabs/DemoCam"), pos, rot) as UnityEngine.GameObject;
                 g.name = "DemoCam";
 
-                g.GetComponent<UnityEngine.Camera>().fieldOfView = float.Parse(csvFile[index][0][(int)co.child]);
+                g.GetComponent<UnityEngine.Camera>().fieldOfView = float.Parse(csvFile[index][0][(int)co.child], System.Globalization.CultureInfo.InvariantCulture);
 
                 g.transform.localScale = v;
                 #endregion DemoCameraL3
@@ -995,24 +995,24 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 index++;
                 UnityEngine.Debug.Log("index" + index);
                 //local scale
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 UnityEngine.Debug.Log("vec" + pos);
                 //local Rot
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -1035,24 +1035,24 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 index++;
                 UnityEngine.Debug.Log("index" + index);
                 //local scale of child1
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 UnityEngine.Debug.Log("vec" + pos);
                 //local Rot
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -1066,24 +1066,24 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
                 index++;
                 UnityEngine.Debug.Log("index" + index);
                 //local scale of child2
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 UnityEngine.Debug.Log("vec" + pos);
                 //local Rot
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -1099,24 +1099,24 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
 
                 UnityEngine.Debug.Log("index" + index);
                 //local scale
-                sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-                sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-                sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+                sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+                sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+                sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 v = new UnityEngine.Vector3(sx, sy, sz);
 
                 //local pos
-                px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-                py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-                pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+                px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+                py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+                pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 pos = new UnityEngine.Vector3(px, py, pz);
 
                 UnityEngine.Debug.Log("vec" + pos);
                 //local Rot
-                rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-                ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-                rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+                rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+                ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+                rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
                 rot = UnityEngine.Quaternion.Euler(rx, ry, rz);
 
@@ -1181,19 +1181,19 @@ public class EmptyObjectGeneratorT8 : UnityEngine.MonoBehaviour
         }
 
         //local scale
-        sx = float.Parse(csvFile[index][0][(int)co.sc_x]);
-        sy = float.Parse(csvFile[index][0][(int)co.sc_y]);
-        sz = float.Parse(csvFile[index][0][(int)co.sc_z]);
+        sx = float.Parse(csvFile[index][0][(int)co.sc_x], System.Globalization.CultureInfo.InvariantCulture);
+        sy = float.Parse(csvFile[index][0][(int)co.sc_y], System.Globalization.CultureInfo.InvariantCulture);
+        sz = float.Parse(csvFile[index][0][(int)co.sc_z], System.Globalization.CultureInfo.InvariantCulture);
 
         //local pos
-        px = float.Parse(csvFile[index][0][(int)co.pos_x]);
-        py = float.Parse(csvFile[index][0][(int)co.pos_y]);
-        pz = float.Parse(csvFile[index][0][(int)co.pos_z]);
+        px = float.Parse(csvFile[index][0][(int)co.pos_x], System.Globalization.CultureInfo.InvariantCulture);
+        py = float.Parse(csvFile[index][0][(int)co.pos_y], System.Globalization.CultureInfo.InvariantCulture);
+        pz = float.Parse(csvFile[index][0][(int)co.pos_z], System.Globalization.CultureInfo.InvariantCulture);
 
         //local Rot
-        rx = float.Parse(csvFile[index][0][(int)co.rot_x]);
-        ry = float.Parse(csvFile[index][0][(int)co.rot_y]);
-        rz = float.Parse(csvFile[index][0][(int)co.rot_z]);
+        rx = float.Parse(csvFile[index][0][(int)co.rot_x], System.Globalization.CultureInfo.InvariantCulture);
+        ry = float.Parse(csvFile[index][0][(int)co.rot_y], System.Globalization.CultureInfo.InvariantCulture);
+        rz = float.Parse(csvFile[index][0][(int)co.rot_z], System.Globalization.CultureInfo.InvariantCulture);
 
         g.transform.localScale = new UnityEngine.Vector3(sx, sy, sz);
         g.transform.localPosition = new UnityEngine.Vector3(px, py, pz);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -38,6 +39,25 @@ public class LevelBuilderTests : EngineTest, IDisposable
 		Spawn<EmptyObjectGeneratorT8>();
 		AssertCamerasAndPlayer();
 		Near(new Vector3(0, 0, 32), GameObject.Find("PlayerPlatform").transform.GetChild(3).position);
+	}
+
+	[Fact]
+	public void T8BuilderReadsTheSheetOnADeviceWithCommaDecimals()
+	{
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try
+		{
+			PlayGameType.environmentType = EnvironmentType.T8Ocean;
+			PlayGameType.singlePlayGameTypeLevel = 6;
+			Spawn<EmptyObjectGeneratorT8>();
+			Near(new Vector3(0, 1.6f, 0), GameObject.Find("position").transform.position);
+			Near(new Vector3(0, 1.6f, 0), GameObject.Find("Camera").transform.position);
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 
 	[Fact]
