@@ -69,4 +69,15 @@ public class LevelBuilderTests : EngineTest, IDisposable
 		AssertCamerasAndPlayer();
 		Assert.Null(GameObject.Find("Sack"));
 	}
+
+	[Fact]
+	public void T9BuilderPlacesEachPartOfTheThreePartDemoObject()
+	{
+		PlayGameType.environmentType = EnvironmentType.L5;
+		PlayGameType.singlePlayGameTypeLevel = 10;
+		Spawn<EmptyObjectGeneratorT9>();
+		Transform demo = GameObject.Find("DemoObject").transform;
+		Near(new Vector3(3, 0, 42), demo.GetChild(1).position);
+		Near(new Vector3(-3, 0, 42), demo.GetChild(2).position);
+	}
 }
