@@ -68,16 +68,18 @@ public class StartingHorseController : MonoBehaviour {
 		if(Application.internetReachability == NetworkReachability.NotReachable)
 		{
 			
+			bool replaced = false;
 			if(NotificationScreenScript.instance)
 			{
 				if(NotificationScreenScript.instance.notificationType != NotificationScreenTypes.ADSLOGIN )
 				{
 					Destroy(NotificationScreenScript.instance.gameObject);
+					replaced = true;
 				}
 			}
 			// An ADSLOGIN notice that is already showing is kept, so a second offline notice is
 			// not stacked on it.
-			if(NotificationScreenScript.instance == null)
+			if(NotificationScreenScript.instance == null || replaced)
 			{
 				GameObject notif  = Instantiate(Resources.Load("Notification")) as GameObject;
 				notif.GetComponent<NotificationScreenScript>().notificationType = NotificationScreenTypes.ADSLOGIN;
