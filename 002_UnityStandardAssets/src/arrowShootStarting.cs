@@ -122,7 +122,7 @@ public class arrowShootStarting : MonoBehaviour
 		if (chunkRaycast)
 		{
 			Debug.Log ("IMPACT ???????????????  &&&&&&&&");
-			chunkRaycast.Impact (hit.point,ExplosionForce, ExplosionRadius, true);
+			chunkRaycast.Impact (hit.collider != null ? hit.point : hitPoint.position, ExplosionForce, ExplosionRadius, true);
 		}
 
 		// The coroutine sets time back to 1 before waiting, so the Menu loads 4 s later.
