@@ -509,7 +509,8 @@ public class enemy_ai_changed : MonoBehaviour
 		if (show)
 		{
 		
-		    time1 += Time.deltaTime;
+		    if (Event.current.type == EventType.Repaint)
+		        time1 += Time.deltaTime;
 		    if (time1 > 5f)
 		    {
 		        move = true;
@@ -560,7 +561,8 @@ public class enemy_ai_changed : MonoBehaviour
 
 		if(screen && !wait_complete)
 		{
-		    time3 += Time.deltaTime;
+		    if (Event.current.type == EventType.Repaint)
+		        time3 += Time.deltaTime;
 		    // The score screen is shown 7 seconds after the level ends, and only then does the
 		    // menu button appear.
 		    if (time3 > 7f)
@@ -583,6 +585,8 @@ public class enemy_ai_changed : MonoBehaviour
                         // is cleared by hand. level_wait covers the screen until the scene
                         // changes.
                         Application.LoadLevel(0);
+                        dead = false;
+                        startingprob = 0.02f;
 
                         rotatespine.died = false;
                         FirstAnimatorScript.alive = true;

@@ -49,4 +49,30 @@ public class WaveLevelTests : BattleTest
 		Engine.Step(30);
 		Assert.True(waves.score_anim.activeSelf);
 	}
+
+	[Fact]
+	public void AfterADeathAndTheLevelMenuTheNextDeathShowsTheScoreAgain()
+	{
+		PlayGameType.singlePlayWeapon = SinglePlayWeapon.Catapult;
+		for (int play = 0; play < 2; play++)
+		{
+			if (play > 0)
+			{
+				Spawn<HUD>();
+				Spawn<GameOverScript>();
+			}
+			Player();
+			enemy_ai_changed waves = WaveLevel();
+			Engine.Step();
+			health.ApplyDamage(150);
+			health.ApplyDamage(150);
+			Assert.True(rotatespine.died);
+			Assert.True(Engine.StepUntil(() => waves.score_anim.activeSelf, 400));
+			// The menu button comes 7 s after the score screen.
+			Engine.Step(330);
+			Engine.Press("LEVEL MENU");
+			Engine.Step();
+			Assert.Equal(play + 1, Engine.LoadedScenes.Count);
+		}
+	}
 }
