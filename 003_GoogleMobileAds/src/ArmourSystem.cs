@@ -183,7 +183,7 @@ public class ArmourSystem : StoreItemProperties
        
         if(PlayGameType.singlePlayGameType == SinglePlayGameType.TypeFifteen ||PlayGameType.singlePlayGameType == SinglePlayGameType.TypeEleven  )
         {
-            if (currentArmourNumber >= recommandedArmourNumber)
+            if (currentArmourNumber + 1 >= recommandedArmourNumber)
             {
                 damageByEnemies = (currentArmourHealth / 2) - UnityEngine.Random.Range(2, 20);
             }
@@ -195,7 +195,7 @@ public class ArmourSystem : StoreItemProperties
         }
         else
         {
-            if (currentArmourNumber >= recommandedArmourNumber)
+            if (currentArmourNumber + 1 >= recommandedArmourNumber)
 
                 if (PlayGameType.singlePlayGameType == SinglePlayGameType.TypeOne || PlayGameType.singlePlayGameType == SinglePlayGameType.TypeNineteen)
                 {
