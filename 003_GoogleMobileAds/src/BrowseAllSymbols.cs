@@ -31,7 +31,7 @@ public class BrowseAllSymbols : MonoBehaviour
 	UIText text1;
 	
 	int selected;
-	int device_factor;
+	int device_factor = 1;
 	public AudioClip buttonSound;
 	
 	int vert;
