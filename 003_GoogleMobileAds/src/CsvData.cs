@@ -24,7 +24,7 @@ public class CsvData  {
         List<List<string>> levelData = new List<List<string>>();
 
 		//separate the input into lines
-		string[] lines = data.Split(new char[]{ '\n'});
+		string[] lines = data.Replace("\r\n", "\n").Split(new char[]{ '\n'});
 		for (int i = 0; i<lines.Length; i++){
 			
 
