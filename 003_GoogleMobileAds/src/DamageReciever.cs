@@ -122,8 +122,24 @@ public class DamageReciever : MonoBehaviour {
         }
         else if ((int)shieldpoints > 0)
         {
-                hitPoints -= damage - shieldpoints;
+                hitPoints -= damage * damageChange - shieldpoints;
                 shieldpoints = 0;
+
+                if (!HUD.isgrenade)
+                {
+                    transform.GetComponent<FirstAnimatorScript>().is_hit = true;
+                }
+
+                if (GlobalScript.level == 1 || GlobalScript.level == 3)
+                {
+                    hitPoints = Mathf.Clamp(hitPoints, 20, hitPoints);
+                }
+
+                if (hitPoints <= 0f)
+                {
+                    hitPoints = 0f;
+                }
+
                 HUD.setshield(shieldpoints);
                 HUD.sethealth(hitPoints);
         }
