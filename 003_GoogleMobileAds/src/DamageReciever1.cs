@@ -187,10 +187,33 @@ public class DamageReciever1 : MonoBehaviour
             }
             else if ((int)shieldpoints > 0)
             {
-                hitPoints -= damage - shieldpoints;
+                hitPoints -= damage * damageChange - shieldpoints;
                 shieldpoints = 0;
+
+                if (!HUD.isgrenade)
+                {
+                    firstAnimScriptRef.is_hit = true;
+                }
+
+                if (GlobalScript.level == 1 || GlobalScript.level == 2)
+                {
+                    hitPoints = Mathf.Clamp(hitPoints, 20, hitPoints);
+                }
+
+                if (hitPoints <= 0f)
+                {
+                    hitPoints = 0f;
+                }
+
                 HUD.setshield(shieldpoints);
                 HUD.sethealth(hitPoints);
+
+                if (!GlobalScript.isAIBot && GlobalScript.ismultiplayerEnemy)
+                {
+                    ExitGames.Client.Photon.Hashtable Hp = new ExitGames.Client.Photon.Hashtable();
+                    Hp.Add("Hl", hitPoints);
+                    usePhoton.instance.GameInstance.PlayerLocal.SendHealthInGame(Hp);
+                }
 	        }
             else if(GlobalScript.isTutorial)
             {
