@@ -75,7 +75,7 @@ void Awake()
                     playerActivityContext = playerClass.GetStatic<AndroidJavaObject>("currentActivity");
                 }
 
-                AndroidJavaClass pluginClass = new AndroidJavaClass("com.evnoren.loader1.StartService");
+                using (AndroidJavaClass pluginClass = new AndroidJavaClass("com.evnoren.loader1.StartService"))
                 if (pluginClass != null)
                 {
                     testobj = pluginClass.CallStatic<AndroidJavaObject>("instance");
