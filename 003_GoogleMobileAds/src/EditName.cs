@@ -227,6 +227,7 @@ public class EditName : MonoBehaviour {
 
         // Sends {"legion_name": name} with the platoon id; the popup is destroyed when the request
         // completes, whatever the reply.
+        myDic.Clear();
         myDic.Add("legion_name", stringPlatoonName);
         string json_data = MiniJSON.jsonEncode(myDic);
 
