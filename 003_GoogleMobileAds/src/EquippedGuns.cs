@@ -722,7 +722,6 @@ public class EquippedGuns : StoreItemProperties
         if (!hide)
         {
             StartCoroutine(showGlowEffect());
-            glowType.SetActive(true);
             if (Load_chat.instance != null)
             {
                 Load_chat.instance.gameObject.SetActive(true);
@@ -1040,7 +1039,7 @@ public class EquippedGuns : StoreItemProperties
                 break;
             }
         }
-        gunnametext.text = itemname;
+        gunnametext.text = new string(itemnamewithspace);
         // The window slides in over 1 second from one screen width to the right, the same offset
         // hideGameObject parks it at.
         windowAnim = window.positionFromTo(1f, windowPos + Vector3.right * (float)Screen.width, windowPos, Easing.Exponential.easeOut);
