@@ -274,6 +274,15 @@ public class EvnoRenAds : MonoBehaviour {
 		rewardBasedVideo = null;
 		Debug.Log("HandleRewardBasedVideoClosed");
 		RequestRewardBasedVideo();
+        if (checkBackGroundMusic)
+        {
+            checkBackGroundMusic = false;
+            GameObject mySoundAnima = GameObject.Find("SoundAnima");
+            if (mySoundAnima != null)
+            {
+                mySoundAnima.GetComponent<LoadingSound>().ads.mute = false;
+            }
+        }
 
 	}
 
