@@ -131,6 +131,7 @@ public class GameCenter : MonoBehaviour {
 
 
 
+		_explicitSignIn = false;
 		StartCoroutine (CallServer ());
 
 						PlayGameServices.attemptSilentAuthentication();
@@ -335,6 +336,14 @@ public class GameCenter : MonoBehaviour {
 		
 		WWW serverdataLRT = new WWW(ServerUrls.url_TimeSinceUpdate, deviceidform);
 		yield return serverdataLRT;
+		
+		if (!string.IsNullOrEmpty(serverdataLR.error))
+		{
+			serverdataLR.Dispose();
+			serverdataLRT.Dispose();
+			LoaderIndicator.HideLoader();
+			yield break;
+		}
 		
 		AppPrefsNew.DeleteAll();
 		AppPrefsNew.SetString("UID", _deviceID);

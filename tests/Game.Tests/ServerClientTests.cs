@@ -113,6 +113,27 @@ public class ServerClientTests : EngineTest, IDisposable
     }
 
     [Fact]
+    public void AProfileSwitchThatCannotReachTheServerKeepsTheLocalProgress()
+    {
+        Spawn<GlobalScript>();
+        Spawn<GameCenter>("gc1");
+        Assert.True(Engine.StepUntil(() => GameCenter.GCStatus == gameCenterStatus.kGCNew, 50));
+        UnityEngine.Object.Destroy(GameObject.Find("gc1"));
+        Engine.Step();
+        Player("device-2");
+        GlobalScript.Cash = 5;
+        GlobalScript.savedata();
+        Spawn<GameCenter>();
+        Assert.True(Engine.StepUntil(() => NotificationScreenScript.instance != null, 50));
+        GameServer.Stop();
+        Press("YES");
+        Assert.True(Engine.StepUntil(() => LoaderIndicator.instance == null, 50));
+        Engine.Step(20);
+        Assert.DoesNotContain("GameStartVideo", Engine.LoadedScenes);
+        Assert.Equal(5, AppPrefsNew.GetInt("_cash"));
+    }
+
+    [Fact]
     public void ThePlatoonFormCreatesALegionWithTheSymbolPickedAndEditNameRenamesIt()
     {
         Open("CreatePlatoon");
