@@ -551,7 +551,7 @@ public class GlobalScript : MonoBehaviour {
             else
             {
                 int timer_id = AppPrefsNew.GetInt(playerId + "EF", -1);
-                if (timer_id > -1)
+                if (timer_id > -1 && TimerManager.instance.getTimer(timer_id) != null)
                 {
                     
                     TimerManager.instance.getTimer(timer_id).duration = 0;
@@ -819,6 +819,8 @@ public class GlobalScript : MonoBehaviour {
             url.LoadImageIntoTexture(textureFbOwn);
         }
 
+        url.Dispose();
+
     }
 
     public void enemyFbPic()
@@ -849,6 +851,8 @@ public class GlobalScript : MonoBehaviour {
             url.LoadImageIntoTexture(textureFbEnemy);
 
         }
+
+        url.Dispose();
     }
 
     private GameObject hudEffect = null;
@@ -976,7 +980,7 @@ public class GlobalScript : MonoBehaviour {
 
         MainBotGunConfig.damage_AR = BowSystem.GetUpgradedDamage("B" + (selectionGridBowInt + 1), changeable);
 
-        MainBotGunConfig.Name_AR = StoreItemProperties.getItemProperties(0, MainBotGunConfig.ArmorIndex)["name"].ToString();
+        MainBotGunConfig.Name_AR = StoreItemProperties.getItemProperties(0, selectionGridBowInt)["name"].ToString();
         MainBotGunConfig.clamp_AR = float.Parse(clamprange[selectionGridAssaultInt]);
         MainBotGunConfig.range_AR = float.Parse(prop0[StoreItemProperties.statsSjson[3]].ToString());
         // All Squads
