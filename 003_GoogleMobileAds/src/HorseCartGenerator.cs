@@ -703,7 +703,7 @@ public class HorseCartGenerator : MonoBehaviour
     {
         if (GameOverScript.gameOver)
         {
-            if (AppPrefsNew.GetBool("IsStartingTut", true) && TutorialSteps.instance != null || GlobalScript.isTutorial)
+            if ((AppPrefsNew.GetBool("IsStartingTut", true) || GlobalScript.isTutorial) && TutorialSteps.instance != null)
             {
                 TutorialSteps.instance.isSecondGamePlayed = true;
                 AppPrefsNew.SetInt("TutStep", 4);
@@ -736,7 +736,7 @@ public class HorseCartGenerator : MonoBehaviour
                 Debug.Log("gameover ");
             }
         }
-        else if (horseCount == totalKnightsInTheScene && horse[horseCount - 1] == null && gameOverOnce == false)
+        else if (horseCount == totalKnightsInTheScene && AllHorsesGone() && gameOverOnce == false)
         {
             gameOverOnce = true;
             Debug.Log("Har gya*******");
@@ -788,6 +788,18 @@ public class HorseCartGenerator : MonoBehaviour
 
     private void InstantiateSoldiers()
     {
+    }
+
+    private bool AllHorsesGone()
+    {
+        for (int i = 0; i < horseCount; i++)
+        {
+            if (horse[i] != null)
+            {
+                return false;
+            }
+        }
+        return true;
     }
 
     IEnumerator GeneratorDelay()

@@ -37,8 +37,11 @@ public class HorseCartTests : BattleTest
 		DamageReceiverHorseCart[] carts = Object.FindObjectsOfType<DamageReceiverHorseCart>();
 		Assert.Equal(8, carts.Length);
 		Assert.True(HorseCartGenerator.showWave.show);
+		// The last cart spawned is stopped first: the others still run, so the mission goes on.
+		carts[carts.Length - 1].ApplyDamage(new damagePar(500, Vector3.forward, 1));
+		Engine.Step(2);
+		Assert.False(GameOverScript.gameOver);
 		carts[0].ApplyDamage(new damagePar(500, Vector3.forward, 1));
-		carts[2].ApplyDamage(new damagePar(500, Vector3.forward, 1));
 		Assert.True(Engine.StepUntil(() => WonSinglePlayer.instance != null, 3000));
 		Assert.True(GameOverScript.win);
 		Assert.Equal(2, HorseCartGenerator.totalKilledKnightsInTheScene);
