@@ -217,7 +217,7 @@ public class InGamePurchase : UnityEngine.MonoBehaviour {
 			for(int i =0;i<kitstouch.Length;i++)
 			{
 					    // Destroyed toolkits compare equal to null and are skipped.
-					    if((UIToolkit)toolkits[i]!= ButtonToolkit &&toolkits[i]!=null)
+					    if((UIToolkit)toolkits[i]!= ButtonAtlas &&toolkits[i]!=null)
 				   		((UIToolkit)toolkits[i]).useOutsideTouchControl = kitstouch[i];
 			}
 			
@@ -266,7 +266,7 @@ public class InGamePurchase : UnityEngine.MonoBehaviour {
 			
 			for(int i =0;i<kitstouch.Length;i++)
 			{
-					    if((UIToolkit)toolkits[i]!= ButtonToolkit &&toolkits[i]!=null)
+					    if((UIToolkit)toolkits[i]!= ButtonAtlas &&toolkits[i]!=null)
 				   		((UIToolkit)toolkits[i]).useOutsideTouchControl = kitstouch[i];
 			}
 	
