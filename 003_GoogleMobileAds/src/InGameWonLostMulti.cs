@@ -66,6 +66,8 @@ public class InGameWonLostMulti : MonoBehaviour {
 	/// index and then increments it.
 	/// </summary>
 	int team1count, team2count;
+	// Number of PrintScore calls queued so far for each team.
+	int team1queued, team2queued;
 
 	UISprite blackContainer;
 
@@ -694,8 +696,8 @@ switch (SceneLoader.Device_Type)
 
 	/// <summary>
 	/// team "A" maps to team 1 and "B" to team 2; any other string adds nothing. For the local
-	/// player, a new black bar takes over the slot at the current count and the old bar is parked
-	/// off screen, which marks the local row.
+	/// player, a new black bar takes over the slot that this call's row will fill and the old bar is
+	/// parked off screen, which marks the local row.
 	/// </summary>
 	public void printScore (string name,int kills,int deaths,int medals,int rankcodes,string team,string country , bool isLocal =false)
 	{
@@ -708,12 +710,13 @@ switch (SceneLoader.Device_Type)
 			{
 				blackContainer = Toolkit2.createBackground ("Black bar.png", greenbar.width , greenbar.height ,1);
 				blackContainer.parentUIObject = null;
-				Vector3 temp2 = rankContainer[team1count].position;
-				rankContainer[team1count].positionFromTop (3f);
-				rankContainer[team1count] = blackContainer;
-				rankContainer[team1count].position = temp2;
+				Vector3 temp2 = rankContainer[team1queued].position;
+				rankContainer[team1queued].positionFromTop (3f);
+				rankContainer[team1queued] = blackContainer;
+				rankContainer[team1queued].position = temp2;
 				
 			}
+			team1queued++;
 			playerInfo2 player= new playerInfo2(name,kills,deaths,medals,rankcodes, 1 , country);
 			// The row is filled later by the coroutine, after the staggered delay.
 			StartCoroutine(returnInfo(player));
@@ -729,14 +732,16 @@ switch (SceneLoader.Device_Type)
 				
 				blackContainer.localPosition -=Vector3.forward*3;
 				blackContainer.parentUIObject = null;
-				Vector3 temp2 = rankContainer[team1count].position;
-				rankContainer[team2count].positionFromTop (3f);
+				int slot = team2queued + (roomSize==8 ? 4 : 3);
+				Vector3 temp2 = rankContainer[slot].position;
+				rankContainer[slot].positionFromTop (3f);
 				
-				rankContainer[team2count] = blackContainer;
-				rankContainer[team1count].position = temp2;
+				rankContainer[slot] = blackContainer;
+				rankContainer[slot].position = temp2;
 				
 			}
 			
+			team2queued++;
 			playerInfo2 player= new playerInfo2(name,kills,deaths,medals,rankcodes, 2, country);
 			StartCoroutine(returnInfo(player));
 		}
@@ -833,12 +838,12 @@ switch (SceneLoader.Device_Type)
 				
 				playerInfo2 temp2 = currentTeamList[currentteam];
 				UISprite tempUI = rankContainer[currentteam+ teamSpace];
-				Vector3 pos = rankContainer[i+ teamSpace].localPosition;
+				Vector3 pos = localPositionBar[i+ teamSpace];
 				
 				for(int j = currentteam; j>i ; j--)
 				{
 					currentTeamList [j] = currentTeamList[j-1];
-					rankContainer[j-1 + teamSpace].positionTo(0.7f, rankContainer[j + teamSpace].localPosition , Easing.Exponential.easeOut);
+					rankContainer[j-1 + teamSpace].positionTo(0.7f, localPositionBar[j + teamSpace] , Easing.Exponential.easeOut);
 					rankContainer[j + teamSpace] = rankContainer[j-1 + teamSpace];
 					
 				}
