@@ -144,6 +144,7 @@ public class MenuTutorial : MonoBehaviour
 
         if (Screen.width == 2560)
         {
+            message.destroy();
             message = text1.addTextInstance("Tap to upgrade your gun.", 0f, 0f, 1.2f, 0);
         }
             message.parentUIObject = bg;
@@ -710,7 +711,7 @@ public class MenuTutorial : MonoBehaviour
         EquippedGuns equippedguns = EquippedGuns.instance;
         if (equippedguns == null)
         {
-            yield return false;
+            yield break;
         }
         disableToolkitButtons(equippedguns.buttonToolkit);
         yield return new WaitForSeconds(1);
