@@ -125,7 +125,7 @@ public class MultiArenaScrollScript3 : MonoBehaviour
 			hScrollMain.parentUIObject = sprBorderName;
 			hScrollMain.positionFromCenter( 0f, -0.0754f);
 			// One page per picture, so paging snaps picture by picture.
-			hScrollMain.pageWidth = sprPicsName.width;
+			hScrollMain.pageWidth = sprPicsName.width + padding;
 			hScrollMain.pagingEnabled = true;
 			
 			
