@@ -69,6 +69,7 @@ public class MultiArenaSelectionScript : MonoBehaviour
 	UISprite icon;
 	UIButton selectedButton1;
 	UISprite icon1;
+	Coroutine glowRoutine;
 
 	public List<FacebookMyFriend> fbFriends = new List<FacebookMyFriend>();
 	public Dictionary<string, Texture2D> profilePicture = new Dictionary<string, Texture2D>();
@@ -429,15 +430,15 @@ public class MultiArenaSelectionScript : MonoBehaviour
 
 	/// <summary>
 	/// Waits 1.5 s before turning on the glow. It checks the medal rule again after the wait
-	/// because the selection may have changed, and it only enables the glow when the medals are
-	/// strictly above the current arena's threshold.
+	/// because the selection may have changed, and it only enables the glow when the medals
+	/// reach the current arena's threshold.
 	/// </summary>
 	IEnumerator showGlowEffect()
 	{
 		Debug.Log ("here in show glow effect******");
 		yield return new WaitForSeconds (1.5f);
 		int medalsReq = medalsToUnlockArena [currentSelection];
-		if (myMedals > medalsReq) {
+		if (myMedals >= medalsReq) {
 			glowType.SetActive (true);
 				}
 		
@@ -555,7 +556,8 @@ public class MultiArenaSelectionScript : MonoBehaviour
 		disableAllTouches();
 		//Gameplay starts  here
 		GlobalScript.isStartDemo = true;
-		StopCoroutine (showGlowEffect());
+		if (glowRoutine != null)
+			StopCoroutine (glowRoutine);
 		glowType.SetActive (false);
 		GlobalScript.level = 28;
 		PlayGameType.multiPlayType = MultiPlayType.OneOnOne;
@@ -598,6 +600,7 @@ public class MultiArenaSelectionScript : MonoBehaviour
 						LoaderIndicator.HideLoader ();
 				GameObject notif = Instantiate (Resources.Load ("Notification")) as GameObject;
 				notif.GetComponent<NotificationScreenScript> ().energyScreen ();
+				ping.Dispose();
 				yield break;
 				} 
 				GlobalScript.energy -= GlobalScript.MuliCutEnergy;
@@ -802,7 +805,7 @@ public class MultiArenaSelectionScript : MonoBehaviour
 
 	/// <summary>
 	/// Shows or hides the menu, always stopping the glow first. When showing, it restarts the
-	/// delayed glow only if the current arena's threshold is strictly exceeded, restores input,
+	/// delayed glow only if the current arena's threshold is reached, restores input,
 	/// records this screen as both the previous and the current menu screen, and forces chat closed
 	/// if a chat instance exists.
 	/// </summary>
@@ -813,9 +816,9 @@ public class MultiArenaSelectionScript : MonoBehaviour
 		glowType.SetActive (false);
 		if(!hide){
 			int medalsReq = medalsToUnlockArena [currentSelection];
-			if (myMedals > medalsReq) 
+			if (myMedals >= medalsReq) 
 			{
-				StartCoroutine (showGlowEffect());
+				glowRoutine = StartCoroutine (showGlowEffect());
 			}
 			enableAllTouches();
 			//Multiplay UI Hidden
