@@ -11,9 +11,14 @@ public class PeriodicShake : MonoBehaviour
 	public float duration = 0.5f;
 	public float speed = 3.0f;
 	public float magnitude = 0.1f;
+
+	private Vector3 restoreCamPos;
+	private bool shaking = false;
 	
 	public void PlayShake()
 	{
+		if (shaking)
+			Camera.main.transform.localPosition = restoreCamPos;
 		StopAllCoroutines();
 
 		StartCoroutine("Shake");
@@ -37,6 +42,8 @@ public class PeriodicShake : MonoBehaviour
 		float randomStartY = Random.Range(-1000.0f, 1000.0f);
 		
 		Vector3 originalCamPos = Camera.main.transform.localPosition;
+		restoreCamPos = originalCamPos;
+		shaking = true;
 		
 		while (elapsed < duration)
 		{
@@ -65,5 +72,6 @@ public class PeriodicShake : MonoBehaviour
 		}
 		
 		Camera.main.transform.localPosition = originalCamPos;
+		shaking = false;
 	}
 }
