@@ -9,8 +9,12 @@ public class PerlinShake : MonoBehaviour {
 	public float speed = 1.0f;
 	public float magnitude = 0.1f;
 
+	private bool shaking = false;
+	private Vector3 savedCamPos;
+
 	public void PlayShake() {
 		StopAllCoroutines();
+		if (shaking) Camera.main.transform.localPosition = savedCamPos;
 		
 		StartCoroutine("Shake");
 	}
@@ -35,6 +39,8 @@ public class PerlinShake : MonoBehaviour {
 		float randomStartY = Random.Range(-1000.0f, 1000.0f);
 		
 		Vector3 originalCamPos = Camera.main.transform.localPosition;
+		savedCamPos = originalCamPos;
+		shaking = true;
 		
 		while (elapsed < duration) {
 			
@@ -63,5 +69,6 @@ public class PerlinShake : MonoBehaviour {
 		}
 		
 		Camera.main.transform.localPosition = originalCamPos;
+		shaking = false;
 	}
 }
