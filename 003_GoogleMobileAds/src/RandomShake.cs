@@ -12,8 +12,12 @@ public class RandomShake : MonoBehaviour {
 	public float duration = 0.5f;
 	public float magnitude = 0.1f;
 
+	private bool shaking = false;
+	private Vector3 savedCamPos;
+
 	public void PlayShake() {
 		StopAllCoroutines ();
+		if (shaking) Camera.main.transform.position = savedCamPos;
 		StartCoroutine("Shake");
 	}
 
@@ -29,6 +33,8 @@ public class RandomShake : MonoBehaviour {
 		float elapsed = 0.0f;
 		
 		Vector3 originalCamPos = Camera.main.transform.position;
+		savedCamPos = originalCamPos;
+		shaking = true;
 		
 		while (elapsed < duration) {
 			
@@ -48,13 +54,14 @@ public class RandomShake : MonoBehaviour {
 			x *= magnitude * damper;
 			y *= magnitude * damper;
 			
-			// World x and y are replaced outright, so the camera jumps around the world origin and
-			// only z is kept.
-			Camera.main.transform.position = new Vector3(x, y, originalCamPos.z);
+			// World x and y are offset from the saved position, so the camera jitters around it and
+			// z is kept.
+			Camera.main.transform.position = new Vector3(originalCamPos.x + x, originalCamPos.y + y, originalCamPos.z);
 			
 			yield return null;				
 		}
 		
 		Camera.main.transform.position = originalCamPos;
+		shaking = false;
 	}
 }

@@ -112,9 +112,9 @@ public class EffectScriptTests : EngineTest
         }
         Vector3 Shaken() => world ? cam.transform.position : cam.transform.localPosition;
         Engine.Step(10);
-        Vector3 shaken = Shaken();
-        Assert.InRange(shaken.x, -0.1f, 0.1f);
-        Assert.InRange(shaken.y, -0.1f, 0.1f);
+        Vector3 shaken = Shaken(), centre = world ? new Vector3(11, 2, 3) : Vector3.zero;
+        Assert.InRange(shaken.x, centre.x - 0.1f, centre.x + 0.1f);
+        Assert.InRange(shaken.y, centre.y - 0.1f, centre.y + 0.1f);
         Assert.Equal(3f, shaken.z, 4);
         Engine.Step();
         Assert.NotEqual(shaken, Shaken());
