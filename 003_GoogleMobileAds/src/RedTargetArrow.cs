@@ -66,13 +66,14 @@ public class RedTargetArrow : MonoBehaviour
     {
         if (HUD.reloadStarted)
         {
-            _targetArrow.hidden = true;
+            if (_targetArrow != null)
+                _targetArrow.hidden = true;
         }
         else
         {
             if (tempX != 0)
             {
-                if(_targetArrow.hidden)
+                if(_targetArrow != null && _targetArrow.hidden)
                 {
                     _targetArrow.hidden = false;
                 }
