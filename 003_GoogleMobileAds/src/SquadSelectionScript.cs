@@ -310,7 +310,7 @@ public class SquadSelectionScript : StoreItemProperties
 			
 			if(SceneLoader.DEVICEFACTOR == "_iphone4")
 			{
-				statsdigit[i] = text3.addTextInstance(statsSquadName[i],0,0,0.9f,0);
+				statsdigit[i] = text3.addTextInstance("0",0,0,0.9f,0);
 			}
 			else if(SceneLoader.DEVICEFACTOR == "_iphone5" || SceneLoader.DEVICEFACTOR == "_iphone6p" || SceneLoader.DEVICEFACTOR == "_iphone6")
 			{
@@ -652,7 +652,7 @@ public class SquadSelectionScript : StoreItemProperties
 
 			}
 
-			if(i == 3)
+			if(i == 2)
 			{
 				nextbutton = buttondummy;			
 			}
