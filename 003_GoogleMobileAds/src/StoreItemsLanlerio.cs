@@ -1246,7 +1246,7 @@ public class StoreItemsLanlerio : StoreItemProperties
 				break;
 			}
 		}
-		gunname.text = itemname;
+		gunname.text = new string(nameChars);
 		guntext.text = itemtypes[currentItem];
         guncounttext.text = (StoreItemsReferences.instance.itemShowCases[currentItem].currentItem + 1).ToString();
 		if (isItemPurchased)
@@ -2023,7 +2023,7 @@ public class StoreItemsLanlerio : StoreItemProperties
 		}
 		else if (sender.userData.Equals(ButtonPurchaseStatus.Locked))
 		{
-			string text = "Episode " + itemLock.value + " is required to unlock this item.";
+			string text = getLockMessage();
 			SceneLoader.Instance.show_alert(text, commonToolkit, text1);
 		}
 		if (upgradetext._Shadow != null)
@@ -2204,7 +2204,7 @@ public class StoreItemsLanlerio : StoreItemProperties
 		}
 		else if (sender.userData.Equals(ButtonPurchaseStatus.Locked))
 		{
-			string text = "Episode " + itemLock.value + " is required to unlock this item.";
+			string text = getLockMessage();
 			SceneLoader.Instance.show_alert(text, commonToolkit, text1);
 		}
 		if (upgradetext._Shadow != null)
@@ -2217,6 +2217,19 @@ public class StoreItemsLanlerio : StoreItemProperties
 			coinstext._Shadow.depth = 2;
 			coinstext.depth = -1;
 		}
+	}
+	private string getLockMessage()
+	{
+		switch (itemLock.key)
+		{
+		case ItemLockKeys.Rank:
+			return "Rank " + GlobalScript.rankNames[(int)(double)itemLock.value] + " is required to unlock this item.";
+		case ItemLockKeys.Medals:
+			return itemLock.value + " medals are required to unlock this item.";
+		case ItemLockKeys.Stars:
+			return itemLock.value + " stars are required to unlock this item.";
+		}
+		return "Episode " + itemLock.value + " is required to unlock this item.";
 	}
 	private void scrollEnded(UIAbstractTouchableContainer sender) {
 		int currentPage = hScroll.getCurrentPage();
