@@ -1005,9 +1005,8 @@ public class UpgradeItems : StoreItemProperties
             glow = commonToolkit.addSprite ("Bar Selection.png",0,0);
             glow.setSize (hstatsBg.width*0.96f, glow.height * 1.1f);
          
-            // The last drawn button maps to row 4, the only row item 1 shows. With three buttons,
-            // button 2 becomes selection 4.
-            if(currentSelection == (numberOfButtonsToDraw-1) && numberOfButtonsToDraw != 2)
+            // Item 1 shows only row 4, so its selection is row 4.
+            if(StoreItemProperties.currentItem == 1)
             {
                 tempCurrentSelection                 = currentSelection = 4;
             }
