@@ -423,6 +423,10 @@ public class WeaponReccomend : MonoBehaviour
 		string[] messages = {"This mission will be a challenge","without "+props["name"].ToString()+"."};
 
 		gunNameText.text =  gunName;
+		if(buy.disable){
+			buy.setSpriteImage("Upgrade icon.png");
+			buy.disable = false;
+		}
 
 		costOfGunText.hidden = false;
 		cashIcon.hidden = false;
@@ -455,6 +459,11 @@ public class WeaponReccomend : MonoBehaviour
 		{
 			buy.Name = "equip";
 			buyName.text = "EQUIP";
+			if (currtWeapon != 1) {
+				screenName.text = "RECOMMENDED  WEAPON";
+			} else {
+				screenName.text = "RECOMMENDED  ARMOUR";
+			}
 
 			costOfGunText.hidden = true;
 			cashIcon.hidden = true;

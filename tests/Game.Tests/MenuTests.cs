@@ -221,6 +221,24 @@ public class MenuTests : EngineTest, IDisposable
 	}
 
 	[Fact]
+	public void RecommendationOpenedWithShortBowInHandStillEquipsTheSpearItOffers()
+	{
+		MenuScene.NewPlayer(5000, 0);
+		GlobalScript.purchasedWeaponValues[0][0] = 1;
+		GlobalScript.purchasedWeaponValues[0][1] = 2;
+		GlobalScript.selectionGridBowInt = 1;
+		GlobalScript.purchasedWeaponValues[2][1] = 1;
+		MenuScene.SaveMissions(12);
+		MenuScene scene = MenuScene.Load();
+		Press("SINGLE PLAYER");
+
+		// The popup was built with Short Bow in hand, so its button started as EQUIPPED; the spear's offer takes it back.
+		PlayMission(scene, 4);
+		Press("EQUIP");
+		Assert.Equal(1, GlobalScript.selectionGridSpearInt);
+	}
+
+	[Fact]
 	public void RecommendationSendsAnUpgradableCatapultToTheUpgradeScreen()
 	{
 		MenuScene.NewPlayer(5000, 0);
