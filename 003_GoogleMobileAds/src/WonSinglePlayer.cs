@@ -196,7 +196,7 @@ public class WonSinglePlayer : MonoBehaviour {
 		if (AppPrefsNew.GetBool ("IsStartingTut"))
 			AppPrefsNew.SetInt (GlobalScript.playerId + "M", totalmedals);
 		
-		GlobalScript.Cash += cashs + kills + tanksDestroyed;
+		GlobalScript.Cash += cash + kills + tanksDestroyed;
 		GlobalScript.Coin += _coins;
 		GlobalScript.grenades += _grenades;
 		GlobalScript.expCurrentValue += expertCount;
@@ -508,8 +508,9 @@ public class WonSinglePlayer : MonoBehaviour {
 		if (SceneLoader.DEVICEFACTOR == "_iphone4" || SceneLoader.DEVICEFACTOR == "_iphone5" || SceneLoader.DEVICEFACTOR == "_iphone6p") {
 			blackBgMain7.scale = new Vector3 (1f, 1.15f, 1f);
 			blackBgMain7.positionFromTopRight (0.331f, 0.0735f);
+		} else {
+			blackBgMain7.positionFromTopRight (0.361f, 0.0735f);
 		}
-		blackBgMain7.positionFromTopRight (0.361f, 0.0735f);
 
 
 		// Medal and Exp panel (Down)
@@ -635,12 +636,12 @@ public class WonSinglePlayer : MonoBehaviour {
 		}
 		textLeftToRankBar.positionFromBottom (-1.198f);
 		Debug.Log("rankFound "+rankFound);
-		tempString = "Rank symbol " + ((rankFound < 13) ? (rankFound + 2) : (rankFound + 1)) + ".png";
+		tempString = "Rank symbol " + ((rankFound < 14) ? (rankFound + 2) : (rankFound + 1)) + ".png";
 		UISprite rankIcon2 = Toolkit2.addSprite (tempString, 0, 0, -2);
 		rankIcon2.parentUIObject = rankBarBack;
 		rankIcon2.setSize (rankIcon2.width, rankIcon2.height);
 		rankIcon2.positionFromRight (-0.1f);
-		tempString = ((rankFound < 13) ? rankArray[rankFound + 1] : rankArray[rankFound]);
+		tempString = ((rankFound < 14) ? rankArray[rankFound + 1] : rankArray[rankFound]);
 		Debug.Log("New Rank: " + tempString);
 		
 		UITextInstance textRightToRankBar = text3.addTextInstance (tempString, 0, 0, 1, 0);

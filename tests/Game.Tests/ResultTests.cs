@@ -26,7 +26,7 @@ public class ResultTests : BattleTest
 		Assert.True(Engine.StepUntil(() => WonSinglePlayer.instance.retry != null, 3000));
 		Assert.Equal(3, AppPrefsNew.GetInt("p1*3", 0));
 		Assert.Equal(290, GlobalScript.totalMedals);
-		Assert.Equal(cash + 20 + 5 + 10, GlobalScript.Cash);
+		Assert.Equal(cash + 20 + 2 * 50 + 5 + 10, GlobalScript.Cash);
 		Assert.Equal(coins + 3, GlobalScript.Coin);
 		Assert.Equal(xp + 100, GlobalScript.expCurrentValue);
 		Engine.Press("continue");
