@@ -71,11 +71,11 @@ public class audio_dallelix_dortenex : MonoBehaviour {
 				}
 			}
 
-			// stf grows per slot, not per frame. Until it reaches 0.1, the return ends the whole
-			// scan, so later slots are skipped.
+			// stf grows per slot, not per frame. Until it reaches 0.1, this slot is left as is
+			// and the scan moves on to the next slot.
 			stf += Time.deltaTime;
 			if(stf<0.1f)
-				return;
+				continue;
 			stf=0;
 
 			bot_hearing_audio = false;
