@@ -97,6 +97,7 @@ public class myNewLeaderBoard : MonoBehaviour
 	private float timefactor2 = 3.05f;
 	private bool can_touch = true;
 	private string userRank = string.Empty;
+	private bool tournamentClosedShown;
 	public void backPressed()
 	{
 		if (LoaderIndicator.instance)
@@ -922,8 +923,9 @@ public class myNewLeaderBoard : MonoBehaviour
 				{
 					GUI.Label(new Rect(-this.medal_image.position.x * this.timefactor2 + this.img.width * 0.08f, -this.img.position.y, this.img.width * 0.5f, this.img.height * 0.94f), "  " + this.parseData.sec + "sec ", this.mySkin.customStyles[4]);
 				}
-				else if (this.parseData.sec <= 0f)
+				else if (this.parseData.sec <= 0f && !this.tournamentClosedShown)
 				{
+					this.tournamentClosedShown = true;
 					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Notification"));
 					gameObject2.GetComponent<NotificationScreenScript>().infoPopup("Congrats", "Tournament Closed", delegate
 					{
@@ -1015,8 +1017,9 @@ public class myNewLeaderBoard : MonoBehaviour
 				{
 					GUI.Label(new Rect(-this.medal_image.position.x * this.timefactor2 + this.img.width * 0.08f, -this.img.position.y, this.img.width * 0.5f, this.img.height * 0.94f), "  " + this.parseData.sec + "sec ", this.mySkin.customStyles[4]);
 				}
-				else if (this.parseData.sec <= 0f)
+				else if (this.parseData.sec <= 0f && !this.tournamentClosedShown)
 				{
+					this.tournamentClosedShown = true;
 					GameObject gameObject4 = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Notification"));
 					gameObject4.GetComponent<NotificationScreenScript>().infoPopup("Congrats", "Tournament Closed", delegate
 					{
@@ -1247,6 +1250,7 @@ public class myNewLeaderBoard : MonoBehaviour
 	}
 	public void load_Tournament()
 	{
+		this.tournamentClosedShown = false;
 		if (this.parseData.jsonTournamentPlatoon != null)
 		{
 			this.userRank = this.parseData.jsonTournamentPlatoon["rank"].ToString();
@@ -1520,9 +1524,9 @@ public class myNewLeaderBoard : MonoBehaviour
 	}
 	private void load_otherTournament()
 	{
+		this.tourPlatoon = (Hashtable)this.tPlatoon[this.tournament_count];
 		if (this.tourPlatoon["id"].ToString() != "0")
 		{
-			this.tourPlatoon = (Hashtable)this.tPlatoon[this.tournament_count];
 			UISprite bar = this.Toolkit1.addSprite("Green bar 2.png", 0, 0);
 			if (SceneLoader.DEVICEFACTOR == "_iphone5" || SceneLoader.DEVICEFACTOR == "_iphone6" || SceneLoader.DEVICEFACTOR == "_iphone6p" || SceneLoader.DEVICEFACTOR == "_iphone6")
 			{
@@ -1605,6 +1609,11 @@ public class myNewLeaderBoard : MonoBehaviour
 			{
 				bar
 			});
+			this.tournament_count++;
+		}
+		else
+		{
+			this.friendslist.Add(null);
 			this.tournament_count++;
 		}
 	}
@@ -1844,6 +1853,7 @@ public class myNewLeaderBoard : MonoBehaviour
 	}
 	public void load_Global()
 	{
+		this.tournamentClosedShown = false;
 		if (this.parseData.jsonTournamentPersonal != null)
 		{
 			this.userRank = this.parseData.jsonTournamentPersonal["rank"].ToString();
@@ -2386,18 +2396,21 @@ public class myNewLeaderBoard : MonoBehaviour
 		if (DateTime.Now.Second != this.mysec)
 		{
 			this.mysec = DateTime.Now.Second;
-			this.parseData.sec -= 1f;
-			if (this.parseData.sec < 1f)
+			if (this.parseData.day > 0f || this.parseData.hrs > 0f || this.parseData.min > 0f || this.parseData.sec > 0f)
+			{
+				this.parseData.sec -= 1f;
+			}
+			if (this.parseData.sec < 0f)
 			{
 				this.parseData.min -= 1f;
 				this.parseData.sec = 59f;
 			}
-			if (this.parseData.min < 1f)
+			if (this.parseData.min < 0f)
 			{
 				this.parseData.hrs -= 1f;
 				this.parseData.min = 59f;
 			}
-			if (this.parseData.hrs < 1f)
+			if (this.parseData.hrs < 0f)
 			{
 				this.parseData.day -= 1f;
 				this.parseData.hrs = 23f;
