@@ -166,8 +166,8 @@ public class zoooomcamera : MonoBehaviour
 			this.assaultzoom.gameObject.SetActive(zoooomcamera.isclicked);
 			if (!GlobalScript.isStartDemo)
 			{
-				this.camera.cullingMask |= -1025;
-				this.camera.cullingMask |= -257;
+				this.camera.cullingMask |= 1024;
+				this.camera.cullingMask |= 256;
 				this.camera.cullingMask &= -8193;
 				this.camera.cullingMask &= -268435457;
 				this.camera.cullingMask &= 2147483647;
