@@ -32,7 +32,8 @@ public class fullAlive : MonoBehaviour {
             {
                 Destroy(NotificationScreenScript.instance.gameObject);
             }
-            if (!NotificationScreenScript.instance)
+            if (!NotificationScreenScript.instance ||
+                NotificationScreenScript.instance.notificationType != NotificationScreenTypes.RECCONECTING_POPUP)
             {
                 // Pauses the game until CONTINUE restarts it.
                 Time.timeScale = 0;
