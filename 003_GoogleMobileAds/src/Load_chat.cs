@@ -1369,7 +1369,8 @@ public class Load_chat : MonoBehaviour
 				GUI.color = Color.black;
 				if (canTakeInput)
 				{
-					blink_count += Time.deltaTime;
+					if (Event.current.type == EventType.Repaint)
+						blink_count += Time.deltaTime;
 					if (blink_count >= 2f)
 					{
 						blink_count = 0f;
