@@ -769,7 +769,7 @@ public class WonMultiPlayer : MonoBehaviour {
 		rankIcon1.positionFromLeft(-0.13f);
 
 		// Remaining Rank to Display
-		tempString = (rankFound < 13) ? rankArray[rankFound + 1] : rankArray[rankFound];
+		tempString = (rankFound < 14) ? rankArray[rankFound + 1] : rankArray[rankFound];
 		var textRightToRankBar = text3.addTextInstance("", 0, 0, 0.8f, 0);
 		textRightToRankBar.color = GlobalScript.creamColor;
 		textRightToRankBar.parentUIObject = rankBarBack;
@@ -778,9 +778,9 @@ public class WonMultiPlayer : MonoBehaviour {
 		textRightToRankBar.positionFromLeft(1.04f);
 		textRightToRankBar.color = GlobalScript.orangeNameColor;
 
-		// Below index 13 the right icon is the next rank's symbol. Icon files are numbered from 1,
+		// Below index 14 the right icon is the next rank's symbol. Icon files are numbered from 1,
 		// so rank index n uses symbol n+1.
-		tempString = "Rank symbol " + ((rankFound < 13) ? rankFound + 2 : (rankFound+1)) + ".png";
+		tempString = "Rank symbol " + ((rankFound < 14) ? rankFound + 2 : (rankFound+1)) + ".png";
 		UISprite rankIcon2 = commonToolkit.addSprite(tempString, 0, 0, -3);
 		rankIcon2.parentUIObject = rankBarBack;
 		rankIcon2.setSize(rankIcon2.width, rankIcon2.height);
