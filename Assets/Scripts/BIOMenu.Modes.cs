@@ -6,7 +6,7 @@ using UnityEngine;
 /// signs in. It keeps whether the player is signed in and shows the menu's items on the turntable
 /// (ToggleBowVisibility). On entry it creates the chat if missing and, for a player still in the starting
 /// tutorial, starts the menu walkthrough; back from a battle whose result asked for it, it shows an interstitial ad.
-/// The mode picked is in BIOMenu.cs.
+/// The mode picked is in BIOMenu.GameType.cs.
 /// </summary>
 public partial class BIOMenu
 {
