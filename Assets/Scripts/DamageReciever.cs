@@ -109,6 +109,30 @@ public class DamageReciever : MonoBehaviour {
 
 
     private float damageChange;
+
+    /// <summary>A hit that reaches health: the hit reaction, then the level's floor and zero.</summary>
+    void TakeHealthHit()
+    {
+        if (!HUD.isgrenade)
+        {
+            transform.GetComponent<FirstAnimatorScript>().is_hit = true;
+        }
+            
+        //If dropped below zero, set hitPoints to zero
+
+        if (GlobalScript.level == 1 || GlobalScript.level == 3)
+        {
+            hitPoints = Mathf.Clamp(hitPoints, 20, hitPoints);
+        }
+
+
+        if ( hitPoints  <= 0f)
+		{
+			hitPoints = 0f;
+                
+		}
+    }
+
     public void ApplyDamage(float damage)
     {
         if (hitPoints <= 0 || GameOverScript.gameOver)      // GameoverScript.gameOver added
@@ -124,22 +148,7 @@ public class DamageReciever : MonoBehaviour {
         {
                 hitPoints -= damage * damageChange - shieldpoints;
                 shieldpoints = 0;
-
-                if (!HUD.isgrenade)
-                {
-                    transform.GetComponent<FirstAnimatorScript>().is_hit = true;
-                }
-
-                if (GlobalScript.level == 1 || GlobalScript.level == 3)
-                {
-                    hitPoints = Mathf.Clamp(hitPoints, 20, hitPoints);
-                }
-
-                if (hitPoints <= 0f)
-                {
-                    hitPoints = 0f;
-                }
-
+                TakeHealthHit();
                 HUD.setshield(shieldpoints);
                 HUD.sethealth(hitPoints);
         }
@@ -155,24 +164,7 @@ public class DamageReciever : MonoBehaviour {
                 hitPoints -= damage* damageChange*0.5f;
             }
 
-            if (!HUD.isgrenade)
-            {
-                transform.GetComponent<FirstAnimatorScript>().is_hit = true;
-            }
-            
-            //If dropped below zero, set hitPoints to zero
-
-            if (GlobalScript.level == 1 || GlobalScript.level == 3)
-            {
-                hitPoints = Mathf.Clamp(hitPoints, 20, hitPoints);
-            }
-
-
-            if ( hitPoints  <= 0f)
-			{
-				hitPoints = 0f;
-                
-			}
+            TakeHealthHit();
 			
             HUD.sethealth(Mathf.Ceil(hitPoints));// Ceil function made to round up to the next integer value.
         }

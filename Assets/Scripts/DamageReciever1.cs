@@ -164,6 +164,41 @@ public class DamageReciever1 : MonoBehaviour
 
 
 
+    /// <summary>A hit that reaches health: the hit reaction, then the level's floor and zero.</summary>
+    void TakeHealthHit()
+    {
+        if (!HUD.isgrenade)
+        {
+            firstAnimScriptRef.is_hit = true;
+        }
+
+        //If dropped below zero, set hitPoints to zero
+
+        if (GlobalScript.level == 1 || GlobalScript.level == 2)
+        {
+            hitPoints = Mathf.Clamp(hitPoints, 20, hitPoints);
+        }
+
+
+        if (hitPoints <= 0f)
+        {
+            hitPoints = 0f;
+
+        }
+    }
+
+    /// <summary>In a match against a player, sends the new health to the others.</summary>
+    void SendHealth()
+    {
+        if (!GlobalScript.isAIBot && GlobalScript.ismultiplayerEnemy)
+        {
+            ExitGames.Client.Photon.Hashtable Hp = new ExitGames.Client.Photon.Hashtable();
+            Hp.Add("Hl", hitPoints);
+            Debug.Log("<color=yellow>sending</color>");
+            usePhoton.instance.GameInstance.PlayerLocal.SendHealthInGame(Hp);
+        }
+    }
+
     public void ApplyDamage(float damage)// put a impact script on the arrow with his function
     {
         if (power)
@@ -189,31 +224,10 @@ public class DamageReciever1 : MonoBehaviour
             {
                 hitPoints -= damage * damageChange - shieldpoints;
                 shieldpoints = 0;
-
-                if (!HUD.isgrenade)
-                {
-                    firstAnimScriptRef.is_hit = true;
-                }
-
-                if (GlobalScript.level == 1 || GlobalScript.level == 2)
-                {
-                    hitPoints = Mathf.Clamp(hitPoints, 20, hitPoints);
-                }
-
-                if (hitPoints <= 0f)
-                {
-                    hitPoints = 0f;
-                }
-
+                TakeHealthHit();
                 HUD.setshield(shieldpoints);
                 HUD.sethealth(hitPoints);
-
-                if (!GlobalScript.isAIBot && GlobalScript.ismultiplayerEnemy)
-                {
-                    ExitGames.Client.Photon.Hashtable Hp = new ExitGames.Client.Photon.Hashtable();
-                    Hp.Add("Hl", hitPoints);
-                    usePhoton.instance.GameInstance.PlayerLocal.SendHealthInGame(Hp);
-                }
+                SendHealth();
 	        }
             else if(GlobalScript.isTutorial)
             {
@@ -244,34 +258,11 @@ public class DamageReciever1 : MonoBehaviour
                     hitPoints -= damage * damageChange * 0.5f;
                 }
 
-                if (!HUD.isgrenade)
-                {
-                    firstAnimScriptRef.is_hit = true;
-                }
-
-                //If dropped below zero, set hitPoints to zero
-
-                if (GlobalScript.level == 1 || GlobalScript.level == 2)
-                {
-                    hitPoints = Mathf.Clamp(hitPoints, 20, hitPoints);
-                }
-
-
-                if (hitPoints <= 0f)
-                {
-                    hitPoints = 0f;
-
-                }
+                TakeHealthHit();
 
                 HUD.sethealth(Mathf.Ceil(hitPoints));// Ceil function made to round up to the next integer value.
 
-                if (!GlobalScript.isAIBot && GlobalScript.ismultiplayerEnemy)
-                {
-                    ExitGames.Client.Photon.Hashtable Hp = new ExitGames.Client.Photon.Hashtable();
-                    Hp.Add("Hl", hitPoints);
-                    Debug.Log("<color=yellow>sending</color>");
-                    usePhoton.instance.GameInstance.PlayerLocal.SendHealthInGame(Hp);
-                }
+                SendHealth();
             }
 
             
