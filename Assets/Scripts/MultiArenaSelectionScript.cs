@@ -459,7 +459,8 @@ public class MultiArenaSelectionScript : MonoBehaviour
 			_FriendbattleButton.hidden = true;
 			_FriendbattleButtonName.hidden = true;
 			_LowerFriendbattleButtonName.hidden = true;
-			StopCoroutine (showGlowEffect());
+			if (glowRoutine != null)
+				StopCoroutine (glowRoutine);
 			glowType.gameObject.SetActive (false);
 			locked = true;
 			fb_icon.hidden=true;
@@ -812,7 +813,8 @@ public class MultiArenaSelectionScript : MonoBehaviour
 	public void hideGameObject(bool hide) {
 		
 		gameObject.SetActive(!hide) ;
-		StopCoroutine (showGlowEffect());
+		if (glowRoutine != null)
+			StopCoroutine (glowRoutine);
 		glowType.SetActive (false);
 		if(!hide){
 			int medalsReq = medalsToUnlockArena [currentSelection];
@@ -831,7 +833,8 @@ public class MultiArenaSelectionScript : MonoBehaviour
 			//Multiplay UI Hidden
 		}
 		else{
-			StopCoroutine (showGlowEffect());
+			if (glowRoutine != null)
+				StopCoroutine (glowRoutine);
 			glowType.SetActive (false);
 		}
 	}
