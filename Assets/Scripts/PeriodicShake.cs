@@ -12,13 +12,13 @@ public class PeriodicShake : MonoBehaviour
 	public float speed = 3.0f;
 	public float magnitude = 0.1f;
 
-	private Vector3 restoreCamPos;
+	private Vector3 savedCamPos;
 	private bool shaking = false;
 	
 	public void PlayShake()
 	{
 		if (shaking)
-			Camera.main.transform.localPosition = restoreCamPos;
+			Camera.main.transform.localPosition = savedCamPos;
 		StopAllCoroutines();
 
 		StartCoroutine("Shake");
@@ -42,7 +42,7 @@ public class PeriodicShake : MonoBehaviour
 		float randomStartY = Random.Range(-1000.0f, 1000.0f);
 		
 		Vector3 originalCamPos = Camera.main.transform.localPosition;
-		restoreCamPos = originalCamPos;
+		savedCamPos = originalCamPos;
 		shaking = true;
 		
 		while (elapsed < duration)

@@ -68,18 +68,16 @@ public class StartingHorseController : MonoBehaviour {
 		if(Application.internetReachability == NetworkReachability.NotReachable)
 		{
 			
-			bool replaced = false;
 			if(NotificationScreenScript.instance)
 			{
 				if(NotificationScreenScript.instance.notificationType != NotificationScreenTypes.ADSLOGIN )
 				{
 					Destroy(NotificationScreenScript.instance.gameObject);
-					replaced = true;
 				}
 			}
 			// An ADSLOGIN notice that is already showing is kept, so a second offline notice is
 			// not stacked on it.
-			if(NotificationScreenScript.instance == null || replaced)
+			if(NotificationScreenScript.instance == null || NotificationScreenScript.instance.notificationType != NotificationScreenTypes.ADSLOGIN)
 			{
 				GameObject notif  = Instantiate(Resources.Load("Notification")) as GameObject;
 				notif.GetComponent<NotificationScreenScript>().notificationType = NotificationScreenTypes.ADSLOGIN;

@@ -519,18 +519,12 @@ public class explosion : MonoBehaviour
 									if(PlayGameType.singlePlayWeapon==SinglePlayWeapon.CATAPULT_WEAPON)
 									{
 										
-										Transform cartRoot1=CatapultTriggerEnter.hit.transform.root.transform;
-										DamageReceiverHorseCart cartDR1=cartRoot1.childCount>1 ? (DamageReceiverHorseCart) cartRoot1.GetChild(1).GetComponent(typeof(DamageReceiverHorseCart)) : null;
-										if(cartDR1!=null)
-											cartDR1.directHit=true;
+										flagStruckCart(1);
 											
 									}
 									else if(PlayGameType.singlePlayWeapon==SinglePlayWeapon.SPEAR_WEAPON)
 									{
-										Transform cartRoot0=CatapultTriggerEnter.hit.transform.root.transform;
-										DamageReceiverHorseCart cartDR0=cartRoot0.childCount>0 ? (DamageReceiverHorseCart) cartRoot0.GetChild(0).GetComponent(typeof(DamageReceiverHorseCart)) : null;
-										if(cartDR0!=null)
-											cartDR0.directHit=true;
+										flagStruckCart(0);
 									}
 								}
 								i++;
@@ -624,6 +618,21 @@ public class explosion : MonoBehaviour
 
 
        }
+    }
+
+    /// <summary>
+    /// Flags the cart receiver on the given child of the struck object's root as directly hit; a
+    /// root without that child or receiver, such as a struck object that is not a cart, flags none.
+    /// </summary>
+    void flagStruckCart(int child)
+    {
+        Transform cartRoot=CatapultTriggerEnter.hit.transform.root;
+        if(cartRoot.childCount>child)
+        {
+            DamageReceiverHorseCart cart=(DamageReceiverHorseCart) cartRoot.GetChild(child).GetComponent(typeof(DamageReceiverHorseCart));
+            if(cart!=null)
+                cart.directHit=true;
+        }
     }
 
     /// <summary>
