@@ -1288,7 +1288,7 @@ public class PersonelProfile : MonoBehaviour {
 			GUI.color = GlobalScript.creamColor;
 
 
-			if(jsonplatoonHash["id"].ToString() != "0" && platoonSymbol != null)
+			if(jsonPlatoonDetails != null && jsonplatoonHash["id"].ToString() != "0" && platoonSymbol != null)
 			{
 
 					OFT.Label(new Rect(platoonSymbol.position.x+platoonSymbol.width*1.2f,-platoonSymbol.position.y+platoonSymbol.height*0.05f,mySkin.customStyles[7].CalcSize(new GUIContent(jsonplatoonHash["name"].ToString())).x,platoonSymbol.height),jsonplatoonHash["name"].ToString(),mySkin.customStyles[7]);

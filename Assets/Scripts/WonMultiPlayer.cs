@@ -823,7 +823,7 @@ public class WonMultiPlayer : MonoBehaviour {
 		// The bar fills by Time.deltaTime per frame, so a full bar takes about one second whatever
 		// textAnimTime is. finalMedalValue can exceed 1, which drives one promotion after another.
 		while (prevMedalValue < finalMedalValue && rankFound < 14) {
-			prevMedalValue += Time.deltaTime;
+			prevMedalValue = Mathf.Min(prevMedalValue + Time.deltaTime, finalMedalValue);
 			rankBarGreen.value = prevMedalValue;
 			yield return 0;
 

@@ -684,7 +684,7 @@ public class WonSinglePlayer : MonoBehaviour {
 		yield return new WaitForSeconds(0.2f); 
 		while (prevMedalValue < finalMedalValue && rankFound < 14) {
 			Debug.Log("....WHILE....");
-			prevMedalValue += Time.deltaTime; 
+			prevMedalValue = Mathf.Min(prevMedalValue + Time.deltaTime, finalMedalValue); 
 			rankBarGreen.value = prevMedalValue; 
 			yield return null; 
 			if (prevMedalValue >= 1) {

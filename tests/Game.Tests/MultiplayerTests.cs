@@ -264,6 +264,22 @@ public class MultiplayerTests : EngineTest, IDisposable
 	}
 
 	[Fact]
+	public void AResultJustShortOfTheNextRankPromotesNobody()
+	{
+		// 201 + 48 = 249 of the 250 the next rank needs: the bar stops just short of full.
+		AppPrefsNew.SetBool("IsStartingTut", false);
+		GlobalScript.playerId = "p1";
+		GlobalScript.totalMedals = 201;
+		ScoreMultiplayer.Medals = 48;
+		enemy_ji.winner = true;
+		WonMultiPlayer.PrintScore();
+		Assert.True(Engine.StepUntil(() => Shown.Contains("CONTINUE"), 3000));
+		Engine.Step(40);
+		Assert.True(NotificationScreenScript.instance == null);
+		Assert.Equal(0, GlobalScript.RankIndex);
+	}
+
+	[Fact]
 	public void HealthSyncSendsThePlayersHealthAndReportsAHitOnTheRemotePlayer()
 	{
 		GlobalScript.ismultiplayerEnemy = true;

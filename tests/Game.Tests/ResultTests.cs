@@ -4,6 +4,9 @@ using Xunit;
 
 public class ResultTests : BattleTest
 {
+	// A new player's medals: each test's result starts from its own total.
+	public ResultTests() => GlobalScript.totalMedals = 0;
+
 	void Show(bool won, float seconds)
 	{
 		AppPrefsNew.SetBool("IsStartingTut", false);
@@ -29,6 +32,22 @@ public class ResultTests : BattleTest
 		Assert.Equal(cash + 20 + 2 * 50 + 5 + 10, GlobalScript.Cash);
 		Assert.Equal(coins + 3, GlobalScript.Coin);
 		Assert.Equal(xp + 100, GlobalScript.expCurrentValue);
+		Engine.Press("continue");
+		Assert.True(Engine.StepUntil(() => Engine.LoadedScenes.Contains("Store"), 300));
+	}
+
+	[Fact]
+	public void AWinJustShortOfTheNextRankPromotesNobody()
+	{
+		// 201 + 48 = 249 of the 250 the next rank needs: the bar stops just short of full.
+		GlobalScript.totalMedals = 201;
+		GlobalScript.RankIndex = 0;
+		AppPrefsNew.SetBool("IsStartingTut", false);
+		GlobalScript.playerId = "p1";
+		WonSinglePlayer.PrintScore(true, 100, 48, 20, 150f, 5, 10);
+		Assert.True(Engine.StepUntil(() => WonSinglePlayer.instance != null && WonSinglePlayer.instance.retry != null, 3000));
+		Assert.True(NotificationScreenScript.instance == null);
+		Assert.Equal(0, GlobalScript.RankIndex);
 		Engine.Press("continue");
 		Assert.True(Engine.StepUntil(() => Engine.LoadedScenes.Contains("Store"), 300));
 	}
