@@ -4,8 +4,8 @@ using Xunit;
 
 public class ResultTests : BattleTest
 {
-	// A new player's medals: each test's result starts from its own total.
-	public ResultTests() => GlobalScript.totalMedals = 0;
+	// A new player's medals and rank: each test's result starts from its own total.
+	public ResultTests() => GlobalScript.totalMedals = GlobalScript.RankIndex = 0;
 
 	void Show(bool won, float seconds)
 	{
@@ -41,7 +41,6 @@ public class ResultTests : BattleTest
 	{
 		// 201 + 48 = 249 of the 250 the next rank needs: the bar stops just short of full.
 		GlobalScript.totalMedals = 201;
-		GlobalScript.RankIndex = 0;
 		AppPrefsNew.SetBool("IsStartingTut", false);
 		GlobalScript.playerId = "p1";
 		WonSinglePlayer.PrintScore(true, 100, 48, 20, 150f, 5, 10);
